@@ -1,0 +1,188 @@
+using System;
+using System.Text;
+
+namespace LaserScanning
+{
+    /// <summary>
+    /// Point data record format 3
+    /// </summary>
+    public class LASPointDataRecordFormat3
+    {
+        public static byte POINT_DATA_FORMAT_ID = 3;
+        /// <summary>
+        /// 34 bytes = 20 for format 0 + 8 GPS time + 6 RGB. The header's default
+        /// POINT_DATA_FORMAT_ID of 3 refers to this layout.
+        /// </summary>
+        public static byte POINT_DATA_RECORD_LENGTH = 34;
+
+        /// <summary>
+        /// 4 byte integer
+        /// </summary>
+        private int m_X;
+
+        /// <summary>
+        /// This is a scaled integer; the header's scale and offset give the real coordinate.
+        /// </summary>
+        public int X
+        {
+            get { return m_X; }
+            set { m_X = value; }
+        }
+
+        /// <summary>
+        /// 4 byte integer
+        /// </summary>
+        private int m_Y;
+
+        public int Y
+        {
+            get { return m_Y; }
+            set { m_Y = value; }
+        }
+
+        /// <summary>
+        /// 4 byte integer
+        /// </summary>
+        private int m_Z;
+
+        public int Z
+        {
+            get { return m_Z; }
+            set { m_Z = value; }
+        }
+
+        /// <summary>
+        /// 2 byte unsigned integer
+        /// </summary>
+        private ushort intensity;
+
+        public ushort Intensity
+        {
+            get { return intensity; }
+            set { intensity = value; }
+        }
+
+        /// <summary>
+        /// Bit fields encoding a variety of information per point record.
+        /// </summary>
+        private byte differentBitNumbers;
+
+        /// <summary>
+        /// Bit fields encoding a variety of information per point record.
+        /// </summary>
+        public byte DifferentBitNumbers
+        {
+            // Several bit fields are packed together here, so an update must mask rather than
+            // replace the byte.
+            get { return differentBitNumbers; }
+            set { differentBitNumbers = value; }
+        }
+
+        /// <summary>
+        /// bit field: 3 bits (bits 0,1,2) possible classification: 4 bits (bits 3,4,5,6)
+        /// + 3 bits edge of flight line + 1 bit (set to 0) = 8 bits
+        /// </summary>
+        private byte classificationBitField;
+
+        public byte ClassificationBitField
+        {
+            get { return classificationBitField; }
+            set { classificationBitField = value; }
+        }
+
+        /// <summary>
+        /// The scan rank between -90 and +90. 1 byte.
+        /// </summary>
+        private sbyte scanAngleRank;
+
+        /// <summary>
+        /// Only −90…+90 is intended, but the full sbyte range is accepted.
+        /// </summary>
+        public sbyte ScanAngleRank
+        {
+            get { return scanAngleRank; }
+            set { scanAngleRank = value; }
+        }
+
+        /// <summary>
+        /// Filed left blank for User Application.
+        /// </summary>
+        private byte userData;
+
+        public byte UserData
+        {
+            get { return userData; }
+            set { userData = value; }
+        }
+
+        /// <summary>
+        /// This field is unsigned short
+        /// </summary>
+        private ushort pointSourceID;
+
+        public ushort PointSourceID
+        {
+            get { return pointSourceID; }
+            set { pointSourceID = value; }
+        }
+
+        /// <summary>
+        /// Double floating point and is time tag value. 
+        /// </summary>
+        private double gpsTime;
+
+        /// <summary>
+        /// In this layout the GPS time comes before the colour fields.
+        /// </summary>
+        public double GPSTime
+        {
+            get { return gpsTime; }
+            set { gpsTime = value; }
+        }
+
+        /// <summary>
+        /// Data type: ushort.
+        /// </summary>
+        private ushort red;
+
+        /// <summary>
+        /// Each channel takes 2 bytes; together the three channels account for 6 of the 34 bytes.
+        /// </summary>
+        public ushort Red
+        {
+            get { return red; }
+            set { red = value; }
+        }
+
+        /// <summary>
+        /// Data type: ushort.
+        /// </summary>
+        private ushort green;
+
+        public ushort Green
+        {
+            get { return green; }
+            set { green = value; }
+        }
+
+        /// <summary>
+        /// Data type: ushort.
+        /// </summary>
+        private ushort blue;
+
+        public ushort Blue
+        {
+            get { return blue; }
+            set { blue = value; }
+        }
+
+        public override string ToString()
+        {
+            System.Text.StringBuilder strBuilder = new System.Text.StringBuilder();
+            strBuilder.AppendFormat("PointDataRecordFormat1: X={0}, Y={1}, Z={2}, Intensity={3}", X, Y, Z, Intensity);
+
+            return strBuilder.ToString();
+        }
+    }
+    
+}

@@ -1,0 +1,17 @@
+using Projection;
+
+namespace LaserScanning
+{
+  /// <summary>
+  /// Description av LaserFileConverter.
+  /// </summary>
+  class LaserFileConverter
+  {
+    /// <summary>
+    /// Konstruktor.
+    /// </summary>
+    public LaserFileConverter()
+    {
+    }
+  }
+}
