@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Threading;
-using CommonClasses;
-using GriddedData;
-using HTOC_GRIDData;
+using static LaserScanning.CommonClasses;
 using System.Reflection;
 
 namespace LaserScanning

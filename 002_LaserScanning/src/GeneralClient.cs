@@ -135,19 +135,20 @@ namespace LaserScanning
         public static string TargetDir = "";
         public static string TempFolderPath = "";
         /// <summary>
-        /// Relative paths ending in a backslash. Callers append the file name by string
+        /// Relative paths ending in the directory separator (a backslash on Windows). Callers append the file name by string
         /// concatenation, so the trailing separator is required.
         /// </summary>
-        public static string OCAD_Dir_path = "Etc\\OCAD\\";
-        public static string Help_Dir_path = "Etc\\Help\\";
-        public static string LasZipExe_Dir_path = "Etc\\Lastools\\";
-        public static string UnRARExe_Dir_path = "Etc\\Winrar\\";
-        public static string Proj_Dir_Folder = "Etc\\Proj\\";
+        private static readonly char S = System.IO.Path.DirectorySeparatorChar;
+        public static string OCAD_Dir_path = "Etc" + S + "OCAD" + S;
+        public static string Help_Dir_path = "Etc" + S + "Help" + S;
+        public static string LasZipExe_Dir_path = "Etc" + S + "Lastools" + S;
+        public static string UnRARExe_Dir_path = "Etc" + S + "Winrar" + S;
+        public static string Proj_Dir_Folder = "Etc" + S + "Proj" + S;
        
         // for OL_Laser: C:\Users\%username%\AppData\Roaming
         private static readonly string App_Dir_path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         // for OL_Laser: C:\Users\%username%\AppData\Roaming\jalmevio\O_Laser\Xml\OL_Laser_*.xml
-        private static string Xml_Dir_Folder = "jalmevio\\O_Laser\\Xml\\";
+        private static string Xml_Dir_Folder = "jalmevio" + S + "O_Laser" + S + "Xml" + S;
         private static String m_SaveBatchFilesSelectedPath;
 
         public GeneralClient()

@@ -5,7 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 using System.Reflection;
-using CommonClasses;
+using static LaserScanning.CommonClasses;
 
 namespace LaserScanning
 {
@@ -1131,7 +1131,7 @@ namespace LaserScanning
                     txtFileReader = new TextFile();
 
                 //Read into laserData
-                txtFileReader.ReadInFileToLaserData(filename, ref m_LaserPoints, out isAttributesPresent);
+                txtFileReader.ReadInFileToLaserData(filename, ref m_LaserPoints, ref isAttributesPresent);
 
                 //Get number of laserpoints.
                 NumberOfLaserPoints = m_LaserPoints.Count;
@@ -1194,7 +1194,7 @@ namespace LaserScanning
                     txtFileReader = new TextFile();
 
                 //Read into laserData
-                txtFileReader.ReadInFileToLaserData(filenames, ref m_LaserPoints, out isAttributesPresent);
+                txtFileReader.ReadInFileToLaserData(filenames, ref m_LaserPoints, ref isAttributesPresent);
 
                 //Get number of laserpoints.
                 NumberOfLaserPoints = m_LaserPoints.Count;

@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Drawing;
 using WinForms = System.Windows.Forms;
-using CsUtilities;
 using System.Threading;
 
 namespace LaserScanning

@@ -8,13 +8,11 @@ using System.IO;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Contour;
-using Cliff;
-using CommonClasses;
-using Error;
+using static LaserScanning.Contour;
+using static LaserScanning.Cliff;
+using static LaserScanning.CommonClasses;
 using csmapcontrol;
 
-using DelegateLibrary;
 using LaserScanning;
 
 
@@ -348,7 +346,7 @@ namespace LaserScanning
     /// </summary>
     /// <param name="fileName"></param>
     /// <param name="cliff"></param>
-    public void Write(string fileName, Cliff.Cliff cliff)
+    public void Write(string fileName, Cliff cliff)
     {
       m_OMapDetailType = OMapDetail.OMapDetailType.Cliff;
       fileName = CheckAndAdjustFileName(fileName);
@@ -1487,9 +1485,9 @@ namespace LaserScanning
           if (columns.Contains(m_AttributeNames[1]))
             m_LaserPoints[recordIndex].Intensity = (UInt16)row[m_AttributeNames[1]];
           if (columns.Contains(m_AttributeNames[2]) && columns.Contains(m_AttributeNames[3]))
-            m_LaserPoints[recordIndex].setDifferentBitNumber((int)row[m_AttributeNames[2]], (int)row[m_AttributeNames[3]]);
+            m_LaserPoints[recordIndex].setDifferentBitNumber((int)row[m_AttributeNames[2]], (int)row[m_AttributeNames[3]], 0, 0);
           if (columns.Contains(m_AttributeNames[4]))
-            m_LaserPoints[recordIndex].setClassificationBitField((int)row[m_AttributeNames[4]]);
+            m_LaserPoints[recordIndex].setClassificationBitField((int)row[m_AttributeNames[4]], 0, 0, 0);
           m_LaserPoints[recordIndex].IsHeightComplementedPoint = false;
           recordIndex++;
         }

@@ -10,12 +10,7 @@ using System.Windows.Forms;
 using Projection;
 using csmapcontrol;
 
-using LaserScanning.LaserDataReaders;
-using LaserScanning.ObjectImager;
 using CommonEnums = LaserScanning.CommonEnums;
-using CallBackInfo = csmapcontrol.CallBackInfo;
-using csmapSettings = LaserScanning.Settings.Mapsystem.Settings;
-using Utm = LaserScanning.Projection.UtmConverter;
 
 namespace LaserScanning
 {

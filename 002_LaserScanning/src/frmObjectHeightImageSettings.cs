@@ -946,7 +946,7 @@ namespace LaserScanning
         /// <remarks>When a defult graphs is choosen the coefficients of the function will be written</remarks> 
         private void cmbDefaultGraphs_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.Own)
+            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
             {
                 txbA.Text = "";
                 txbB.Text = "";
@@ -954,7 +954,7 @@ namespace LaserScanning
                 SetTextBoxToEnable(true);
 
             }
-            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.Linear)
+            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.NORMAL_LINEAR)
             {
                 txbA.Text = "0";
                 // Linear preset: grey 255 at height 0, falling to 0 at a height equal to the
@@ -968,7 +968,7 @@ namespace LaserScanning
                 SetTextBoxToEnable(false);
             }
 
-            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.QuadricNeg)
+            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.QUADRATIC_NEG)
             {
                 // Negative quadratic preset: y = 255 − (255 / range²)·x². Example: a range of 10
                 // gives A = −2.55, so y = 255 at 0 and y = 0 at 10.
@@ -980,7 +980,7 @@ namespace LaserScanning
                 SetTextBoxToEnable(false);
 
             }
-            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.QuadricPos)
+            if (cmbDefaultGraphs.SelectedIndex == (int)ImageSettings.Image_Setting_Default_Type.QUADRATIC_POS)
             {
                 string sTemp;
                 // Positive quadratic preset: A = 255 / range² and B = −510 / range, giving y =

@@ -1,7 +1,4 @@
 #region Imports
-using LaserScanning.ReferenceData;
-using LaserScanning.Settings;
-using LaserScanning.XmlAccess;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using MaintenanceData;
 using System.Reflection;
 using System.Drawing;
 using System.Drawing.Drawing2D;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Linq;
-using LaserScanning.Common;
 
 namespace LaserScanning.Maintenance
 {
@@ -95,7 +94,7 @@ namespace LaserScanning.Maintenance
             }
             catch (Exception ex)
             {
-                LaserScanning.Common.CommonFunctions.ShowMessageBox_Error(ex.ToString(), GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                CommonFunctions.ShowMessageBox_Error(ex.ToString(), GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
         }
 
@@ -202,14 +201,14 @@ namespace LaserScanning.Maintenance
                     var deleteId = settings.Id;
                     if (settings.Id == 0)
                     {
-                        LaserScanning.Common.CommonFunctions.ShowMessageBox_Error("Delete default settings is not allowed");
+                        CommonFunctions.ShowMessageBox_Error("Delete default settings is not allowed");
                         continue;
                     }
                     bool success = settingsList.Remove(settingsList.Find(o => o.Id == deleteId));
 
                     if (!success)
                     {
-                        LaserScanning.Common.CommonFunctions.ShowMessageBox_Error("Error when deleting: " + settings.Name);
+                        CommonFunctions.ShowMessageBox_Error("Error when deleting: " + settings.Name);
                     }
                 }
                 xmlAccess.SaveSettings<System.Collections.Generic.List<PointClassImageSettings>>(settingsList, GeneralClient.XmlFileType.Image_PointClass);
@@ -217,7 +216,7 @@ namespace LaserScanning.Maintenance
             }
             catch (Exception ex)
             {
-                LaserScanning.Common.CommonFunctions.ShowMessageBox_Error(ex.ToString());
+                CommonFunctions.ShowMessageBox_Error(ex.ToString());
             }
             finally
             {
@@ -242,7 +241,7 @@ namespace LaserScanning.Maintenance
 
                     if (dgw.SelectedRows.Count < 1)
                     {
-                        LaserScanning.Common.CommonFunctions.ShowMessageBox_Error("No row selected to export");
+                        CommonFunctions.ShowMessageBox_Error("No row selected to export");
                         return;
                     }
 
@@ -258,11 +257,11 @@ namespace LaserScanning.Maintenance
                     {
                         xmlAccess.ExportSettings<PointClassImageSettings>(exportSettingsList, saveFileDialog1.FileName);
                         String caption = GeneralClient.GetLedText(GeneralClient.Application, this.Name, "btnExport_Click_Information", GeneralClient.UserLanguage);
-                        LaserScanning.Common.CommonFunctions.ShowMessageBox_Information(caption + " " + saveFileDialog1.FileName, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                        CommonFunctions.ShowMessageBox_Information(caption + " " + saveFileDialog1.FileName, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
                     }
                     catch (Exception ex)
                     {
-                        LaserScanning.Common.CommonFunctions.ShowMessageBox_Error("Error when exporting to: " + saveFileDialog1.FileName + " " + ex.ToString());
+                        CommonFunctions.ShowMessageBox_Error("Error when exporting to: " + saveFileDialog1.FileName + " " + ex.ToString());
                         return;
                     }
                 }
@@ -288,7 +287,7 @@ namespace LaserScanning.Maintenance
 
                     if (importSettingsList == null || importSettingsList.Count <= 0)
                     {
-                        LaserScanning.Common.CommonFunctions.ShowMessageBox_Warning("Warning, no settings found in the file", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                        CommonFunctions.ShowMessageBox_Warning("Warning, no settings found in the file", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
                         return;
                     }
 
@@ -307,16 +306,16 @@ namespace LaserScanning.Maintenance
                         for (int i = 0; i < importSettingsList.Count; i++)
                         {
                             PointClassImageSettings importSettings = importSettingsList[i];
-                            importSettings.Id = LaserScanning.Common.CommonFunctions.GetMaxId(settingsId) + 1;
+                            importSettings.Id = CommonFunctions.GetMaxId(settingsId) + 1;
                             settingsId.Add(importSettings.Id);
 
                             if (importSettings.Name == "DEFAULT")
                                 importSettings.Name = "Default_Copy";
-                            if (!LaserScanning.Common.CommonFunctions.IsUniqueName(settingsName, importSettings.Name))
+                            if (!CommonFunctions.IsUniqueName(settingsName, importSettings.Name))
                             {
                                 String oldName = importSettings.Name;
-                                importSettings.Name = LaserScanning.Common.CommonFunctions.GetUniqueName(settingsName, importSettings.Name);
-                                LaserScanning.Common.CommonFunctions.ShowMessageBox_Warning("O-Laser dedicated a new unique value for the 'name' properties. " + System.Environment.NewLine + "Old name: " + oldName + " -> New name: " + importSettings.Name, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                                importSettings.Name = CommonFunctions.GetUniqueName(settingsName, importSettings.Name);
+                                CommonFunctions.ShowMessageBox_Warning("O-Laser dedicated a new unique value for the 'name' properties. " + System.Environment.NewLine + "Old name: " + oldName + " -> New name: " + importSettings.Name, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
                             }
                             settingsName.Add(importSettings.Name);
                             importSettings.ActiveSetting = false;
@@ -328,7 +327,7 @@ namespace LaserScanning.Maintenance
                 }
                 catch
                 {
-                    LaserScanning.Common.CommonFunctions.ShowMessageBox_Error("Error when import settings", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                    CommonFunctions.ShowMessageBox_Error("Error when import settings", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
                 }
             }
         }
