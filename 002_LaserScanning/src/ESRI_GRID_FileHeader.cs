@@ -2,7 +2,7 @@ namespace LaserScanning
 {
     using System.Drawing.Imaging;
 
-    using CommonClasses;
+    using static LaserScanning.CommonClasses;
 
         /// <summary>
         /// 类说明：ESRI GRID 格式的文件头主要内容

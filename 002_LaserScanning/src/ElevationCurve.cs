@@ -8,7 +8,7 @@ using System.Windows.Forms;
 
 namespace LaserScanning
 {    
-    public class ElevationCurve
+    public class Contour
     {
         /// <summary>
         /// A point at contour height z. index is copied from the constructor and is 0 where points
@@ -87,15 +87,169 @@ namespace LaserScanning
         private double yMin;
         private List<dElevationLinePart> m_CopyElevationLinePartList;     
         private ElevationCurveSettings m_ElevationCurveSettings;        
+        private LaserData m_LaserData;
+        private LaserGRID m_LaserGRID;
+        private List<Triangle> m_Triangles;
         
 
-        public ElevationCurve(ManualResetEvent eventStop, ManualResetEvent eventStopped,
+        public Contour(ManualResetEvent eventStop, ManualResetEvent eventStopped,
                             frmMain form, ElevationCurveSettings elevationCurveSettings)
         {
             m_EventStop = eventStop;
             m_EventStopped = eventStopped;
             m_form = form;
             m_ElevationCurveSettings = elevationCurveSettings;         
+        }
+
+        /// <summary>
+        /// Constructor for batch use, without form and thread. The contours come from the triangles
+        /// when given (vertex indices into laserData.LaserPoints), else from the GRID.
+        /// </summary>
+        public Contour(LaserData laserData, LaserGRID laserGRID, List<Triangle> triangles, ContourSettings contourSettings)
+        {
+            m_EventStop = new ManualResetEvent(false);
+            m_EventStopped = new ManualResetEvent(false);
+            m_LaserData = laserData;
+            m_LaserGRID = laserGRID;
+            m_Triangles = triangles;
+            m_ElevationCurveSettings = new ElevationCurveSettings(null);
+            m_ElevationCurveSettings.LaserDataEquidistance = contourSettings.LaserDataEquidistance;
+            m_ElevationCurveSettings.IsClean = contourSettings.IsClean;
+            m_ElevationCurveSettings.IsGeneralize = contourSettings.IsGeneralize;
+            m_ElevationCurveSettings.Ordinata = contourSettings.Ordinata ?? 0f;
+            m_ElevationCurveSettings.IsCorrectCurves = contourSettings.IsCorrectCurves;
+            m_ElevationCurveSettings.MinCurveLength = contourSettings.MinCurveLength ?? 0d;
+            m_ElevationCurveSettings.MinGlappDist = contourSettings.MinGlappDist ?? 0d;
+        }
+
+        #region Isobar classes
+        /// <summary>
+        /// A point of an isobar, in LaserData scaled integer coordinates.
+        /// </summary>
+        public class IsobarPoint
+        {
+            public System.Drawing.Point Coordinate;
+
+            public IsobarPoint(int x, int y)
+            {
+                Coordinate = new System.Drawing.Point(x, y);
+            }
+        }
+
+        /// <summary>
+        /// One contour line: its points in drawing order and its height in millimetres.
+        /// </summary>
+        public class Isobar
+        {
+            public List<IsobarPoint> Points = new List<IsobarPoint>();
+            public int Height;
+
+            /// <summary>
+            /// Bounding box of the points (scaled integers); the values are left as they are when
+            /// the isobar has no points.
+            /// </summary>
+            public void GetMaxMin(ref int maxX, ref int minX, ref int maxY, ref int minY)
+            {
+                if (Points.Count == 0) return;
+                maxX = minX = Points[0].Coordinate.X;
+                maxY = minY = Points[0].Coordinate.Y;
+                foreach (IsobarPoint p in Points)
+                {
+                    if (p.Coordinate.X > maxX) maxX = p.Coordinate.X;
+                    if (p.Coordinate.X < minX) minX = p.Coordinate.X;
+                    if (p.Coordinate.Y > maxY) maxY = p.Coordinate.Y;
+                    if (p.Coordinate.Y < minY) minY = p.Coordinate.Y;
+                }
+            }
+        }
+
+        /// <summary>
+        /// One contour line in real world coordinates, height in metres.
+        /// </summary>
+        public class IsobarRealWorldCoord
+        {
+            public List<CommonClasses.DoublePoint> Points = new List<CommonClasses.DoublePoint>();
+            public double Height;
+        }
+        #endregion
+
+        /// <summary>
+        /// The contours as isobars: points scaled with the LaserData scale and offset, height in
+        /// millimetres. Built from the current curves on each call.
+        /// </summary>
+        public List<Isobar> Isobars
+        {
+            get
+            {
+                List<Isobar> isobars = new List<Isobar>();
+                foreach (dElevationCurve curve in m_ElevationCurves)
+                {
+                    Isobar isobar = new Isobar();
+                    isobar.Height = (int)Math.Round(curve.zValue * 1000);
+                    foreach (dElevationPoint pt in curve.points)
+                        isobar.Points.Add(new IsobarPoint(CommonFunctions.GetScaleInt(pt.x, LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_X_OFFSET),
+                            CommonFunctions.GetScaleInt(pt.y, LaserData.LASERDATA_Y_SCALE, LaserData.LASERDATA_Y_OFFSET)));
+                    isobars.Add(isobar);
+                }
+                return isobars;
+            }
+        }
+
+        /// <summary>
+        /// Creates the contours with the data given to the batch constructor.
+        /// </summary>
+        public void CreateContoures()
+        {
+            CreateContoures(m_LaserData, m_LaserGRID, m_Triangles);
+        }
+
+        /// <summary>
+        /// Creates the contours at the equidistance of the settings, from the triangles when given,
+        /// else from the GRID (two triangles per square whose four corners have a height), then
+        /// cleans, corrects and generalizes them as the settings say.
+        /// </summary>
+        public void CreateContoures(LaserData laserData, LaserGRID laserGRID, List<Triangle> triangles)
+        {
+            m_ElevationCurves.Clear();
+            if (triangles != null)
+                createElevationCurves(laserData.LaserPoints, triangles);
+            else
+            {
+                int cols = laserGRID.NumberOfColumns;
+                int rows = laserGRID.NumberOfRows;
+                int noValue = CommonFunctions.GetScaleInt(LaserData.Z_NO_VALUE, LaserData.LASERDATA_Z_SCALE, LaserData.LASERDATA_Z_OFFSET);
+                Collection<LaserPoint> gridPoints = new Collection<LaserPoint>();
+                List<Triangle> gridTriangles = new List<Triangle>();
+                for (int c = 0; c < cols; c++)
+                    for (int r = 0; r < rows; r++)
+                        gridPoints.Add(laserGRID.GRID_LaserPoints[c, r]);     // index c * rows + r
+                for (int c = 0; c < cols - 1; c++)
+                {
+                    for (int r = 0; r < rows - 1; r++)
+                    {
+                        int i00 = c * rows + r, i01 = i00 + 1, i10 = i00 + rows, i11 = i10 + 1;
+                        if (gridPoints[i00].Z == noValue || gridPoints[i01].Z == noValue || gridPoints[i10].Z == noValue || gridPoints[i11].Z == noValue)
+                            continue;
+                        gridTriangles.Add(new Triangle(i00, i10, i11));
+                        gridTriangles.Add(new Triangle(i00, i11, i01));
+                    }
+                }
+                createElevationCurves(gridPoints, gridTriangles);
+            }
+
+            if (!m_EventStop.WaitOne(0, true) && m_ElevationCurveSettings.IsClean)
+                cleanCurves(ref m_ElevationCurves);
+            if (!m_EventStop.WaitOne(0, true) && m_ElevationCurveSettings.IsCorrectCurves)
+                correctCurves(ref m_ElevationCurves, m_ElevationCurveSettings.MinCurveLength, m_ElevationCurveSettings.MinGlappDist);
+            if (!m_EventStop.WaitOne(0, true) && m_ElevationCurveSettings.IsGeneralize)
+                generalizeCurves(ref m_ElevationCurves, m_ElevationCurveSettings.Ordinata);
+            if (m_EventStop.WaitOne(0, true))
+                return;
+            calcMaxMin();
+
+            String displayText = GeneralClient.GetLedText(GeneralClient.Application, "ElevationCurve", "CreateElevationCurves_Ready", GeneralClient.UserLanguage) + m_ElevationCurves.Count;
+            m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
+            m_form?.Invoke(m_form.m_DelegateThreadFinished);
         }
 
         public List<dElevationCurve> ElevationCurves 
@@ -130,6 +284,19 @@ namespace LaserScanning
 
         public void CreateElevationCurves(LaserData laserData, List<Triangle> triangles)
         {
+            createElevationCurves(laserData.LaserPoints, triangles);
+            if (m_EventStop.WaitOne(0, true)) return;
+            String displayText = GeneralClient.GetLedText(GeneralClient.Application, "ElevationCurve", "CreateElevationCurves_Ready", GeneralClient.UserLanguage) + m_ElevationCurves.Count;
+            m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
+            m_form?.Invoke(m_form.m_DelegateThreadFinished);
+        }
+
+        /// <summary>
+        /// Builds the curves of the triangles, whose vertex indices point into laserPoints, into
+        /// m_ElevationCurves (real world coordinates).
+        /// </summary>
+        private void createElevationCurves(Collection<LaserPoint> laserPoints, List<Triangle> triangles)
+        {
             List<dElevationLinePart> elevationLinePartList = new List<dElevationLinePart>();
             m_ElevationCurves.Clear();
 
@@ -152,10 +319,10 @@ namespace LaserScanning
                 {
                     percentageReady = 100 * numberOfCreatedTriangles / numberOfTriangles;
                     displayText = addText + percentageReady.ToString() + "%";
-                    m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                     Thread.Sleep(1);
                 }
-                createElevationLineParts(laserData.LaserPoints, triangle, ref elevationLinePartList);
+                createElevationLineParts(laserPoints, triangle, ref elevationLinePartList);
 
                 // The stop event is polled without waiting. On stop, any partial result is cleared
                 // before the stopped event is signalled, so callers see either full results or
@@ -207,7 +374,7 @@ namespace LaserScanning
                     {
                         percentageReady = 100 * m_CopyElevationLinePartList.Count / numberOfLineParts;
                         displayText = customText + percentageReady.ToString() + "%";
-                        m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                        m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                         Thread.Sleep(1);
                     }
 
@@ -295,10 +462,6 @@ namespace LaserScanning
             // Extents are computed only after all curves are built. When no curve was made, the
             // old extents stay unchanged.
             calcMaxMin();
-
-            displayText =  readyText + curvereadyIndex;
-            m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
-            m_form.Invoke(m_form.m_DelegateThreadFinished);
         }
 
 
@@ -357,8 +520,8 @@ namespace LaserScanning
 
         private void createElevationPoints(Collection<LaserPoint> laserPoints, int indexFrom, int indexTo,  ref List<dElevationPoint> elevationPointList)
         {
-            double zStart = Math.Min(laserPoints[indexFrom].Z, laserPoints[indexTo].Z);
-            double zEnd = Math.Max(laserPoints[indexFrom].Z, laserPoints[indexTo].Z);
+            double zStart = Math.Min(laserPoints[indexFrom].getZ(), laserPoints[indexTo].getZ());
+            double zEnd = Math.Max(laserPoints[indexFrom].getZ(), laserPoints[indexTo].getZ());
             
             double z_current;       // start z value to create points 
             // Rounds the lower edge height up to the next multiple of LaserDataEquidistance, so
@@ -387,9 +550,9 @@ namespace LaserScanning
                 // 4, z 12) and z_current 11, factor is (11 - 12) / (12 - 10) = -0.5 and x is 4 +
                 // (-0.5 * 4) = 2. factor stays between -1 and 0 because z_current lies between the
                 // two heights.
-                double factor = (z_current - laserPoints[indexTo].Z) / (laserPoints[indexTo].Z - laserPoints[indexFrom].Z);
-                elevationPoint.x = laserPoints[indexTo].X + factor * (laserPoints[indexTo].X - laserPoints[indexFrom].X);
-                elevationPoint.y = laserPoints[indexTo].Y + factor * (laserPoints[indexTo].Y - laserPoints[indexFrom].Y);                
+                double factor = (z_current - laserPoints[indexTo].getZ()) / (laserPoints[indexTo].getZ() - laserPoints[indexFrom].getZ());
+                elevationPoint.x = laserPoints[indexTo].getX() + factor * (laserPoints[indexTo].getX() - laserPoints[indexFrom].getX());
+                elevationPoint.y = laserPoints[indexTo].getY() + factor * (laserPoints[indexTo].getY() - laserPoints[indexFrom].getY());                
 
                 elevationPointList.Add(elevationPoint);
                 z_current += m_ElevationCurveSettings.LaserDataEquidistance;
@@ -442,8 +605,8 @@ namespace LaserScanning
                 if (MessageBox.Show("Do you really want to create curves over the terrain? (trees, houses ...)" + Environment.NewLine + "Yes - Continue. Can be memory problem." + Environment.NewLine + "No - Return.", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No)
                 {
                     displayText = cancelText;
-                    m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
-                    m_form.Invoke(m_form.m_DelegateThreadFinished);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                    m_form?.Invoke(m_form.m_DelegateThreadFinished);
                     return;
                 }
             }
@@ -465,7 +628,7 @@ namespace LaserScanning
                 {
                     curves.Clear();
                     displayText = customText + " (" + zmin.ToString("#0.0") + "-" + zmax.ToString("#0.0") + "): " + z_current.ToString() + "m";
-                    m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                     Thread.Sleep(1);
 
                     int numberOfSquares = 0;
@@ -621,7 +784,7 @@ namespace LaserScanning
                 if (m_ElevationCurveSettings.IsClean)
                 {
                     displayText = cleanText;
-                    m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                     Thread.Sleep(100);
                     cleanCurves(ref m_ElevationCurves);
                 }
@@ -629,7 +792,7 @@ namespace LaserScanning
                 if (m_ElevationCurveSettings.IsCorrectCurves)
                 {
                     displayText = correctText;
-                    m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                     Thread.Sleep(100);
                     correctCurves(ref m_ElevationCurves, m_ElevationCurveSettings.MinCurveLength, m_ElevationCurveSettings.MinGlappDist);
                 }
@@ -637,28 +800,28 @@ namespace LaserScanning
                 if (m_ElevationCurveSettings.IsGeneralize)
                 {
                     displayText = smoothenText;
-                    m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                     Thread.Sleep(100);
                     generalizeCurves(ref m_ElevationCurves, m_ElevationCurveSettings.Ordinata);
                 }
 
                 displayText = maxMinText;
-                m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                 Thread.Sleep(1);
 
                 calcMaxMin();
 
                 displayText = readyText + m_ElevationCurves.Count.ToString();
-                m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
-                m_form.Invoke(m_form.m_DelegateThreadFinished);
+                m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                m_form?.Invoke(m_form.m_DelegateThreadFinished);
 
             }
             catch (Exception ex)
             {
                 CommonFunctions.ShowMessageBox_Error(ex.Message, GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
                 displayText = errorText;
-                m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
-                m_form.Invoke(m_form.m_DelegateThreadFinished);
+                m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                m_form?.Invoke(m_form.m_DelegateThreadFinished);
             }
         }
 
@@ -1031,7 +1194,7 @@ namespace LaserScanning
                 {
                     percentageReady = 100*c / numberOfElevationCurves;
                     addText = GeneralClient.GetLedText(GeneralClient.Application, "ElevationCurve", "CreateElevationCurves_Generalize", GeneralClient.UserLanguage) + percentageReady.ToString() + "%";
-                    m_form.Invoke(m_form.m_DelegateAddString, (object) addText);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object) addText);
                     Thread.Sleep(1); 
                 }
 
@@ -1089,7 +1252,7 @@ namespace LaserScanning
                 {
                     percentageReady = 100 * i / cIterator;
                     addText = GeneralClient.GetLedText(GeneralClient.Application, "ElevationCurve", "CreateElevationCurves_Clean", GeneralClient.UserLanguage) + percentageReady.ToString() + "%";
-                    m_form.Invoke(m_form.m_DelegateAddString, (object)addText);
+                    m_form?.Invoke(m_form.m_DelegateAddString, (object)addText);
                     Thread.Sleep(1);
                 }
 
@@ -1168,7 +1331,7 @@ namespace LaserScanning
                     {
                         percentageReady = 100 * i / cIterator;
                         addText = customText1 +  percentageReady.ToString() + "%";
-                        m_form.Invoke(m_form.m_DelegateAddString, (object)addText);
+                        m_form?.Invoke(m_form.m_DelegateAddString, (object)addText);
                         Thread.Sleep(1);
                     }
                     // Ends are compared in x and y only. An already closed curve has distance 0
@@ -1199,7 +1362,7 @@ namespace LaserScanning
                     {
                         percentageReady = 100 * i / cIterator;
                         addText = customText + percentageReady.ToString() + "%";
-                        m_form.Invoke(m_form.m_DelegateAddString, (object)addText);
+                        m_form?.Invoke(m_form.m_DelegateAddString, (object)addText);
                         Thread.Sleep(1);
                     }
                     curveLength = 0;
@@ -1463,7 +1626,7 @@ namespace LaserScanning
                     {
                         percentageReady = 100 * numberOfSquaresElaborated / numberOfSquares;
                         displayText = addGridText + percentageReady.ToString() + "%";
-                        m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                        m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                         Thread.Sleep(1);
                     }
                     if (m_EventStop.WaitOne(0, true))
@@ -1522,7 +1685,7 @@ namespace LaserScanning
                     {
                         percentageReady = 100 * (numberOfLineParts - elevationLinePartList.Count) / numberOfLineParts;
                         displayText = customText +  percentageReady.ToString() + "%";
-                        m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                        m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                         Thread.Sleep(1);
                     }
 
@@ -1572,8 +1735,8 @@ namespace LaserScanning
             }
             calcMaxMin();
             displayText = readyText + curvereadyIndex;
-            m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
-            m_form.Invoke(m_form.m_DelegateThreadFinished);
+            m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
+            m_form?.Invoke(m_form.m_DelegateThreadFinished);
         }
 
 
@@ -1663,7 +1826,7 @@ namespace LaserScanning
                     {
                         percentageReady = 100 * (numberOfLineParts - elevationLinePartList.Count) / numberOfLineParts;
                         displayText = customText + percentageReady.ToString() + "%";
-                        m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
+                        m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
                         Thread.Sleep(1);
                     }
 
@@ -1737,8 +1900,8 @@ namespace LaserScanning
             calcMaxMin();
 
             displayText = readyText + curvereadyIndex;
-            m_form.Invoke(m_form.m_DelegateAddString, (object)displayText);
-            m_form.Invoke(m_form.m_DelegateThreadFinished);
+            m_form?.Invoke(m_form.m_DelegateAddString, (object)displayText);
+            m_form?.Invoke(m_form.m_DelegateThreadFinished);
         }
 
 

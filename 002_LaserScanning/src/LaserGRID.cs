@@ -1897,7 +1897,7 @@ namespace LaserScanning
             {
                 for (int j = row - countCellDist; j < row + countCellDist; j++)
                 {
-                    if (i >= 0 && i < maxCol && j >= 0 && j < maxRow)
+                    if (i >= 0 && i <= maxCol && j >= 0 && j <= maxRow)
                     {
                         if (squaresInGRID[i, j].Count>0)
                         {

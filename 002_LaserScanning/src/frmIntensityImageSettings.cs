@@ -121,9 +121,9 @@ namespace LaserScanning
             Graphics g = e.Graphics;
             g.FillRectangle(Brushes.White, this.panIntenseEq.ClientRectangle);
 
-            Point linePoint1 = new Point(0, this.panIntenseEq.ClientRectangle.Height - 1);
-            Point linePoint2 = new Point(this.panIntenseEq.ClientRectangle.Width - 1, this.panIntenseEq.ClientRectangle.Height - 1);
-            Point linePoint3 = new Point(0, 1);
+            System.Drawing.Point linePoint1 = new System.Drawing.Point(0, this.panIntenseEq.ClientRectangle.Height - 1);
+            System.Drawing.Point linePoint2 = new System.Drawing.Point(this.panIntenseEq.ClientRectangle.Width - 1, this.panIntenseEq.ClientRectangle.Height - 1);
+            System.Drawing.Point linePoint3 = new System.Drawing.Point(0, 1);
             Pen pen = new Pen(Color.Black, 1);
             pen.StartCap = LineCap.Flat;
             pen.EndCap = LineCap.ArrowAnchor;
@@ -131,10 +131,10 @@ namespace LaserScanning
             g.DrawLine(pen, linePoint1, linePoint3);
 
             // Drawligns of max and min intensity value
-            Point dashPoint1 = new Point(m_minIntenseValue, this.panIntenseEq.ClientRectangle.Height - 1);
-            Point dashPoint2 = new Point(m_minIntenseValue, 0);
-            Point dashPoint3 = new Point(m_maxIntenseValue, this.panIntenseEq.ClientRectangle.Height - 1);
-            Point dashPoint4 = new Point(m_maxIntenseValue, 0);
+            System.Drawing.Point dashPoint1 = new System.Drawing.Point(m_minIntenseValue, this.panIntenseEq.ClientRectangle.Height - 1);
+            System.Drawing.Point dashPoint2 = new System.Drawing.Point(m_minIntenseValue, 0);
+            System.Drawing.Point dashPoint3 = new System.Drawing.Point(m_maxIntenseValue, this.panIntenseEq.ClientRectangle.Height - 1);
+            System.Drawing.Point dashPoint4 = new System.Drawing.Point(m_maxIntenseValue, 0);
             pen.DashStyle = DashStyle.Dash;
             pen.StartCap = LineCap.Flat;
             pen.EndCap = LineCap.Flat;
@@ -142,15 +142,15 @@ namespace LaserScanning
             g.DrawLine(pen, dashPoint3, dashPoint4);
 
             object[] values = getTextBoxExpresions();
-            Point startPoint;
-            Point endPoint;
+            System.Drawing.Point startPoint;
+            System.Drawing.Point endPoint;
             double ret;
             if (CommonFunctions.isNumeric(values))
             {
                 pen.StartCap = LineCap.Flat;
                 pen.EndCap = LineCap.Flat;
                 startPoint = linePoint1;
-                endPoint = new Point();
+                endPoint = new System.Drawing.Point();
                 ret = 0.0;
                 // The curve is drawn one pixel column at a time. Each segment joins the previous
                 // point to the current one, starting from the bottom-left corner.

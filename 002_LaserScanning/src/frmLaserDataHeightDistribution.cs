@@ -121,9 +121,9 @@ namespace LaserScanning
             Graphics g = e.Graphics;
             g.FillRectangle(Brushes.White, pnlHeightDistribution.ClientRectangle);
 
-            Point point0 = new Point(0, pnlHeightDistribution.ClientRectangle.Height - 1);
-            Point point1 = new Point(pnlHeightDistribution.ClientRectangle.Width - 1, pnlHeightDistribution.ClientRectangle.Height - 1);
-            Point point2 = new Point(0, 1);
+            System.Drawing.Point point0 = new System.Drawing.Point(0, pnlHeightDistribution.ClientRectangle.Height - 1);
+            System.Drawing.Point point1 = new System.Drawing.Point(pnlHeightDistribution.ClientRectangle.Width - 1, pnlHeightDistribution.ClientRectangle.Height - 1);
+            System.Drawing.Point point2 = new System.Drawing.Point(0, 1);
 
             Pen aPen = new Pen(Color.Black, 1.0f);
             aPen.StartCap = LineCap.Flat;

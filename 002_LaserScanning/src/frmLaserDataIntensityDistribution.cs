@@ -113,9 +113,9 @@ namespace LaserScanning
             Graphics g = e.Graphics;
             g.FillRectangle(Brushes.White, pnlIntensityDistribution.ClientRectangle);
 
-            Point point0 = new Point(0, pnlIntensityDistribution.ClientRectangle.Height - 1);
-            Point point1 = new Point(pnlIntensityDistribution.ClientRectangle.Width - 1, pnlIntensityDistribution.ClientRectangle.Height - 1);
-            Point point2 = new Point(0, 1);
+            System.Drawing.Point point0 = new System.Drawing.Point(0, pnlIntensityDistribution.ClientRectangle.Height - 1);
+            System.Drawing.Point point1 = new System.Drawing.Point(pnlIntensityDistribution.ClientRectangle.Width - 1, pnlIntensityDistribution.ClientRectangle.Height - 1);
+            System.Drawing.Point point2 = new System.Drawing.Point(0, 1);
 
             Pen aPen = new Pen(Color.Black, 1.0f);
             aPen.StartCap = LineCap.Flat;

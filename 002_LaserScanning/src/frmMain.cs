@@ -28,7 +28,19 @@ namespace LaserScanning
             m_DelegateAddString = new DelegateAddString(this.AddString);
             m_DelegateThreadFinished = new DelegateThreadFinished(this.ThreadFinished);
             SetLedText();
+            InitFileMenu();
+            InitProcessMenu();
+            InitBatchMenu();
+            InitSettingsMenu();
+            InitViewMenu();
         }
+
+        // Each menu is filled in the partial file of its jobs (frmMain.*.cs).
+        partial void InitFileMenu();
+        partial void InitProcessMenu();
+        partial void InitBatchMenu();
+        partial void InitSettingsMenu();
+        partial void InitViewMenu();
 
         private void InitializeComponent()
         {

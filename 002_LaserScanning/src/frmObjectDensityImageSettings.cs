@@ -366,9 +366,9 @@ namespace LaserScanning
 
                 graphics.FillRectangle(Brushes.White, pnlLinear.ClientRectangle);
 
-                Point horizontalPointFrom = new Point(0, pnlLinear.ClientRectangle.Height - 1);
-                Point horizontalPointTo = new Point(pnlLinear.ClientRectangle.Width - 1, pnlLinear.ClientRectangle.Height - 1);
-                Point verticalPointTo = new Point(0, 1);
+                System.Drawing.Point horizontalPointFrom = new System.Drawing.Point(0, pnlLinear.ClientRectangle.Height - 1);
+                System.Drawing.Point horizontalPointTo = new System.Drawing.Point(pnlLinear.ClientRectangle.Width - 1, pnlLinear.ClientRectangle.Height - 1);
+                System.Drawing.Point verticalPointTo = new System.Drawing.Point(0, 1);
 
                 Pen p = new Pen(Color.Black, 1f);
                 p.StartCap = System.Drawing.Drawing2D.LineCap.Flat;
@@ -379,10 +379,10 @@ namespace LaserScanning
 
                 // The dashed verticals mark the min and max density. With scale 2.56 and max 100,
                 // the max line sits at x = 256, on the right edge of a 256-pixel panel.
-                Point verticalMinPointFrom = new Point((int)(m_minObjectDensityValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
-                Point verticalMinPointTo = new Point((int)(m_minObjectDensityValue * m_GreyPanXScale), 0);
-                Point verticalMaxPointFrom = new Point((int)(m_maxObjectDensityValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
-                Point verticalMaxPointTo = new Point((int)(m_maxObjectDensityValue * m_GreyPanXScale), 0);
+                System.Drawing.Point verticalMinPointFrom = new System.Drawing.Point((int)(m_minObjectDensityValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
+                System.Drawing.Point verticalMinPointTo = new System.Drawing.Point((int)(m_minObjectDensityValue * m_GreyPanXScale), 0);
+                System.Drawing.Point verticalMaxPointFrom = new System.Drawing.Point((int)(m_maxObjectDensityValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
+                System.Drawing.Point verticalMaxPointTo = new System.Drawing.Point((int)(m_maxObjectDensityValue * m_GreyPanXScale), 0);
 
                 p.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 p.StartCap = System.Drawing.Drawing2D.LineCap.Flat;
@@ -397,8 +397,8 @@ namespace LaserScanning
                     p.EndCap = System.Drawing.Drawing2D.LineCap.Flat;
                     // prePoint starts at (0, 0), the panel's top-left, so the first segment is
                     // drawn from that corner.
-                    Point prePoint = new Point();
-                    Point actualPoint = new Point();
+                    System.Drawing.Point prePoint = new System.Drawing.Point();
+                    System.Drawing.Point actualPoint = new System.Drawing.Point();
                     double greyValue = 0;
                     int actualX = 0;
                     // The curve is evaluated once per pixel column, passing the scales so
@@ -467,9 +467,9 @@ namespace LaserScanning
                 graphics.FillRectangle(Brushes.White, pnlColorInterval.ClientRectangle);
 
                 Pen p = new Pen(Color.Black, 1f);
-                Point topPointFrom = new Point();
-                Point topPointTo = new Point();
-                Point sidePointTo = new Point();
+                System.Drawing.Point topPointFrom = new System.Drawing.Point();
+                System.Drawing.Point topPointTo = new System.Drawing.Point();
+                System.Drawing.Point sidePointTo = new System.Drawing.Point();
 
                 if (m_ColorInterval != null)
                 {

@@ -1082,9 +1082,9 @@ namespace LaserScanning
 
                 // The axes run along the bottom-left edges and end in arrow heads. The preview's y
                 // runs upward from the bottom row.
-                Point p1 = new Point(0, pnlLinear.ClientRectangle.Height - 1);
-                Point p2 = new Point(pnlLinear.ClientRectangle.Width - 1, pnlLinear.ClientRectangle.Height - 1);
-                Point p3 = new Point(0, 1);
+                System.Drawing.Point p1 = new System.Drawing.Point(0, pnlLinear.ClientRectangle.Height - 1);
+                System.Drawing.Point p2 = new System.Drawing.Point(pnlLinear.ClientRectangle.Width - 1, pnlLinear.ClientRectangle.Height - 1);
+                System.Drawing.Point p3 = new System.Drawing.Point(0, 1);
 
                 Pen pGray = new Pen(Color.Black, 1);
                 pGray.StartCap = LineCap.Flat;
@@ -1094,10 +1094,10 @@ namespace LaserScanning
 
                 // The dashed vertical lines mark the minimum and maximum object heights on the x
                 // axis.
-                Point p4 = new Point((int)(m_minObjectHeightValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
-                Point p5 = new Point((int)(m_minObjectHeightValue * m_GreyPanXScale), 0);
-                Point p6 = new Point((int)(m_maxObjectHeightValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
-                Point p7 = new Point((int)(m_maxObjectHeightValue * m_GreyPanXScale), 0);
+                System.Drawing.Point p4 = new System.Drawing.Point((int)(m_minObjectHeightValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
+                System.Drawing.Point p5 = new System.Drawing.Point((int)(m_minObjectHeightValue * m_GreyPanXScale), 0);
+                System.Drawing.Point p6 = new System.Drawing.Point((int)(m_maxObjectHeightValue * m_GreyPanXScale), (int)((pnlLinear.ClientRectangle.Height - 1) * m_GreyPanYScale));
+                System.Drawing.Point p7 = new System.Drawing.Point((int)(m_maxObjectHeightValue * m_GreyPanXScale), 0);
 
                 pGray.DashStyle = DashStyle.Dash;
                 pGray.StartCap = LineCap.Flat;
@@ -1111,8 +1111,8 @@ namespace LaserScanning
                     //Gray paning for visual of the linear equation
                     pGray.StartCap = LineCap.Flat;
                     pGray.EndCap = LineCap.Flat;
-                    Point pPrev = new Point(0, 0);
-                    Point pCurr = new Point();
+                    System.Drawing.Point pPrev = new System.Drawing.Point(0, 0);
+                    System.Drawing.Point pCurr = new System.Drawing.Point();
                     double yVal = 0;
                     // Each pixel column is one sample of the curve. The text boxes are parsed
                     // again on every column, so the drawn curve always follows the current text.
@@ -1191,10 +1191,10 @@ namespace LaserScanning
                 g = e.Graphics;
                 g.FillRectangle(Brushes.White, pnlColorInterval.ClientRectangle);
                 Pen p1 = new Pen(Color.Black, 1);
-                Point p2 = new Point();
-                Point p3 = new Point();
-                Point p4 = new Point();
-                Point p5 = new Point();
+                System.Drawing.Point p2 = new System.Drawing.Point();
+                System.Drawing.Point p3 = new System.Drawing.Point();
+                System.Drawing.Point p4 = new System.Drawing.Point();
+                System.Drawing.Point p5 = new System.Drawing.Point();
 
                 //min 0, max object heigth, 0 min number point, max number point 
                 //ColorPreview

@@ -107,12 +107,12 @@ namespace LaserScanning
 			g.FillRectangle(Brushes.White, this.panLightAngle.ClientRectangle);
 			
 			Pen penBlack								= new Pen(Color.Black);
-			Point startPoint							= new Point(0, this.panLightAngle.ClientRectangle.Height - 1);
-			Point endPoint								= new Point(this.panLightAngle.ClientRectangle.Width - 1, this.panLightAngle.ClientRectangle.Height - 1);
+			System.Drawing.Point startPoint							= new System.Drawing.Point(0, this.panLightAngle.ClientRectangle.Height - 1);
+			System.Drawing.Point endPoint								= new System.Drawing.Point(this.panLightAngle.ClientRectangle.Width - 1, this.panLightAngle.ClientRectangle.Height - 1);
 
 			g.DrawLine(penBlack, startPoint, endPoint);
 
-			Point topPoint;
+			System.Drawing.Point topPoint;
 
 			if((decimal)this.numLightAngle.Value <= (decimal)45)
 			{
@@ -121,7 +121,7 @@ namespace LaserScanning
 				// 0.577 * 34) = 14. At 45 degrees y is about 0, so the endpoint stays inside the
 				// panel.
 				int y									= (int)(this.panLightAngle.ClientRectangle.Height - 1 - Math.Tan(((double)this.numLightAngle.Value * Math.PI / 180)) * (this.panLightAngle.ClientRectangle.Width - 1));
-				topPoint								= new Point(this.panLightAngle.ClientRectangle.Width - 1, y);
+				topPoint								= new System.Drawing.Point(this.panLightAngle.ClientRectangle.Width - 1, y);
 			}
 			else
 			{
@@ -130,7 +130,7 @@ namespace LaserScanning
 				// tan(angle). At 60 degrees, x = (int)(34 / 1.732) = 19. At the 90-degree maximum
 				// tan is huge, so x truncates to 0 and the line is vertical.
 				int x									= (int)((this.panLightAngle.ClientRectangle.Height - 1) / Math.Tan(((double)this.numLightAngle.Value * Math.PI / 180)));
-				topPoint								= new Point(x, 0);
+				topPoint								= new System.Drawing.Point(x, 0);
 			}
 
 			g.DrawLine(penBlack, startPoint, topPoint);
@@ -143,10 +143,10 @@ namespace LaserScanning
 			Graphics g									= e.Graphics;
 			g.FillEllipse(Brushes.White, this.panLightDirection.ClientRectangle);
 
-			Point lineStartPoint						= new Point();
-			Point lineEndPoint							= new Point();
+			System.Drawing.Point lineStartPoint						= new System.Drawing.Point();
+			System.Drawing.Point lineEndPoint							= new System.Drawing.Point();
 
-			Point circlePosition						= new Point((this.panLightDirection.ClientRectangle.Width - 1)/2, (this.panLightDirection.ClientRectangle.Height - 1)/2);
+			System.Drawing.Point circlePosition						= new System.Drawing.Point((this.panLightDirection.ClientRectangle.Width - 1)/2, (this.panLightDirection.ClientRectangle.Height - 1)/2);
 			int radius									= (panLightDirection.ClientRectangle.Width - 1)/2;
 
 			// The line runs across the circle through its centre. It starts at the direction

@@ -415,9 +415,9 @@ namespace LaserScanning
             g.FillRectangle(Brushes.White, panSlopeEq.ClientRectangle);
 
             //Definierar hörnen i rektangeln
-            Point BottomLeft = new Point(0, panSlopeEq.ClientRectangle.Height - 1);
-            Point BottomRight = new Point(panSlopeEq.ClientRectangle.Width - 1, panSlopeEq.ClientRectangle.Height - 1);
-            Point TopLeft = new Point(0, 1);
+            System.Drawing.Point BottomLeft = new System.Drawing.Point(0, panSlopeEq.ClientRectangle.Height - 1);
+            System.Drawing.Point BottomRight = new System.Drawing.Point(panSlopeEq.ClientRectangle.Width - 1, panSlopeEq.ClientRectangle.Height - 1);
+            System.Drawing.Point TopLeft = new System.Drawing.Point(0, 1);
             Pen axisPen = new Pen(Color.Black, 1.0f);
             axisPen.StartCap = System.Drawing.Drawing2D.LineCap.Flat;
             axisPen.EndCap = System.Drawing.Drawing2D.LineCap.ArrowAnchor;
@@ -434,7 +434,7 @@ namespace LaserScanning
             {
                 axisPen.StartCap = System.Drawing.Drawing2D.LineCap.Flat;
                 axisPen.EndCap = System.Drawing.Drawing2D.LineCap.Flat;
-                Point p1 = new Point(BottomLeft.X, BottomLeft.Y), p2 = new Point();
+                System.Drawing.Point p1 = new System.Drawing.Point(BottomLeft.X, BottomLeft.Y), p2 = new System.Drawing.Point();
                 double x3 = 0;
 
                 // Each pixel column j is used as the slope value x in degrees. With the 91-pixel

@@ -103,10 +103,10 @@ namespace Projection
 			eta2 = nu / rho - 1;
 
 			// the meridional arc from the latitude of origin
-			Ma = (1 + n + n2 + n3) * (Lat - latitudeOfOrigin);
-			Mb = (3 * n + 3 * n * n + 2 * n3) * Math.Sin(Lat - latitudeOfOrigin) * Math.Cos(Lat + latitudeOfOrigin);
-			Mc = (n2 + n3) * Math.Sin(2 * (Lat - latitudeOfOrigin)) * Math.Cos(2 * (Lat + latitudeOfOrigin));
-			Md = n3 * Math.Sin(3 * (Lat - latitudeOfOrigin)) * Math.Cos(3 * (Lat + latitudeOfOrigin));
+			Ma = (1 + n + 5.0 / 4 * n2 + 5.0 / 4 * n3) * (Lat - latitudeOfOrigin);
+			Mb = (3 * n + 3 * n * n + 21.0 / 8 * n3) * Math.Sin(Lat - latitudeOfOrigin) * Math.Cos(Lat + latitudeOfOrigin);
+			Mc = 15.0 / 8 * (n2 + n3) * Math.Sin(2 * (Lat - latitudeOfOrigin)) * Math.Cos(2 * (Lat + latitudeOfOrigin));
+			Md = 35.0 / 24 * n3 * Math.Sin(3 * (Lat - latitudeOfOrigin)) * Math.Cos(3 * (Lat + latitudeOfOrigin));
 			// The arc uses the semi-minor axis with the central scale factor, so M is already
 			// scaled onto the grid.
 			M = semiMinorAxis * scaleFactor * (Ma - Mb + Mc - Md);
@@ -186,12 +186,12 @@ namespace Projection
 			M = 0;
 			do {
 				Lat = (planeCoord.Y - falseNorth - M) / (semiMajorAxis * scaleFactor) + Lat;
-				Ma = (1 + n + n2 + n3) * (Lat - latitudeOfOrigin);
-				Mb = (3 * n + 3 * n * n + 2 * n3) * Math.Sin(Lat - latitudeOfOrigin) * Math.Cos(Lat + latitudeOfOrigin);
-				Mc = (n2 + n3) * Math.Sin(2 * (Lat - latitudeOfOrigin)) * Math.Cos(2 * (Lat + latitudeOfOrigin));
-				Md = n3 * Math.Sin(3 * (Lat - latitudeOfOrigin)) * Math.Cos(3 * (Lat + latitudeOfOrigin));
+				Ma = (1 + n + 5.0 / 4 * n2 + 5.0 / 4 * n3) * (Lat - latitudeOfOrigin);
+				Mb = (3 * n + 3 * n * n + 21.0 / 8 * n3) * Math.Sin(Lat - latitudeOfOrigin) * Math.Cos(Lat + latitudeOfOrigin);
+				Mc = 15.0 / 8 * (n2 + n3) * Math.Sin(2 * (Lat - latitudeOfOrigin)) * Math.Cos(2 * (Lat + latitudeOfOrigin));
+				Md = 35.0 / 24 * n3 * Math.Sin(3 * (Lat - latitudeOfOrigin)) * Math.Cos(3 * (Lat + latitudeOfOrigin));
 				M = semiMinorAxis * scaleFactor * (Ma - Mb + Mc - Md);
-			} while (planeCoord.Y - falseNorth - M >= 0.00001);
+			} while (Math.Abs(planeCoord.Y - falseNorth - M) >= 0.00001);
 
 			// All curvature terms are evaluated at the footpoint latitude, not at the final
 			// latitude.

@@ -14,6 +14,7 @@ using System.Drawing;
 
 namespace LaserScanning.Maintenance
 {
+    using Point = System.Drawing.Point;
     public class frmRegistreraIntensityImageSettings : Form
     {
         #region Private variables

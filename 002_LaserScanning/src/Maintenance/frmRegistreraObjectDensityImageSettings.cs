@@ -16,6 +16,7 @@ using System.Xml;
 
 namespace LaserScanning.Maintenance
 {
+    using Point = System.Drawing.Point;
     public partial class frmRegistreraObjectDensityImageSettings : Form
     {
         //Properties

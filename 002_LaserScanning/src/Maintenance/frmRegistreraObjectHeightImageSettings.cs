@@ -10,6 +10,7 @@ using System.Linq;
 
 namespace LaserScanning.Maintenance
 {
+    using Point = System.Drawing.Point;
     public partial class frmRegistreraObjectHeightImageSettings : Form
     {
         #region Public properties

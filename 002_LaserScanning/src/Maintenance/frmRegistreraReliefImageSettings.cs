@@ -10,6 +10,7 @@ using System.Windows.Forms;
 
 namespace LaserScanning.Maintenance
 {
+    using Point = System.Drawing.Point;
     public class frmRegistreraReliefImageSettings : System.Windows.Forms.Form
     {
         #region Declarations

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace LaserScanning.Maintenance
 {
+    using Point = System.Drawing.Point;
     public partial class frmRegistreraSlopeImageSettings : Form
     {
         #region private variables
