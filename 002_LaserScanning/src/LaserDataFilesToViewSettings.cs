@@ -14,7 +14,7 @@ namespace LaserScanning
   /// </summary>
   public class LaserDataFilesToViewSettings
   {
-    private List<LaserDataFileToView> m_Files;
+    private List<LaserDataFileToView> m_Files = new List<LaserDataFileToView>();
     private int m_Scale;
     private double m_LatOrigo;
     private double m_LonOrigo;

@@ -3,6 +3,8 @@ using System.Configuration;
 using System.IO;
 using System.Windows.Forms;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("LaserScanning.Tests")]
+
 namespace LaserScanning
 {
     static class Program

@@ -65,6 +65,8 @@ namespace LaserScanning
         private Label lblNumberOfReturn;
         private Label lblReturnNumber;
         private Button btnOK;
+        private Button btnHeightDistribution;
+        private Button btnIntenceDistribution;
         private GroupBox grbContent;
         private Label lblNumberOfLaserPointsValue;
         private Label lblNumberOfLaserPoints;
@@ -370,6 +372,8 @@ namespace LaserScanning
 
             //Buttons
             this.btnOK.Text = GeneralClient.GetLedText(GeneralClient.Application, "Common", "btnOK", GeneralClient.UserLanguage);
+            this.btnHeightDistribution.Text = GeneralClient.GetLedText(GeneralClient.Application, this.Name, "btnHeightDistribution", GeneralClient.UserLanguage);
+            this.btnIntenceDistribution.Text = GeneralClient.GetLedText(GeneralClient.Application, this.Name, "btnIntenceDistribution", GeneralClient.UserLanguage);
         }//End of InitializeLanguage
 
         /// <summary>
@@ -687,6 +691,8 @@ namespace LaserScanning
             this.lblPointClass = new System.Windows.Forms.Label();
             this.lblIntensity = new System.Windows.Forms.Label();
             this.btnOK = new System.Windows.Forms.Button();
+            this.btnHeightDistribution = new System.Windows.Forms.Button();
+            this.btnIntenceDistribution = new System.Windows.Forms.Button();
             this.grbContent = new System.Windows.Forms.GroupBox();
             this.grbDistributionReturns = new System.Windows.Forms.GroupBox();
             this.lblReturn10Value = new System.Windows.Forms.Label();
@@ -1087,6 +1093,22 @@ namespace LaserScanning
             this.btnOK.Text = "OK";
             this.btnOK.UseVisualStyleBackColor = true;
             // 
+            // btnHeightDistribution
+            // 
+            this.btnHeightDistribution.Location = new System.Drawing.Point(12, 629);
+            this.btnHeightDistribution.Name = "btnHeightDistribution";
+            this.btnHeightDistribution.Size = new System.Drawing.Size(95, 23);
+            this.btnHeightDistribution.TabIndex = 6;
+            this.btnHeightDistribution.Click += new System.EventHandler(this.btnHeightDistribution_Click);
+            // 
+            // btnIntenceDistribution
+            // 
+            this.btnIntenceDistribution.Location = new System.Drawing.Point(113, 629);
+            this.btnIntenceDistribution.Name = "btnIntenceDistribution";
+            this.btnIntenceDistribution.Size = new System.Drawing.Size(95, 23);
+            this.btnIntenceDistribution.TabIndex = 7;
+            this.btnIntenceDistribution.Click += new System.EventHandler(this.btnIntenceDistribution_Click);
+            // 
             // grbContent
             // 
             this.grbContent.Controls.Add(this.grbDistributionReturns);
@@ -1484,6 +1506,8 @@ namespace LaserScanning
             this.ClientSize = new System.Drawing.Size(297, 658);
             this.Controls.Add(this.grbContent);
             this.Controls.Add(this.btnOK);
+            this.Controls.Add(this.btnHeightDistribution);
+            this.Controls.Add(this.btnIntenceDistribution);
             this.Controls.Add(this.grbFields);
             this.Controls.Add(this.grbDomain);
             this.Controls.Add(this.grbCoordinateSys);

@@ -147,8 +147,8 @@ namespace LaserScanning
                 m_LaserGRID = null;
                 m_Delaunay = null;
                 int count = laserData.LaserPoints.Count > 0 || laserData.LaserGRIDPoints == null ? laserData.LaserPoints.Count : laserData.LaserGRIDPoints.Length;
-                Invoke(m_DelegateAddString, string.Format(Led("LaserDataRead"), count,
-                    laserData.XMin, laserData.XMax, laserData.YMin, laserData.YMax, laserData.ZMin, laserData.ZMax));
+                Invoke(m_DelegateAddString, string.Format("{0} {1}, X {2:0.00} - {3:0.00}, Y {4:0.00} - {5:0.00}, Z {6:0.00} - {7:0.00}", Led("NumberOfPoints"),
+                    count, laserData.XMin, laserData.XMax, laserData.YMin, laserData.YMax, laserData.ZMin, laserData.ZMax));
             });
         }
 

@@ -16,7 +16,7 @@ namespace LaserScanning
 
         private ManualResetEvent m_EventStop = new ManualResetEvent(false);
         private ManualResetEvent m_EventStopped = new ManualResetEvent(false);
-        private Thread m_WorkerThread;
+        internal Thread m_WorkerThread;
 
         private MenuStrip menuStrip;
         private ToolStripMenuItem mnuFile, mnuProcess, mnuBatch, mnuSettings, mnuView, mnuStop, mnuExit;

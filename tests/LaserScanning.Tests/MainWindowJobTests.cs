@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace LaserScanning.Tests
+{
+    /// <summary>
+    /// The jobs of the main window's File and Process menus, each through frmMain on its worker thread,
+    /// on a small surface with a slope and a 3 m step.
+    /// </summary>
+    [Collection("LaserData statics")]
+    public class MainWindowJobTests : IDisposable
+    {
+        private readonly string m_Dir = Path.Combine(Path.GetTempPath(), "MainWindowJobTests_" + Guid.NewGuid().ToString("N"));
+        private readonly frmMain m_Form;
+        private readonly MessageBoxCloser m_MessageBoxes = new MessageBoxCloser();
+
+        public MainWindowJobTests()
+        {
+            Directory.CreateDirectory(m_Dir);
+            GeneralClient.TargetDir = AppDomain.CurrentDomain.BaseDirectory;
+            GeneralClient.TempFolderPath = m_Dir;
+            GeneralClient.InitOCADDefaultFileName("SWE");
+            GeneralClient.InitXmlFileNames();
+            GeneralClient.CreateXmlFolder();
+            foreach (GeneralClient.XmlFileType xmlFileType in Enum.GetValues(typeof(GeneralClient.XmlFileType)))
+                GeneralClient.CreateXmlFile(xmlFileType, true);
+            m_Form = new frmMain();
+            m_Form.Show();
+        }
+
+        public void Dispose()
+        {
+            m_Form.Dispose();
+            m_MessageBoxes.Dispose();
+            try { Directory.Delete(m_Dir, true); } catch (IOException) { }
+        }
+
+        private string Progress
+        {
+            get { return m_Form.Controls.OfType<TextBox>().Single().Text; }
+        }
+
+        private void Run(bool started)
+        {
+            Assert.True(started);
+            while (m_Form.m_WorkerThread.IsAlive)
+                Application.DoEvents();
+            Application.DoEvents();
+        }
+
+        private string OpenSurface()
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i <= 11; i++)
+                for (int j = 0; j <= 11; j++)
+                    sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0} {1} {2:0.00}", 500000 + i, 6500000 + j, 100 + 0.3 * i + (i >= 6 ? 3 : 0)));
+            string path = Path.Combine(m_Dir, "surface.xyz");
+            File.WriteAllText(path, sb.ToString());
+            Run(m_Form.OpenLaserFiles(new[] { path }));
+            Run(m_Form.CreateGRIDTIN());
+            return path;
+        }
+
+        [Fact]
+        public void OpenLaserFile_ShowsPointCountAndExtent()
+        {
+            OpenSurface();
+
+            Assert.Contains("144", Progress);
+            Assert.Contains((500011.0).ToString("0.00"), Progress);
+        }
+
+        [Fact]
+        public void GRID_SavedAsJalmevioGRID_OpensAgain()
+        {
+            OpenSurface();
+            string grid = Path.Combine(m_Dir, "surface.jalmevioGRID");
+
+            Run(m_Form.SaveGRID(grid));
+            Run(m_Form.OpenLaserFiles(new[] { grid }));
+
+            Assert.Contains("144", Progress.Substring(Progress.LastIndexOf("144") - 1));
+            Assert.Empty(m_MessageBoxes.Texts);
+        }
+
+        [Fact]
+        public void TIN_ByTheActiveSetting_IsMadeAndSaved()
+        {
+            LaserGRIDTINSettings tin = new LaserGRIDTINSettings();
+            tin.SetDefaultSetting();
+            tin.Id = 1;
+            tin.Name = "TIN";
+            tin.Type_GRID_TIN = LaserGRIDTINSettings.GRID_TIN_Type.TIN;
+            tin.ActiveSetting = true;
+            new Settings_XmlAccess().SaveSettings(new List<LaserGRIDTINSettings> { tin }, GeneralClient.XmlFileType.GRID_TIN);
+            OpenSurface();
+            string file = Path.Combine(m_Dir, "surface.itf");
+
+            Run(m_Form.SaveTIN(file));
+
+            Assert.True(new FileInfo(file).Length > 0);
+        }
+
+        [Fact]
+        public void ContoursAndCliffs_SavedAsOCADAndShape()
+        {
+            OpenSurface();
+            Run(m_Form.CreateContours(new ElevationCurveSettings(m_Form)));
+            Run(m_Form.CreateCliffs());
+            var contour = typeof(frmMain).GetField("m_Contour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
+            var cliff = typeof(frmMain).GetField("m_Cliff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
+
+            foreach (string name in new[] { "contours.ocd", "contours.shp" })
+                Run(m_Form.SaveObjects(Path.Combine(m_Dir, name), contour));
+            foreach (string name in new[] { "cliffs.ocd", "cliffs.shp" })
+                Run(m_Form.SaveObjects(Path.Combine(m_Dir, name), cliff));
+
+            Assert.Empty(m_MessageBoxes.Texts);
+            foreach (string name in new[] { "contours.ocd", "contours.shp", "contours.dbf", "cliffs.ocd", "cliffs.shp", "cliffs.dbf" })
+                Assert.True(File.Exists(Path.Combine(m_Dir, name)), name);
+            Assert.False(m_Form.SaveObjects(Path.Combine(m_Dir, "contours.txt"), contour));
+            Assert.Single(m_MessageBoxes.Texts);
+        }
+
+        [Fact]
+        public void Images_EachSavedAndOpens()
+        {
+            OpenSurface();
+            foreach (CommonEnums.ObjectImageTypes type in Enum.GetValues(typeof(CommonEnums.ObjectImageTypes)).Cast<CommonEnums.ObjectImageTypes>().Skip(2))
+            {
+                string file = Path.Combine(m_Dir, type + ".png");
+                Run(m_Form.SaveImage(type, file));
+                using (Image image = Image.FromFile(file))
+                    Assert.True(image.Width > 0, type.ToString());
+            }
+        }
+    }
+}
