@@ -18,9 +18,9 @@ namespace LaserScanning
     public partial class frmMain
     {
         #region Viewer fields
-        private Form m_ViewerForm;
-        private MapControl m_ViewerMap;
-        private ListBox m_lbViewerFiles;
+        internal Form m_ViewerForm;
+        internal MapControl m_ViewerMap;
+        internal ListBox m_lbViewerFiles;
         private ToolStripStatusLabel m_lblViewerPosition;
         private LaserDataFilesToViewSettings m_ViewSettings;
         /// <summary>Opens the information of a file shown in the viewer.</summary>
@@ -39,7 +39,7 @@ namespace LaserScanning
         /// plane coordinates of the coordinate system of its ProjFile, converted with the projection
         /// of that system. The polygon's path is the file's, its name the one the list shows.
         /// </summary>
-        public static LaserDataFilePolygon GetLaserDataFilePolygon(LaserDataFileToView file)
+        internal static LaserDataFilePolygon GetLaserDataFilePolygon(LaserDataFileToView file)
         {
             ProjectedCoordinateSystem projCS = new ProjectedCoordinateSystem(file.ProjFile.ProjectCoordSystemString);
             Project project = new Project();
@@ -73,7 +73,7 @@ namespace LaserScanning
         /// <summary>
         /// Shows the viewer window, made on first use with the saved files, scale and centre.
         /// </summary>
-        private void ShowLaserFileViewer()
+        internal void ShowLaserFileViewer()
         {
             if (m_ViewerForm != null && !m_ViewerForm.IsDisposed)
             {
@@ -233,7 +233,7 @@ namespace LaserScanning
         /// The file's extent and coordinate system; null when the header or the .prj cannot be read
         /// (the readers show why).
         /// </summary>
-        private LaserDataFileToView ReadLaserDataFileToView(string fileName)
+        internal LaserDataFileToView ReadLaserDataFileToView(string fileName)
         {
             LaserData laserData = new LaserData();
             try
