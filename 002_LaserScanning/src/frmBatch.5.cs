@@ -143,7 +143,7 @@ namespace LaserScanning
 
         private void frmBatch_Load(object sender, EventArgs e)
         {
-            tabControl1.SelectedIndex = 0;
+            GoToStep(0);
             UpdateWizardStep();
         }
 

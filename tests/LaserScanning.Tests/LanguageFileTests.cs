@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
+using System.Windows.Forms;
 using Xunit;
 
 namespace LaserScanning.Tests
@@ -123,6 +124,25 @@ namespace LaserScanning.Tests
             // A key the file lacks gets the file's own notice with the key appended.
             Assert.StartsWith("Language support is missing for: NoSuchKey",
                 GeneralClient.GetLedText(GeneralClient.Application, "Common", "NoSuchKey", "ENG"));
+        }
+
+        /// <summary>The main window's menu items name their keys at run time, which the scan cannot see.</summary>
+        [Fact]
+        public void MainWindowMenuItemsHaveTheirTexts()
+        {
+            using (new MessageBoxCloser())
+                GeneralClient.InitLanguage("ENG");
+            using (frmMain form = new frmMain())
+            {
+                List<ToolStripMenuItem> items = new List<ToolStripMenuItem>();
+                for (int i = 0; i < form.MainMenuStrip.Items.Count; i++)
+                {
+                    ToolStripMenuItem menu = (ToolStripMenuItem)form.MainMenuStrip.Items[i];
+                    items.Add(menu);
+                    items.AddRange(menu.DropDownItems.OfType<ToolStripMenuItem>());
+                }
+                Assert.All(items, item => Assert.True(item.Text != "" && !item.Text.Contains("missing"), item.Name + ": " + item.Text));
+            }
         }
     }
 }
