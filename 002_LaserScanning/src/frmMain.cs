@@ -68,7 +68,7 @@ namespace LaserScanning
             this.txtProgress.Dock = DockStyle.Fill;
 
             this.Name = "frmMain";
-            this.ClientSize = new System.Drawing.Size(800, 560);
+            this.ClientSize = new System.Drawing.Size(900, 600);
             this.Controls.Add(this.txtProgress);
             this.Controls.Add(this.menuStrip);
             this.MainMenuStrip = this.menuStrip;

@@ -78,6 +78,25 @@ namespace LaserScanning.Tests
         }
 
         [Fact]
+        public void SaveLaserFile_KeepsOnlyTheChosenClassesAndReturns()
+        {
+            string path = Path.Combine(m_Dir, "classes.xyz");
+            File.WriteAllText(path, "100 200 10 30 1 2 2\n101 201 11 90 2 2 6\n102 202 12 60 1 1 2\n103 203 13 60 2 2 2\n");
+            Run(m_Form.OpenLaserFiles(new[] { path }));
+            LaserData laserData = (LaserData)typeof(frmMain).GetField("m_LaserData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
+            // The defaults keep last returns of ground points (class 2).
+            SaveLaserFileSettings settings = new SaveLaserFileSettings(laserData);
+            string file = Path.Combine(m_Dir, "saved.xyz");
+
+            Run(m_Form.SaveLaserFile(file, settings));
+
+            string[] lines = File.ReadAllLines(file).Where(l => l.Trim() != "").ToArray();
+            Assert.Equal(2, lines.Length);
+            Assert.StartsWith("102", lines[0]);
+            Assert.StartsWith("103", lines[1]);
+        }
+
+        [Fact]
         public void GRID_SavedAsJalmevioGRID_OpensAgain()
         {
             OpenSurface();
