@@ -43,7 +43,7 @@ namespace LaserScanning
                 String TempPath = Path.GetTempPath();
                 // The backup goes to the temp folder and overwrites any earlier backup of the same
                 // name.
-                string backupFilePath = Path.Combine(Path.GetTempPath(), "ELLANOR_Client.exe.config.bak");
+                string backupFilePath = Path.Combine(Path.GetTempPath(), "LaserScanning.exe.config.bak");
                 System.IO.File.Copy(configFilePath, backupFilePath, true);
 
                 // Write to console
@@ -175,7 +175,7 @@ namespace LaserScanning
             // the whole installation.
             SetTargetDirectoryInConfigFile(configFilePath);
 
-            // Check Backup of older ELLANOR_Client.exe.config
+            // Check Backup of older LaserScanning.exe.config
             String TempPath = Path.GetTempPath();
             string oldConfigFilePath = Path.Combine(Path.GetTempPath(), "LaserScanning.exe.config.bak");
             if (!System.IO.File.Exists(oldConfigFilePath))
