@@ -4,25 +4,13 @@ using System.Linq;
 namespace LaserScanning
 {
     /// <summary>
-    /// One colour for object heights from Bottom to Top (metres in absolute mode, percent of the
-    /// height range in relative mode).
+    /// One colour for values from Bottom to Top.
     /// </summary>
-    public class ColorIntervalObjectHeight
+    public class ColorInterval
     {
         private int m_Bottom;
         private int m_Top;
         private int m_ARGB_Color;
-
-        public ColorIntervalObjectHeight()
-        {
-        }
-
-        public ColorIntervalObjectHeight(int bottom, int top, int argbColor)
-        {
-            m_Bottom = bottom;
-            m_Top = top;
-            m_ARGB_Color = argbColor;
-        }
 
         public int Bottom
         {
@@ -42,18 +30,14 @@ namespace LaserScanning
     }
 
     /// <summary>
-    /// The colour intervals of an object height setting, kept without overlaps and sorted by
-    /// Bottom, so the last interval has the highest Top.
+    /// Colour intervals kept without overlaps and sorted by Bottom, so the last interval has the
+    /// highest Top.
     /// </summary>
-    public class ColorIntervalListObjectHeight
+    public class ColorIntervalList<T> where T : ColorInterval, new()
     {
-        private List<ColorIntervalObjectHeight> m_ColorIntervals = new List<ColorIntervalObjectHeight>();
+        private List<T> m_ColorIntervals = new List<T>();
 
-        public ColorIntervalListObjectHeight()
-        {
-        }
-
-        public List<ColorIntervalObjectHeight> ColorIntervals
+        public List<T> ColorIntervals
         {
             get { return m_ColorIntervals; }
             set { m_ColorIntervals = value; }
@@ -65,10 +49,10 @@ namespace LaserScanning
         /// colour replaces the old ones in its range. Deleting a range is adding it with
         /// Color.Empty.
         /// </summary>
-        public void AddInterval(ColorIntervalObjectHeight interval)
+        public void AddInterval(T interval)
         {
-            List<ColorIntervalObjectHeight> result = new List<ColorIntervalObjectHeight>();
-            foreach (ColorIntervalObjectHeight ci in m_ColorIntervals)
+            List<T> result = new List<T>();
+            foreach (T ci in m_ColorIntervals)
             {
                 if (ci.Top <= interval.Bottom || ci.Bottom >= interval.Top)
                 {
@@ -76,12 +60,35 @@ namespace LaserScanning
                     continue;
                 }
                 if (ci.Bottom < interval.Bottom)
-                    result.Add(new ColorIntervalObjectHeight(ci.Bottom, interval.Bottom, ci.ARGB_Color));
+                    result.Add(new T { Bottom = ci.Bottom, Top = interval.Bottom, ARGB_Color = ci.ARGB_Color });
                 if (ci.Top > interval.Top)
-                    result.Add(new ColorIntervalObjectHeight(interval.Top, ci.Top, ci.ARGB_Color));
+                    result.Add(new T { Bottom = interval.Top, Top = ci.Top, ARGB_Color = ci.ARGB_Color });
             }
             result.Add(interval);
             m_ColorIntervals = result.OrderBy(o => o.Bottom).ToList();
         }
+    }
+
+    /// <summary>
+    /// One colour for object heights from Bottom to Top (metres in absolute mode, percent of the
+    /// height range in relative mode).
+    /// </summary>
+    public class ColorIntervalObjectHeight : ColorInterval
+    {
+        public ColorIntervalObjectHeight()
+        {
+        }
+
+        public ColorIntervalObjectHeight(int bottom, int top, int argbColor)
+        {
+            Bottom = bottom;
+            Top = top;
+            ARGB_Color = argbColor;
+        }
+    }
+
+    /// <summary>The colour intervals of an object height setting.</summary>
+    public class ColorIntervalListObjectHeight : ColorIntervalList<ColorIntervalObjectHeight>
+    {
     }
 }
