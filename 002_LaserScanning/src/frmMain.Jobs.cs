@@ -136,8 +136,9 @@ namespace LaserScanning
             {
                 if (fileNamePaths.Length == 1)
                 {
+                    // The name picks the laser file of a RAR archive; none given lets the user choose.
                     WorkingAreas was = null;
-                    laserData.ReadInFile(fileNamePaths[0], Path.GetFileName(fileNamePaths[0]), ref was);
+                    laserData.ReadInFile(fileNamePaths[0], "", ref was);
                 }
                 else
                     laserData.ReadInFiles(fileNamePaths, Path.GetFileName(fileNamePaths[0]));
@@ -162,7 +163,7 @@ namespace LaserScanning
         {
             string[] fileNames = AskFileNames(new OpenFileDialog(), GeneralClient.SaveFileDialogInitalDirectories.OpenLaserFilePath, Led("OpenLaserFileFilter"));
             if (fileNames != null)
-                new frmLaserDataFileInformation(fileNames[0], Path.GetFileName(fileNames[0])).ShowDialog(this);
+                new frmLaserDataFileInformation(fileNames[0], "").ShowDialog(this);
         }
 
         private void mnuSaveLaserFile_Click(object sender, EventArgs e)

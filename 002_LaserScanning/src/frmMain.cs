@@ -120,6 +120,7 @@ namespace LaserScanning
             m_EventStopped.Reset();
             m_WorkerThread = new Thread(job);
             m_WorkerThread.IsBackground = true;
+            m_WorkerThread.SetApartmentState(ApartmentState.STA);
             mnuStop.Enabled = true;
             m_WorkerThread.Start();
             return true;
