@@ -44,6 +44,7 @@ namespace LaserScanning.Tests
             GeneralClient.TargetDir = AppDomain.CurrentDomain.BaseDirectory;
             GeneralClient.InitXmlFileNames();
             GeneralClient.CreateXmlFolder();
+            GeneralClient.InitLanguage("ENG");
         }
 
         /// <summary>Each kind of setting: its class, its XML file and its loader.</summary>
@@ -175,6 +176,36 @@ namespace LaserScanning.Tests
             Assert.Equal(new[] { 3, 5, 10 }, settings.GetColorIntervalList.ColorIntervals.Select(c => c.Top).ToArray());
             Assert.Equal(Color.Red.ToArgb(), settings.GetAbsolutColor(8).ToArgb());
             Assert.True(settings.GetAbsolutColor(4).IsEmpty);
+        }
+
+        /// <summary>The object height and density edit forms load their button images from the program.</summary>
+        [Fact]
+        public void ObjectImageEditForms_Open()
+        {
+            using (Form height = new Maintenance.frmRegistreraObjectHeightImageSettings(-1))
+            using (Form density = new Maintenance.frmRegistreraObjectDensityImageSettings(-1))
+            {
+                Assert.NotNull(height);
+                Assert.NotNull(density);
+            }
+        }
+
+        /// <summary>A GRID/TIN setting opened in its form and saved keeps its relative extent.</summary>
+        [Fact]
+        public void GRIDTINSetting_OpenedAndSaved_KeepsRelativeExtent()
+        {
+            GeneralClient.CreateXmlFile(GeneralClient.XmlFileType.GRID_TIN, true);
+            LaserGRIDTINSettings setting = (LaserGRIDTINSettings)NewSetting(typeof(LaserGRIDTINSettings), 5, "Rel", false);
+            setting.Type_DOMAIN = LaserGRIDTINSettings.DOMAIN_Type.RELATIVE;
+            setting.RelativeMinX = 10;
+            setting.RelativeMaxX = 90;
+            new Settings_XmlAccess().SaveSettings(new List<LaserGRIDTINSettings> { setting }, GeneralClient.XmlFileType.GRID_TIN);
+
+            using (Form form = new Maintenance.frmRegistreraLaserGRIDTINSettings(5))
+                form.GetType().GetMethod("SaveForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+
+            LaserGRIDTINSettings saved = LaserGRIDTINSettings.GetLaserGRIDTINSettings().Single(s => s.Id == 5);
+            Assert.Equal(new[] { 10, 90 }, new[] { saved.RelativeMinX, saved.RelativeMaxX });
         }
 
         /// <summary>

@@ -341,15 +341,14 @@ namespace LaserScanning.Maintenance
                 if (settings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                 {
                     rbRelative.Checked = true;
-                    // The relative values are written through Text rather than Value.
-                    numEMax.Text = settings.RelativeMaxX.ToString("0.00");
-                    numEMin.Text = settings.RelativeMinX.ToString("0.00");
-                    numNMax.Text = settings.RelativeMaxY.ToString("0.00");
-                    numNMin.Text = settings.RelativeMinY.ToString("0.00");
-                    numHMax.Text = settings.RelativeMaxZ.ToString("0.00");
-                    numHMin.Text = settings.RelativeMinZ.ToString("0.00");
-                    numIntensityMax.Text = settings.RelativeMaxIntensity.ToString();
-                    numIntensityMin.Text = settings.RelativeMinIntensity.ToString();
+                    numEMax.Value = settings.RelativeMaxX;
+                    numEMin.Value = settings.RelativeMinX;
+                    numNMax.Value = settings.RelativeMaxY;
+                    numNMin.Value = settings.RelativeMinY;
+                    numHMax.Value = settings.RelativeMaxZ;
+                    numHMin.Value = settings.RelativeMinZ;
+                    numIntensityMax.Value = settings.RelativeMaxIntensity;
+                    numIntensityMin.Value = settings.RelativeMinIntensity;
                 }
                 // The default setting is locked by disabling every input and button. Cancel is
                 // re-enabled afterwards so the dialog can still be closed.
