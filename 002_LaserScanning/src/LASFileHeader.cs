@@ -565,7 +565,7 @@ namespace LaserScanning
         {
             // The array has one slot per return number, starting at index 0 for return 1. For
             // example, returns {1, 1, 2} give {2, 1, 0, …}.
-            uint[] count = new uint[10];
+            uint[] count = new uint[5];
 
             foreach (LaserPoint l in laserPoints)
             {

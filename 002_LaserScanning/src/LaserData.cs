@@ -582,12 +582,12 @@ namespace LaserScanning
                 // This reader and the finished-delegate calls use m_form directly, so shapefiles
                 // can only be read on a threaded instance.
                 ShapeFile shpFileReader = new ShapeFile(m_EventStop, m_EventStopped, m_form);
-                List<String> colNames = shpFileReader.GetAttributeColumnNames(filename);
+                List<String> colNames = shpFileReader.GetAttributeColumnNames(Path.ChangeExtension(filename, ".dbf"));
 
                 ledText = GeneralClient.GetLedText(GeneralClient.Application, "LaserData", "Read_Shape_FieldMatch", GeneralClient.UserLanguage);
                 m_form.Invoke(m_form.m_DelegateAddString, new object[] { ledText });
 
-                frmShapeFileColumnNames frmColNames = new frmShapeFileColumnNames(shpFileReader.GetAttributeColumnNames(filename));
+                frmShapeFileColumnNames frmColNames = new frmShapeFileColumnNames(shpFileReader.GetAttributeColumnNames(Path.ChangeExtension(filename, ".dbf")));
                 DialogResult dlgRes = DialogResult.None;
                 dlgRes = frmColNames.ShowDialog();
                 
@@ -1496,10 +1496,11 @@ namespace LaserScanning
             
             if (fileInfo.Extension == ".las")
             {
-                CommonFunctions.ShowMessageBox_Information("Sorry - function not ready", "LaserData");
+                LASFile lasFile = new LASFile(m_EventStop, m_EventStopped, m_form);
+                lasFile.Write(filename, laserPointsInUse, m_LaserFileType == FileType.LASfile ? RecordFormat : LASPointDataRecordFormat.Format_1);
             }
 
-            // Only text output writes data; the other extensions show a notice and write nothing.
+            // Only text and LAS output write data; the other extensions show a notice and write nothing.
             if (fileInfo.Extension == ".txt" || fileInfo.Extension == ".xyz")
             {
                 TextFile txtFileReader = new TextFile(m_EventStop, m_EventStopped, m_form);
@@ -1673,20 +1674,21 @@ namespace LaserScanning
                         m_NumberOfClassification[classification]++;
 
                     // A point counts toward returns only when both return fields are set and
-                    // numberOfReturn is non-zero; the zero check stops index -1 in the array
+                    // returnNumber is non-zero; the zero check stops index -1 in the array
                     // below.
-                    if (returnNumber != NO_VALUE && numberOfReturn != NO_VALUE && numberOfReturn != 0)
+                    if (returnNumber != NO_VALUE && numberOfReturn != NO_VALUE && returnNumber != 0)
                     {
                         if (returnNumber == 1)
                             m_NumberOfFirstReturns++;
                         if (returnNumber == numberOfReturn)
                             m_NumberOfLastReturns++;
 
-                        // numberOfReturn is used as a 1-based index into the 10-slot array, so a
-                        // value above 10 throws IndexOutOfRange; the surrounding catch then stops
+                        // returnNumber is used as a 1-based index into the 10-slot array, as the
+                        // LAS header counts points by return number, so a value above 10 throws
+                        // IndexOutOfRange; the surrounding catch then stops
                         // counting for the rest of the collection, so counts already added remain
                         // and later points are skipped.
-                        m_NumberOfReturns[(numberOfReturn - 1)]++;
+                        m_NumberOfReturns[(returnNumber - 1)]++;
                     }
                 }
             }
@@ -1724,7 +1726,7 @@ namespace LaserScanning
                     if (classification != NO_VALUE)
                         m_NumberOfClassification[classification]++;
 
-                    if (returnNumber != NO_VALUE && numberOfReturn != NO_VALUE && numberOfReturn != 0)
+                    if (returnNumber != NO_VALUE && numberOfReturn != NO_VALUE && returnNumber != 0)
                     {
                         if (returnNumber == 1)
                             m_NumberOfFirstReturns++;
@@ -1732,9 +1734,9 @@ namespace LaserScanning
                             m_NumberOfLastReturns++;
 
                         // Same 1-based indexing as the collection overload, but this grid overload
-                        // has no try/catch, so an out-of-range numberOfReturn or classification
+                        // has no try/catch, so an out-of-range returnNumber or classification
                         // propagates to the caller's catch and aborts the whole read.
-                        m_NumberOfReturns[(numberOfReturn - 1)]++;
+                        m_NumberOfReturns[(returnNumber - 1)]++;
                     }
                 }
             }

@@ -137,7 +137,7 @@ namespace LaserScanning
 
             if (settingsForm.ShowDialog() == DialogResult.OK)
             {
-                m_IsOK = settingsForm.m_IsOK;
+                m_IsOK = settingsForm.m_IsOK && settingsForm.m_ValidValues;
 
                 m_PointClasses = settingsForm.m_PointClasses;
                 m_ReturnNumbers = settingsForm.m_ReturnNumbers;

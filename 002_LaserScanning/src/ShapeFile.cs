@@ -1477,13 +1477,13 @@ namespace LaserScanning
             break;
           }
           // m_AttributeNames must hold at least five names: Z, intensity, the two values for
-          // setDifferentBitNumber, and classification. The unboxing casts need the column to hold
-          // exactly double, UInt16 or int. Any other stored type, or DBNull, throws
-          // InvalidCastException.
+          // setDifferentBitNumber, and classification. The intensity is converted; the other
+          // unboxing casts need the column to hold exactly double or int. Any other stored type,
+          // or DBNull, throws InvalidCastException.
           if (columns.Contains(m_AttributeNames[0]))
             m_LaserPoints[recordIndex].Z = CommonFunctions.GetScaleInt((double)row[m_AttributeNames[0]], LaserData.LASERDATA_Z_SCALE, LaserData.LASERDATA_Z_OFFSET);
           if (columns.Contains(m_AttributeNames[1]))
-            m_LaserPoints[recordIndex].Intensity = (UInt16)row[m_AttributeNames[1]];
+            m_LaserPoints[recordIndex].Intensity = Convert.ToUInt16(row[m_AttributeNames[1]]);
           if (columns.Contains(m_AttributeNames[2]) && columns.Contains(m_AttributeNames[3]))
             m_LaserPoints[recordIndex].setDifferentBitNumber((int)row[m_AttributeNames[2]], (int)row[m_AttributeNames[3]], 0, 0);
           if (columns.Contains(m_AttributeNames[4]))

@@ -448,10 +448,9 @@ namespace LaserScanning
 
             foreach (LaserPoint laserPoint in laserPoints)
             {
-                // Laser coordinates are written as they are, without undoing the scale and offset
-                // applied when reading, so a file read back here through GetScaleInt is scaled a
-                // second time.
-                TINVertice tinVertice = new TINVertice((double)laserPoint.X, (double)laserPoint.Y, (float)laserPoint.Z);
+                TINVertice tinVertice = new TINVertice(CommonFunctions.GetUnscaleDouble(laserPoint.X, LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_X_OFFSET),
+                    CommonFunctions.GetUnscaleDouble(laserPoint.Y, LaserData.LASERDATA_Y_SCALE, LaserData.LASERDATA_Y_OFFSET),
+                    (float)CommonFunctions.GetUnscaleDouble(laserPoint.Z, LaserData.LASERDATA_Z_SCALE, LaserData.LASERDATA_Z_OFFSET));
 
                 tinVertices.Add(tinVertice);
 

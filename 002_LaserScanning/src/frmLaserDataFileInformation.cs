@@ -151,6 +151,8 @@ namespace LaserScanning
             //
             // Initialize Language
             this.InitializeLanguage();
+            // The distributions need loaded data.
+            this.btnHeightDistribution.Visible = this.btnIntenceDistribution.Visible = false;
             //
             // Get File Extension
             string fileNameExtension = Path.GetExtension(fileNamePath);

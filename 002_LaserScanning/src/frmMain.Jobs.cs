@@ -39,9 +39,9 @@ namespace LaserScanning
                 MenuItem("mnuSaveTIN", mnuSaveTIN_Click),
                 new ToolStripSeparator(),
                 MenuItem("mnuCreateContours", mnuCreateContours_Click),
-                MenuItem("mnuSaveContours", (s, e) => SaveObjects(m_Contour, GeneralClient.SaveFileDialogInitalDirectories.SaveCurveFilePath)),
+                MenuItem("mnuSaveContours", (s, e) => SaveObjects(m_Contour, "NoContours", GeneralClient.SaveFileDialogInitalDirectories.SaveCurveFilePath)),
                 MenuItem("mnuCreateCliffs", (s, e) => CreateCliffs()),
-                MenuItem("mnuSaveCliffs", (s, e) => SaveObjects(m_Cliff, GeneralClient.SaveFileDialogInitalDirectories.SaveCliffFilePath)),
+                MenuItem("mnuSaveCliffs", (s, e) => SaveObjects(m_Cliff, "NoCliffs", GeneralClient.SaveFileDialogInitalDirectories.SaveCliffFilePath)),
                 new ToolStripSeparator() });
             foreach (CommonEnums.ObjectImageTypes type in Enum.GetValues(typeof(CommonEnums.ObjectImageTypes)))
             {
@@ -132,6 +132,9 @@ namespace LaserScanning
         internal bool OpenLaserFiles(string[] fileNamePaths)
         {
             LaserData laserData = new LaserData(m_EventStop, m_EventStopped, this);
+            // The readers set the shared scale and offset; a failed or stopped read puts them back.
+            double[] kept = { LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_Y_SCALE, LaserData.LASERDATA_Z_SCALE,
+                LaserData.LASERDATA_X_OFFSET, LaserData.LASERDATA_Y_OFFSET, LaserData.LASERDATA_Z_OFFSET };
             return RunJob(() =>
             {
                 if (fileNamePaths.Length == 1)
@@ -142,12 +145,20 @@ namespace LaserScanning
                 }
                 else
                     laserData.ReadInFiles(fileNamePaths, Path.GetFileName(fileNamePaths[0]));
-                if (Stopped)
+                int count = laserData.LaserPoints.Count > 0 || laserData.LaserGRIDPoints == null ? laserData.LaserPoints.Count : laserData.LaserGRIDPoints.Length;
+                if (Stopped || count == 0)
+                {
+                    LaserData.LASERDATA_X_SCALE = kept[0];
+                    LaserData.LASERDATA_Y_SCALE = kept[1];
+                    LaserData.LASERDATA_Z_SCALE = kept[2];
+                    LaserData.LASERDATA_X_OFFSET = kept[3];
+                    LaserData.LASERDATA_Y_OFFSET = kept[4];
+                    LaserData.LASERDATA_Z_OFFSET = kept[5];
                     return;
+                }
                 m_LaserData = laserData;
                 m_LaserGRID = null;
                 m_Delaunay = null;
-                int count = laserData.LaserPoints.Count > 0 || laserData.LaserGRIDPoints == null ? laserData.LaserPoints.Count : laserData.LaserGRIDPoints.Length;
                 Invoke(m_DelegateAddString, string.Format("{0} {1}, X {2:0.00} - {3:0.00}, Y {4:0.00} - {5:0.00}, Z {6:0.00} - {7:0.00}", Led("NumberOfPoints"),
                     count, laserData.XMin, laserData.XMax, laserData.YMin, laserData.YMax, laserData.ZMin, laserData.ZMax));
             });
@@ -161,9 +172,17 @@ namespace LaserScanning
 
         private void mnuLaserFileInformation_Click(object sender, EventArgs e)
         {
-            string[] fileNames = AskFileNames(new OpenFileDialog(), GeneralClient.SaveFileDialogInitalDirectories.OpenLaserFilePath, Led("OpenLaserFileFilter"));
-            if (fileNames != null)
+            string[] fileNames = AskFileNames(new OpenFileDialog(), GeneralClient.SaveFileDialogInitalDirectories.OpenLaserFilePath, Led("LaserFileInformationFilter"));
+            if (fileNames == null)
+                return;
+            try
+            {
                 new frmLaserDataFileInformation(fileNames[0], "").ShowDialog(this);
+            }
+            catch (Exception ex)
+            {
+                CommonFunctions.ShowMessageBox_Error(ex.Message, GeneralClient.Application);
+            }
         }
 
         private void mnuSaveLaserFile_Click(object sender, EventArgs e)
@@ -291,9 +310,9 @@ namespace LaserScanning
             });
         }
 
-        private void SaveObjects(object contourOrCliff, GeneralClient.SaveFileDialogInitalDirectories directory)
+        private void SaveObjects(object contourOrCliff, string noneKey, GeneralClient.SaveFileDialogInitalDirectories directory)
         {
-            if (!CheckLoaded(contourOrCliff, contourOrCliff == m_Contour ? "NoContours" : "NoCliffs"))
+            if (!CheckLoaded(contourOrCliff, noneKey))
                 return;
             string fileName = AskSaveFileName(directory, Led("SaveOCADShapeFilter"));
             if (fileName != null)

@@ -243,7 +243,7 @@ namespace LaserScanning
         private void btnOK_Click(object sender, EventArgs e)
         {
             // m_IsOK is set to true before any field is checked, so it is true even when
-            // m_ValidValues later ends up false. A caller needs to check both flags.
+            // m_ValidValues later ends up false. SaveLaserFileSettings checks both flags.
             m_IsOK = true;
 
             m_PointClasses[6] = ckbBuilding.Checked;

@@ -145,8 +145,10 @@ namespace LaserScanning.Tests
             Assert.Equal(0, laserData.GetNumberOfClassification(1));
             Assert.Equal(2, laserData.NumberOfFirstReturns);
             Assert.Equal(2, laserData.NumberOfLastReturns);
-            Assert.Equal(1u, laserData.GetNumberOfReturns(1));   // pulses with one return
-            Assert.Equal(2u, laserData.GetNumberOfReturns(2));   // pulses with two returns
+            // Counted by return number, as the file's header counts them (the information window shows both).
+            Assert.Equal(2u, laserData.GetNumberOfReturns(1));
+            Assert.Equal(1u, laserData.GetNumberOfReturns(2));
+            Assert.Equal(new LASFile().ReadLASFileHeader(path).NumberOfPointsByReturn.Take(2), new[] { laserData.GetNumberOfReturns(1), laserData.GetNumberOfReturns(2) });
         }
 
         [Fact]
@@ -219,7 +221,7 @@ namespace LaserScanning.Tests
             Assert.Equal(1, laserData.GetNumberOfClassification(6));
             Assert.Equal(2, laserData.NumberOfFirstReturns);
             Assert.Equal(2, laserData.NumberOfLastReturns);
-            Assert.Equal(2u, laserData.GetNumberOfReturns(2));
+            Assert.Equal(1u, laserData.GetNumberOfReturns(2));
         }
 
         [Fact]
@@ -247,6 +249,44 @@ namespace LaserScanning.Tests
             Assert.Equal(2003, laserData.LaserGRIDPoints[0, 1].getY(), 6);
             Assert.Equal(9.25, laserData.LaserGRIDPoints[2, 0].getZ(), 6);
             Assert.Equal(1005, laserData.LaserGRIDPoints[2, 0].getX(), 6);
+        }
+
+        /// <summary>
+        /// A point shape file with a short name: its .dbf is found beside it, and the columns that the
+        /// user picks give the heights and the integer intensities.
+        /// </summary>
+        [Fact]
+        public void ShapeFile_ShortName_GivesPointsAndTheChosenColumns()
+        {
+            string path = Path.Combine(m_Dir, "pts.shp");
+            NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(LasPoints.Select(p => new NetTopologySuite.Features.Feature(
+                new NetTopologySuite.Geometries.Point(p.X, p.Y),
+                new NetTopologySuite.Features.AttributesTable { { "HOJD", p.Z }, { "INTENSITET", (int)p.Intensity }, { "KLASS", p.PointClass } })), path);
+            using (frmMain form = new frmMain())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (frmShapeFileColumnNames dialog in System.Windows.Forms.Application.OpenForms.OfType<frmShapeFileColumnNames>().ToList())
+                    {
+                        foreach (string[] pick in new[] { new[] { "cmbHeight", "HOJD" }, new[] { "cmbIntensity", "INTENSITET" }, new[] { "cmbClass", "KLASS" } })
+                            ((System.Windows.Forms.ComboBox)dialog.Controls.Find(pick[0], true)[0]).SelectedItem = pick[1];
+                        ((System.Windows.Forms.Button)dialog.Controls.Find("btnOK", true)[0]).PerformClick();
+                    }
+                };
+                timer.Start();
+                form.Show();
+                LaserData laserData = new LaserData(new System.Threading.ManualResetEvent(false), new System.Threading.ManualResetEvent(false), form);
+                WorkingAreas was = null;
+
+                laserData.ReadInFile(path, "", ref was);
+
+                Assert.Equal(3, laserData.NumberOfLaserPoints);
+                Assert.Equal(1010.50, laserData.XMax, 6);
+                Assert.Equal(2020.00, laserData.YMax, 6);
+                Assert.Equal(99.00, laserData.ZMin, 6);
+                Assert.Equal(200, laserData.IntensityMax);
+            }
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace LaserScanning.Tests
             string path = Path.Combine(m_Dir, "classes.xyz");
             File.WriteAllText(path, "100 200 10 30 1 2 2\n101 201 11 90 2 2 6\n102 202 12 60 1 1 2\n103 203 13 60 2 2 2\n");
             Run(m_Form.OpenLaserFiles(new[] { path }));
-            LaserData laserData = (LaserData)typeof(frmMain).GetField("m_LaserData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
+            LaserData laserData = LoadedData();
             // The defaults keep last returns of ground points (class 2).
             SaveLaserFileSettings settings = new SaveLaserFileSettings(laserData);
             string file = Path.Combine(m_Dir, "saved.xyz");
@@ -94,6 +94,63 @@ namespace LaserScanning.Tests
             Assert.Equal(2, lines.Length);
             Assert.StartsWith("102", lines[0]);
             Assert.StartsWith("103", lines[1]);
+        }
+
+        private LaserData LoadedData()
+        {
+            return (LaserData)typeof(frmMain).GetField("m_LaserData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
+        }
+
+        private string SaveClassesAsLAS()
+        {
+            string path = Path.Combine(m_Dir, "classes.xyz");
+            File.WriteAllText(path, "100 200 10 30 1 2 2\n101 201 11 90 2 2 6\n102 202 12 60 1 1 2\n103 203 13 60 2 2 2\n");
+            Run(m_Form.OpenLaserFiles(new[] { path }));
+            string file = Path.Combine(m_Dir, "saved.las");
+            Run(m_Form.SaveLaserFile(file, new SaveLaserFileSettings(LoadedData())));
+            return file;
+        }
+
+        [Fact]
+        public void SaveLaserFile_AsLAS_OpensAgainWithTheKeptPoints()
+        {
+            string file = SaveClassesAsLAS();
+            LaserData saved = new LaserData();
+            WorkingAreas was = null;
+            saved.ReadInFile(file, "", ref was);
+
+            Assert.Equal(new[] { 102.0, 103.0 }, saved.LaserPoints.Select(p => p.getX()).ToArray());
+            Assert.Equal(new[] { 12.0, 13.0 }, saved.LaserPoints.Select(p => p.getZ()).ToArray());
+        }
+
+        /// <summary>
+        /// A junk file, and a LAS read stopped at its first progress report, leave the loaded data
+        /// with the scale and offset that its GRID is saved with.
+        /// </summary>
+        [Fact]
+        public void OpenFailedOrStopped_KeepsTheLoadedDataAndItsOffset()
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < 20000; i++)
+                sb.AppendLine(string.Format("{0} {1} 10 30 1 1 2", 1000 + i % 100, 2000 + i / 100));
+            string xyz = Path.Combine(m_Dir, "many.xyz"), las = Path.Combine(m_Dir, "many.las"), junk = Path.Combine(m_Dir, "junk.las");
+            File.WriteAllText(xyz, sb.ToString());
+            File.WriteAllText(junk, "junk");
+            Run(m_Form.OpenLaserFiles(new[] { xyz }));
+            Run(m_Form.SaveLaserFile(las, new SaveLaserFileSettings(LoadedData())));
+            OpenSurface();
+            LaserData loaded = LoadedData();
+            double offset = LaserData.LASERDATA_X_OFFSET;
+
+            Run(m_Form.OpenLaserFiles(new[] { junk }));
+            Assert.Same(loaded, LoadedData());
+
+            ToolStripMenuItem mnuStop = (ToolStripMenuItem)typeof(frmMain).GetField("mnuStop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
+            m_Form.Controls.OfType<TextBox>().Single().TextChanged += (sender, e) => { if (Progress.TrimEnd().EndsWith("%")) mnuStop.PerformClick(); };
+            Run(m_Form.OpenLaserFiles(new[] { las }));
+
+            Assert.Same(loaded, LoadedData());
+            Assert.Equal(offset, LaserData.LASERDATA_X_OFFSET);
         }
 
         [Fact]
@@ -123,8 +180,11 @@ namespace LaserScanning.Tests
             string file = Path.Combine(m_Dir, "surface.itf");
 
             Run(m_Form.SaveTIN(file));
+            Run(m_Form.OpenLaserFiles(new[] { file }));
 
-            Assert.True(new FileInfo(file).Length > 0);
+            // Opened again, the TIN has the extent of the points it was made of.
+            Assert.EndsWith(string.Format("X {0:0.00} - {1:0.00}, Y {2:0.00} - {3:0.00}, Z {4:0.00} - {5:0.00}", 500000, 500011, 6500000, 6500011, 100, 106.3),
+                Progress.TrimEnd());
         }
 
         [Fact]
