@@ -26,10 +26,12 @@ namespace MapControlExample
                 Track.Bounds bounds = track.CalculateBounds();
                 if (bounds != null)
                 {
-                    // Centre the view on the track and fit its longitude span into the window.
+                    // Centre the view on the track and fit both its spans into the window; a degree of
+                    // latitude takes 1 / cos(lat) times the pixels of a degree of longitude.
                     map.Latitude = (bounds.MinLat + bounds.MaxLat) / 2;
                     map.Longitude = (bounds.MinLon + bounds.MaxLon) / 2;
-                    map.LonScale = Math.Max(bounds.MaxLon - bounds.MinLon, 0.001) * 1.5 / form.ClientSize.Width;
+                    map.LonScale = Math.Max(Math.Max(bounds.MaxLon - bounds.MinLon, 0.001) / form.ClientSize.Width,
+                        (bounds.MaxLat - bounds.MinLat) / (Math.Cos(map.Latitude * Math.PI / 180) * form.ClientSize.Height)) * 1.5;
                     map.Markers.Add(new Marker { lat = track.Points[0].Lat, lon = track.Points[0].Lon, Tag = "Start" });
                 }
                 form.Text += " - " + track.Name + string.Format(" ({0:F0} m)", track.CalculateLength());
