@@ -1267,11 +1267,10 @@ namespace LaserScanning
                 }
                 else
                 {
-                    // Reads the raw scaled Z here, while the outlier branch works in whatever
-                    // units CommonFunctions returns. The limits are compared with unscaled heights
-                    // in the filter.
-                    maxHeight = m_LaserPointList.Max(r => r.Z);
-                    minHeight = m_LaserPointList.Min(r => r.Z);
+                    // Real heights, as in the outlier branch: the limits are compared with
+                    // unscaled heights in the filter.
+                    maxHeight = m_LaserPointList.Max(r => r.getZ());
+                    minHeight = m_LaserPointList.Min(r => r.getZ());
                     bandHeight = maxHeight - minHeight;
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMax = (int)Math.Ceiling((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMaxZ / 100));
@@ -1320,8 +1319,8 @@ namespace LaserScanning
                 }
                 else
                 {
-                    maxHeight = m_LaserPointList.Max(r => r.Z);
-                    minHeight = m_LaserPointList.Min(r => r.Z);
+                    maxHeight = m_LaserPointList.Max(r => r.getZ());
+                    minHeight = m_LaserPointList.Min(r => r.getZ());
                     bandHeight = maxHeight - minHeight;
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMax = (int)Math.Ceiling((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMaxZ / 100));

@@ -58,19 +58,24 @@ namespace LaserScanning.Tests
             return settings;
         }
 
-        private static LaserGRID CreateGRID(LaserData laserData)
+        private static LaserGRID CreateGRID(LaserData laserData, bool deleteHeightOutliers = true)
         {
-            LaserGRID laserGRID = new LaserGRID(laserData, DefaultGRIDSettings());
+            LaserGRIDTINSettings settings = DefaultGRIDSettings();
+            settings.DeleteHeightOutliers = deleteHeightOutliers;
+            LaserGRID laserGRID = new LaserGRID(laserData, settings);
             laserGRID.CreateGRID();
             return laserGRID;
         }
 
         private static double Plane(int i, int j) { return 100.2 + 0.3 * i; }
 
-        [Fact]
-        public void GRID_FromLatticePoints_EveryNodeGetsTheHeightOfItsPoint()
+        /// <summary>With or without removing height outliers, the relative height domain keeps every point.</summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void GRID_FromLatticePoints_EveryNodeGetsTheHeightOfItsPoint(bool deleteHeightOutliers)
         {
-            LaserGRID laserGRID = CreateGRID(ReadLattice("plane", 10, Plane));
+            LaserGRID laserGRID = CreateGRID(ReadLattice("plane", 10, Plane), deleteHeightOutliers);
 
             Assert.Equal(11, laserGRID.NumberOfColumns);
             Assert.Equal(11, laserGRID.NumberOfRows);

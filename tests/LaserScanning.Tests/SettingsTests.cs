@@ -190,22 +190,40 @@ namespace LaserScanning.Tests
             }
         }
 
+        /// <summary>Saves setting id 5 in its kind's file, then opens it in its edit form and saves it there.</summary>
+        private static void SaveInItsForm<T>(T setting, GeneralClient.XmlFileType fileType, Func<int, Form> editForm)
+        {
+            new Settings_XmlAccess().SaveSettings(new List<T> { setting }, fileType);
+            using (Form form = editForm(5))
+                form.GetType().GetMethod("SaveForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+        }
+
         /// <summary>A GRID/TIN setting opened in its form and saved keeps its relative extent.</summary>
         [Fact]
         public void GRIDTINSetting_OpenedAndSaved_KeepsRelativeExtent()
         {
-            GeneralClient.CreateXmlFile(GeneralClient.XmlFileType.GRID_TIN, true);
             LaserGRIDTINSettings setting = (LaserGRIDTINSettings)NewSetting(typeof(LaserGRIDTINSettings), 5, "Rel", false);
             setting.Type_DOMAIN = LaserGRIDTINSettings.DOMAIN_Type.RELATIVE;
             setting.RelativeMinX = 10;
             setting.RelativeMaxX = 90;
-            new Settings_XmlAccess().SaveSettings(new List<LaserGRIDTINSettings> { setting }, GeneralClient.XmlFileType.GRID_TIN);
 
-            using (Form form = new Maintenance.frmRegistreraLaserGRIDTINSettings(5))
-                form.GetType().GetMethod("SaveForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null);
+            SaveInItsForm(setting, GeneralClient.XmlFileType.GRID_TIN, id => new Maintenance.frmRegistreraLaserGRIDTINSettings(id));
 
             LaserGRIDTINSettings saved = LaserGRIDTINSettings.GetLaserGRIDTINSettings().Single(s => s.Id == 5);
             Assert.Equal(new[] { 10, 90 }, new[] { saved.RelativeMinX, saved.RelativeMaxX });
+        }
+
+        /// <summary>An object height setting with colour steps, opened in its form and saved, keeps its ground tolerance.</summary>
+        [Fact]
+        public void ObjectHeightSetting_OpenedAndSaved_KeepsGroundTolerance()
+        {
+            ObjectHeightImageSettings setting = (ObjectHeightImageSettings)NewSetting(typeof(ObjectHeightImageSettings), 5, "Tol", false);
+            setting.LinearSteppType = CommonEnums.Linear_Stepp_Type.STEPP;
+            setting.GroundTolerance = 0.5f;
+
+            SaveInItsForm(setting, GeneralClient.XmlFileType.Image_ObjectHeight, id => new Maintenance.frmRegistreraObjectHeightImageSettings(id));
+
+            Assert.Equal(0.5f, ObjectHeightImageSettings.GetObjectHeightImageSettings().Single(s => s.Id == 5).GroundTolerance);
         }
 
         /// <summary>

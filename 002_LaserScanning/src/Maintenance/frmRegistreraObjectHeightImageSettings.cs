@@ -383,7 +383,7 @@ namespace LaserScanning.Maintenance
                 btnGroundColor.BackColor = Color.FromArgb(currSetting.ARGB_GroundColor);
                 // Formatted with the invariant culture so the text always uses a dot, which the
                 // paint code parses back with InvariantCulture.
-                cmbGroundTolerance.Text = currSetting.GroundTolerance.ToString("0.0", CultureInfo.InvariantCulture);
+                cmbGroundTolerance.Text = currSetting.GroundTolerance.ToString("0.00", CultureInfo.InvariantCulture);
 
                 //if Default the hold controls read only
                 if (m_Id == 0 && m_controls != null)
