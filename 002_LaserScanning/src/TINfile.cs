@@ -448,9 +448,7 @@ namespace LaserScanning
 
             foreach (LaserPoint laserPoint in laserPoints)
             {
-                TINVertice tinVertice = new TINVertice(CommonFunctions.GetUnscaleDouble(laserPoint.X, LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_X_OFFSET),
-                    CommonFunctions.GetUnscaleDouble(laserPoint.Y, LaserData.LASERDATA_Y_SCALE, LaserData.LASERDATA_Y_OFFSET),
-                    (float)CommonFunctions.GetUnscaleDouble(laserPoint.Z, LaserData.LASERDATA_Z_SCALE, LaserData.LASERDATA_Z_OFFSET));
+                TINVertice tinVertice = new TINVertice(laserPoint.getX(), laserPoint.getY(), (float)laserPoint.getZ());
 
                 tinVertices.Add(tinVertice);
 
