@@ -710,9 +710,9 @@ namespace csmapcontrol
 				if (moveX != 0 || moveY != 0)
 				{
 					// Dragging moves the view opposite to the pointer: dragging right moves the
-					// centre west. The same degrees-per-pixel factor mScale is applied to both
-					// axes.
-					mLat += mScale * (double)moveY;
+					// centre west. mScale is degrees of longitude per pixel; by Web Mercator a
+					// pixel of height is mScale * cos(latitude) degrees of latitude.
+					mLat += mScale * Math.Cos(mLat * Math.PI / 180.0) * (double)moveY;
 					mLon -= mScale * (double)moveX;
 					this.Invalidate();
 					RaiseViewChanged();

@@ -605,7 +605,7 @@ namespace LaserScanning
 
                     #region Create the cliffs.
                     //Calculate square distance.
-                    int distanceLimit = m_CliffSettings.MaxGRIDCellDistanceToBindTogether;
+                    int distanceLimit = m_CliffSettings.MaxGRIDCellDistanceToBindTogether * m_LaserGRID.GRIDSize;
                     double squareDistance = 0;
                     CommonFunctions.SquareDistance(distanceLimit, distanceLimit, ref squareDistance);
                     // Two directions within 46 degrees of each other count as the same heading.

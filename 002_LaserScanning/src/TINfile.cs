@@ -278,8 +278,8 @@ namespace LaserScanning
             {
                 try
                 {
-                    // With m_ReadDirectToLaserData set, vertices go to m_LaserPoints and
-                    // tinVertices stays empty after Clear().
+                    // With m_ReadDirectToLaserData set, the vertices go on to m_LaserPoints after
+                    // the loop and tinVertices is emptied again.
                     ReadTINVertices(stream);
 
                     if (m_EventStop.WaitOne(0, true))
@@ -293,6 +293,32 @@ namespace LaserScanning
                 {
                     break;
                 }
+            }
+
+            // wenn TIN gelesen wird, werden die TINvertices direkt in LaserdatenArray gestellt
+            if (m_ReadDirectToLaserData)
+            {
+                // No other read sets the shared scale and offset for a TIN, so, as the text reader
+                // does, they are set here from the minimum of the vertices before the conversion.
+                double xMin = double.MaxValue, yMin = double.MaxValue;
+                foreach (TINVertice tinVertice in tinVertices)
+                {
+                    xMin = Math.Min(xMin, tinVertice.X);
+                    yMin = Math.Min(yMin, tinVertice.Y);
+                }
+                LaserData.LASERDATA_X_SCALE = LaserData.LASERDATA_Y_SCALE = LaserData.LASERDATA_Z_SCALE = 0.01;
+                LaserData.setLaserDataOffsetFromMin(xMin, yMin, 0);
+                foreach (TINVertice tinVertice in tinVertices)
+                {
+                    LaserPoint LaserPoint;
+                    // Z is widened from the float stored in the file.
+                    int XI = CommonFunctions.GetScaleInt(tinVertice.X, LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_X_OFFSET);
+                    int YI = CommonFunctions.GetScaleInt(tinVertice.Y, LaserData.LASERDATA_Y_SCALE, LaserData.LASERDATA_Y_OFFSET);
+                    int ZI = CommonFunctions.GetScaleInt(tinVertice.Z, LaserData.LASERDATA_Z_SCALE, LaserData.LASERDATA_Z_OFFSET);
+                    LaserPoint = new LaserPoint(XI, YI, ZI);
+                    m_LaserPoints.Add(LaserPoint);
+                }
+                tinVertices.Clear();
             }
 
             // Einlesen TIN-Triangles
@@ -355,20 +381,7 @@ namespace LaserScanning
             tinVertice.Y = ReadDouble64_LE(stream);
             tinVertice.Z = ReadFloat32_LE(stream);
 
-            // wenn TIN gelesen wird, werden die TINvertices direkt in LaserdatenArray gestellt
-            if (m_ReadDirectToLaserData)
-            {
-                LaserPoint LaserPoint;
-                // Scaled to the laser data integer grid via the LaserData X/Y/Z scale and offset
-                // constants; Z is widened from the float stored in the file.
-                int XI = CommonFunctions.GetScaleInt(tinVertice.X, LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_X_OFFSET);
-                int YI = CommonFunctions.GetScaleInt(tinVertice.Y, LaserData.LASERDATA_Y_SCALE, LaserData.LASERDATA_Y_OFFSET);
-                int ZI = CommonFunctions.GetScaleInt(tinVertice.Z, LaserData.LASERDATA_Z_SCALE, LaserData.LASERDATA_Z_OFFSET);
-                LaserPoint = new LaserPoint(XI, YI, ZI);
-                m_LaserPoints.Add(LaserPoint);
-            }
-            else
-                tinVertices.Add(tinVertice);
+            tinVertices.Add(tinVertice);
         }
 
         public void ReadTINTriangles(Stream stream)

@@ -180,6 +180,9 @@ namespace LaserScanning.Tests
             string file = Path.Combine(m_Dir, "surface.itf");
 
             Run(m_Form.SaveTIN(file));
+            // As at the start, before any read has set the shared scale and offset.
+            LaserData.LASERDATA_X_SCALE = LaserData.LASERDATA_Y_SCALE = LaserData.LASERDATA_Z_SCALE = 0;
+            LaserData.LASERDATA_X_OFFSET = LaserData.LASERDATA_Y_OFFSET = LaserData.LASERDATA_Z_OFFSET = 0;
             Run(m_Form.OpenLaserFiles(new[] { file }));
 
             // Opened again, the TIN has the extent of the points it was made of.

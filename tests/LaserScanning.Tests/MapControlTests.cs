@@ -1,15 +1,48 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using csmapcontrol;
 using Xunit;
 
 namespace LaserScanning.Tests
 {
     /// <summary>
-    /// csmapcontrol: a GPX track read with Track, its bounds and its length.
+    /// csmapcontrol: a GPX track read with Track, its bounds and its length; dragging the map.
     /// </summary>
     public class MapControlTests
     {
+        private class DraggedMap : MapControl
+        {
+            public double LatitudeUnderMouse(int x, int y)
+            {
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
+                return MouseLatitude;
+            }
+
+            public void Drag(int x, int fromY, int toY)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, fromY, 0));
+                OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, x, toY, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, x, toY, 0));
+            }
+        }
+
+        /// <summary>At latitude 59 the place under the mouse stays under it through a vertical drag of 100 pixels.</summary>
+        [Fact]
+        public void VerticalDrag_MapFollowsTheMouse()
+        {
+            using (DraggedMap map = new DraggedMap { Size = new Size(400, 400), Latitude = 59, Longitude = 18, LonScale = 0.0001171875 })
+            {
+                double grabbed = map.LatitudeUnderMouse(200, 100);
+                map.Drag(200, 100, 200);
+
+                // Within 2 pixels: the view places its tiles on whole pixels.
+                double pixel = map.LonScale * Math.Cos(59 * Math.PI / 180);
+                Assert.InRange(map.LatitudeUnderMouse(200, 200), grabbed - 2 * pixel, grabbed + 2 * pixel);
+            }
+        }
+
         [Fact]
         public void GpxTrack_BoundsAndLength()
         {

@@ -58,10 +58,11 @@ namespace LaserScanning.Tests
             return settings;
         }
 
-        private static LaserGRID CreateGRID(LaserData laserData, bool deleteHeightOutliers = true)
+        private static LaserGRID CreateGRID(LaserData laserData, bool deleteHeightOutliers = true, int gridSize = 1)
         {
             LaserGRIDTINSettings settings = DefaultGRIDSettings();
             settings.DeleteHeightOutliers = deleteHeightOutliers;
+            settings.GRID_Size = gridSize;
             LaserGRID laserGRID = new LaserGRID(laserData, settings);
             laserGRID.CreateGRID();
             return laserGRID;
@@ -220,13 +221,16 @@ namespace LaserScanning.Tests
             return ((IEnumerable<OCADObject67>)typeof(OCADfile).GetField("m_Objects67", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(file)).ToList();
         }
 
-        [Fact]
-        public void Cliff_OnAStep_FollowsTheStep_AndNotAGentleSlope()
+        /// <summary>On a 2 m GRID the join distance of one GRID cell is 2 m.</summary>
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        public void Cliff_OnAStep_FollowsTheStep_AndNotAGentleSlope(int gridSize)
         {
             CliffSettings cliffSettings = new CliffSettings();
-            cliffSettings.SetDefaultSetting();       // 45 degrees, 1 m high, 2 m long
+            cliffSettings.SetDefaultSetting();       // 45 degrees, 1 m high, 2 m long, joined within 1 cell
 
-            Cliff cliff = new Cliff(CreateGRID(ReadLattice("step", 10, (i, j) => i <= 4 ? 100.0 : 97.0)), cliffSettings);
+            Cliff cliff = new Cliff(CreateGRID(ReadLattice("step", 10, (i, j) => i <= 4 ? 100.0 : 97.0), true, gridSize), cliffSettings);
             cliff.CreateCliffs();
 
             Assert.NotEmpty(cliff.CliffSlopeArrowPartList);
@@ -234,10 +238,10 @@ namespace LaserScanning.Tests
             {
                 Assert.Equal(3.0, part.GetCliffMaxHeight(), 2);
                 Assert.True(part.GetCliffLength() >= 2);
-                Assert.All(part.GetCliffPoints(), p => Assert.InRange(p.X, X0 + 4, X0 + 5));
+                Assert.All(part.GetCliffPoints(), p => Assert.InRange(p.X, X0 + 4, X0 + 4 + gridSize));
             }
 
-            Cliff gentle = new Cliff(CreateGRID(ReadLattice("plane", 10, Plane)), cliffSettings);
+            Cliff gentle = new Cliff(CreateGRID(ReadLattice("plane", 10, Plane), true, gridSize), cliffSettings);
             gentle.CreateCliffs();
             Assert.Empty(gentle.CliffSlopeArrowPartList);
         }
