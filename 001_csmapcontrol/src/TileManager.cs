@@ -23,13 +23,16 @@ namespace csmapcontrol
 
         public void EmptyCache()
         {
-            // Entries can be null after a failed download, so they are checked before Dispose.
-            foreach (string t in mTiles.Keys)
+            lock (mTiles)
             {
-                if (mTiles[t] != null)
-                    mTiles[t].Dispose();
+                // Entries can be null after a failed download, so they are checked before Dispose.
+                foreach (string t in mTiles.Keys)
+                {
+                    if (mTiles[t] != null)
+                        mTiles[t].Dispose();
+                }
+                mTiles.Clear();
             }
-            mTiles.Clear();
         }
 
         public Image GetTile(int x, int y, int zoom)
@@ -68,7 +71,9 @@ namespace csmapcontrol
                 string uri = "http://tile.openstreetmap.org/" + s[0] + "/" + s[1] + "/" + s[2] + ".png";
                 WebClient wc = new WebClient();
                 Stream data = wc.OpenRead(uri);
-                Bitmap bitmap = new Bitmap(data);
+                Bitmap bitmap;
+                using (Bitmap source = new Bitmap(data))
+                    bitmap = new Bitmap(source);
                 data.Flush();
                 data.Close();
 
