@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Xml;
+using System.Globalization;
 
 namespace csmapcontrol
 {
@@ -44,14 +45,18 @@ namespace csmapcontrol
 			{
 				TrackPoint point = new TrackPoint();
 
-				// Parsing uses the current culture, so a decimal comma locale can fail on standard
-				// GPX numbers; a point missing ele or time throws.
-				point.Lat = Double.Parse( node.SelectSingleNode("@lat").Value );
-				point.Lon = Double.Parse( node.SelectSingleNode("@lon").Value );
-				point.Elevation = Double.Parse(node.SelectSingleNode("gpx:ele", nsmgr).InnerText);
+				// Parsing uses the invariant culture, as GPX numbers always use a decimal point;
+				// ele and time are optional.
+				point.Lat = Double.Parse( node.SelectSingleNode("@lat").Value, CultureInfo.InvariantCulture );
+				point.Lon = Double.Parse( node.SelectSingleNode("@lon").Value, CultureInfo.InvariantCulture );
+				XmlNode elenode = node.SelectSingleNode("gpx:ele", nsmgr);
+				if (elenode != null)
+					point.Elevation = Double.Parse(elenode.InnerText, CultureInfo.InvariantCulture);
 				// Times are normalised to UTC so comparisons in Split and RemovePoint are zone
 				// independent.
-				point.Time = DateTime.Parse(node.SelectSingleNode("gpx:time", nsmgr).InnerText).ToUniversalTime();
+				XmlNode timenode = node.SelectSingleNode("gpx:time", nsmgr);
+				if (timenode != null)
+					point.Time = DateTime.Parse(timenode.InnerText).ToUniversalTime();
 				Points.Add(point);
 			}
 		}
@@ -71,10 +76,10 @@ namespace csmapcontrol
 				if (bounds != null)
 				{
 					w.WriteStartElement("bounds", "http://www.topografix.com/GPX/1/1");
-					w.WriteAttributeString("minlat", bounds.MinLat.ToString());
-					w.WriteAttributeString("maxlat", bounds.MaxLat.ToString());
-					w.WriteAttributeString("minlon", bounds.MinLon.ToString());
-					w.WriteAttributeString("maxlon", bounds.MaxLon.ToString());
+					w.WriteAttributeString("minlat", bounds.MinLat.ToString(CultureInfo.InvariantCulture));
+					w.WriteAttributeString("maxlat", bounds.MaxLat.ToString(CultureInfo.InvariantCulture));
+					w.WriteAttributeString("minlon", bounds.MinLon.ToString(CultureInfo.InvariantCulture));
+					w.WriteAttributeString("maxlon", bounds.MaxLon.ToString(CultureInfo.InvariantCulture));
 					w.WriteEndElement();
 				}
 
@@ -87,13 +92,13 @@ namespace csmapcontrol
 				foreach (TrackPoint point in Points)
 				{
 					w.WriteStartElement("trkpt", "http://www.topografix.com/GPX/1/1");
-					w.WriteAttributeString("lat", point.Lat.ToString());
-					w.WriteAttributeString("lon", point.Lon.ToString());
+					w.WriteAttributeString("lat", point.Lat.ToString(CultureInfo.InvariantCulture));
+					w.WriteAttributeString("lon", point.Lon.ToString(CultureInfo.InvariantCulture));
 
 					w.WriteStartElement("ele", "http://www.topografix.com/GPX/1/1");
-					// ToString uses the current culture, so the written numbers follow the local
-					// decimal separator.
-					w.WriteValue(point.Elevation.ToString());
+					// ToString uses the invariant culture, so the written numbers always use a
+					// decimal point.
+					w.WriteValue(point.Elevation.ToString(CultureInfo.InvariantCulture));
 					w.WriteEndElement();
 					w.WriteStartElement("time", "http://www.topografix.com/GPX/1/1");
 					// The sortable format has no zone suffix, so Z is appended; this assumes Time
