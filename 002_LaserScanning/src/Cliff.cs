@@ -766,8 +766,8 @@ namespace LaserScanning
                     {
                         SlopeArrowPart arrowPartTemp = arrowPart;
                         SlopeArrow arrow = arrowPartTemp.GetFirstArrow();
-                        if (arrow.FromPoint.X >= maxXTemp && arrow.FromPoint.X <= minXTemp)
-                            if (arrow.FromPoint.Y >= maxYTemp && arrow.FromPoint.Y <= minYTemp)
+                        if (arrow.FromPoint.X >= maxXTemp && (arrow.FromPoint.X < minXTemp || i == counter - 1))
+                            if (arrow.FromPoint.Y >= maxYTemp && (arrow.FromPoint.Y < minYTemp || j == counter - 1))
                                 arrowPardListTemp.Add(arrowPartTemp);
                     }
                     returnList.Add(arrowPardListTemp);
