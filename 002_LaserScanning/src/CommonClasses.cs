@@ -367,7 +367,7 @@ namespace LaserScanning
                 // det is tracked through swaps and pivots but is not returned.
                 double det = 1.0;
                 // A zero pivot at [0,0] is swapped with the first row below that is nonzero in
-                // column 0. If every entry is zero, the division below gives infinity or NaN.
+                // column 0. If every entry is zero, no inverse is found and the method throws.
                 if (a[0, 0] == 0)
                 {
                     for
@@ -382,6 +382,8 @@ namespace LaserScanning
                         }
 
                     }
+                    if (a[0, 0] == 0)
+                        throw new Exception("Unable to deteremine the Inverse");
                 }
 
                 det *= a[0, 0];
@@ -399,23 +401,30 @@ namespace LaserScanning
                         rowsub(a, i, j, a[i, j]);
                     }
 
+                    // A zero pivot is swapped with a row below, which is then cleared the same way.
+                    for (t = i + 1; t < n && a[i, i] == 0; t++)
+                    {
+                        interrow(a, i, t);
+                        interrow(Results, i, t);
+                        det *= (-1);
+                        for (int j = 0; j < i; j++)
+                        {
+                            rowsub(Results, i, j, a[i, j]);
+                            rowsub(a, i, j, a[i, j]);
+                        }
+                    }
+
                     if (a[i, i] != 0)
                     {
                         det *= a[i, i];
                         rowdiv(Results, i, a[i, i]);
                         rowdiv(a, i, a[i, i]);
                     }
-                    // A zero pivot with a nonzero entry to its right in that row means no inverse
-                    // is found and the method throws.
+                    // A zero pivot left after trying every row below means no inverse is found
+                    // and the method throws.
                     if (a[i, i] == 0)
                     {
-                        for (int j = i + 1; j < column; j++)
-                        {
-                            if (a[i, j] != 0)
-                            {
-                                throw new Exception("Unable to deteremine the Inverse");
-                            }
-                        }
+                        throw new Exception("Unable to deteremine the Inverse");
                     }
                 }
 
