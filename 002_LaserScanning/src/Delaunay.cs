@@ -508,9 +508,9 @@ namespace LaserScanning
                 }
             }
 
-            // When the search ends before the first element, 0 is used only if the first triangle
-            // starts at or before value. Otherwise -1 is kept, and the caller searches nothing.
-            if (highIndex == -1 && m_SortedTriangles[0].minX <= value)
+            // When the search ends before the first element, 0 is used, so the caller searches
+            // from the first triangle.
+            if (highIndex == -1)
                 highIndex = 0;
         }
 
