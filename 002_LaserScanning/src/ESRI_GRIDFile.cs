@@ -129,8 +129,8 @@ namespace LaserScanning
         }
 
         /// <summary>
-        /// IOExceptions from the header or the data are swallowed. A failed header write still goes
-        /// on to write the data.
+        /// IOExceptions from the header or the data are passed on to the caller. A failed header
+        /// write does not go on to write the data.
         /// </summary>
         public void Write_ESRI_GRID_File(StreamWriter stream, ESRI_GRID_FileHeader fileHeader, double[,] records)
         {
@@ -140,6 +140,7 @@ namespace LaserScanning
             }
             catch (IOException)
             {
+                throw;
             }
 
             try
@@ -148,6 +149,7 @@ namespace LaserScanning
             }
             catch (IOException)
             {
+                throw;
             }
         }
 
@@ -181,6 +183,7 @@ namespace LaserScanning
             }
             catch (IOException)
             {
+                throw;
             }
 
             try
@@ -189,14 +192,15 @@ namespace LaserScanning
             }
             catch (IOException)
             {
+                throw;
             }
         }
 
         /// <summary>
         /// Keys are written in lower case. Corner or center keys are chosen by IsLLCorner, so only
-        /// one pair is ever written. Real values use the current culture with three decimals, so a
-        /// comma culture writes commas. The readers below accept commas by replacing them with
-        /// points.
+        /// one pair is ever written. Real values use the invariant culture with three decimals, so
+        /// a point is always the decimal mark. The readers below also accept commas by replacing
+        /// them with points.
         /// </summary>
         public void Write_ESRI_GRID_FileHeader(StreamWriter stream, ESRI_GRID_FileHeader fileHeader)
         {
@@ -204,16 +208,16 @@ namespace LaserScanning
             stream.WriteLine("NROWS".ToLower() + " " + fileHeader.NumRows.ToString());
             if (fileHeader.IsLLCorner)
             {
-                stream.WriteLine("XLLCORNER".ToLower() + " " + fileHeader.XLL_Corner.ToString("0.000"));
-                stream.WriteLine("YLLCORNER".ToLower() + " " + fileHeader.YLL_Corner.ToString("0.000"));
+                stream.WriteLine("XLLCORNER".ToLower() + " " + fileHeader.XLL_Corner.ToString("0.000", CultureInfo.InvariantCulture));
+                stream.WriteLine("YLLCORNER".ToLower() + " " + fileHeader.YLL_Corner.ToString("0.000", CultureInfo.InvariantCulture));
             }
             else
             {
-                stream.WriteLine("XLLCENTER".ToLower() + " " + fileHeader.XLL_Center.ToString("0.000"));
-                stream.WriteLine("YLLCENTER".ToLower() + " " + fileHeader.YLL_Center.ToString("0.000"));
+                stream.WriteLine("XLLCENTER".ToLower() + " " + fileHeader.XLL_Center.ToString("0.000", CultureInfo.InvariantCulture));
+                stream.WriteLine("YLLCENTER".ToLower() + " " + fileHeader.YLL_Center.ToString("0.000", CultureInfo.InvariantCulture));
             }
-            stream.WriteLine("CELLSIZE".ToLower() + " " + fileHeader.CellSize.ToString("0.000"));
-            stream.WriteLine("NODATA_VALUE".ToLower() + " " + fileHeader.NodataValue.ToString("0.000"));
+            stream.WriteLine("CELLSIZE".ToLower() + " " + fileHeader.CellSize.ToString("0.000", CultureInfo.InvariantCulture));
+            stream.WriteLine("NODATA_VALUE".ToLower() + " " + fileHeader.NodataValue.ToString("0.000", CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -238,9 +242,9 @@ namespace LaserScanning
                 for (int i = 0; i < numCols; i++)
                 {
                     if (i == 0)
-                        str.Append(records[i, j].ToString());
+                        str.Append(records[i, j].ToString(CultureInfo.InvariantCulture));
                     else
-                        str.Append(" " + records[i, j].ToString());
+                        str.Append(" " + records[i, j].ToString(CultureInfo.InvariantCulture));
 
                     numGridProgress++;
                     // Progress is reported every 10000 cells, not per row. Example: 2000x1500 =
@@ -527,12 +531,13 @@ namespace LaserScanning
                                 m_form.Invoke(m_form.m_DelegateAddString, new object[] { progressStr });
                                 System.Threading.Thread.Sleep(1);
                             }
-                            // Cancel sets eventStopped but the loop keeps reading. The quarter is
-                            // still written afterwards.
+                            // Cancel sets eventStopped and stops reading. The quarter is not
+                            // written.
                             if (m_EventStop.WaitOne(0, true))
                             {
                                 m_ESRI_GRID_Records = null;
                                 m_EventStopped.Set();
+                                return;
                             }
                         }
                     }
@@ -543,7 +548,9 @@ namespace LaserScanning
                 if (m_UseThread)
                 {
                     CommonFunctions.ShowMessageBox_Error("Error in Read_ESRI_GRID", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                    return;
                 }
+                throw;
             }
             #endregion
 
@@ -1028,7 +1035,7 @@ namespace LaserScanning
                 {
                     for (int longGridi = 0; longGridi < m_ESRI_GRID_FileHeader.NumCols; longGridi++)
                     {
-                        m_ESRI_GRID_Records[longGridi, latGridi] = Double.Parse(fieldDataSplit[longGridi]);
+                        m_ESRI_GRID_Records[longGridi, latGridi] = Double.Parse(fieldDataSplit[longGridi].Replace(",", "."), CultureInfo.InvariantCulture);
                     }
                 }
                 else
