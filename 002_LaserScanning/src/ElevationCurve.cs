@@ -1171,7 +1171,7 @@ namespace LaserScanning
         /// <summary>
         /// Simplifies each curve in place. A middle point is removed when its perpendicular
         /// distance to the line from the last kept point to the next point is not more than
-        /// ordinata. Each curve needs at least two points.
+        /// ordinata. Curves with fewer than two points are left as they are.
         /// </summary>
         private void generalizeCurves(ref List<dElevationCurve> elevationCurves, float ordinata)
         {
@@ -1198,6 +1198,9 @@ namespace LaserScanning
                     Thread.Sleep(1); 
                 }
 
+                if (elevationCurve.points.Count < 2)
+                    continue;
+
                 pointFront = elevationCurve.points[0];
                 pointCentre = elevationCurve.points[1];     // start point and endpoint are set pointCentre == endPoint
                 for (int i = 2; i < elevationCurve.points.Count; i++)
@@ -1216,6 +1219,7 @@ namespace LaserScanning
                         // that point.
                         elevationCurve.points.Remove(pointCentre);
                         pointCentre = pointBack;
+                        i--;
                     }
                 }
             }
@@ -1743,7 +1747,7 @@ namespace LaserScanning
         /// <summary>
         /// Looks in the neighbouring square on the side given by toDirection for a piece that
         /// starts where the current one ends. If found, the piece's end is appended and the current
-        /// piece is removed from the open list. Otherwise a default piece is returned.
+        /// and found pieces are removed from the open list. Otherwise a default piece is returned.
         /// </summary>
         private dElevationLinePart buildElevationCurve(dElevationLinePart fromLinePart, ref List<dElevationLinePart> elevationLineParts,
                                                           List<dElevationLinePart>[,] elevationLinePartsInSquare,
@@ -1752,15 +1756,15 @@ namespace LaserScanning
             List<dElevationLinePart> linesPartsInSquare=null;
             dElevationLinePart testLinePart = new dElevationLinePart();
 
-            // Direction 0 is col-1, 1 is row-1, 2 is col+1 and 3 is row+1. An index of -1 or one
-            // past the bound throws here, so the caller's border tests must stop the walk first.
-            if (fromLinePart.toDirection == 0)      
+            // Direction 0 is col-1, 1 is row-1, 2 is col+1 and 3 is row+1. A neighbour outside
+            // the grid is not looked up, and a default piece is returned.
+            if (fromLinePart.toDirection == 0 && fromLinePart.col > 0)      
                 linesPartsInSquare = elevationLinePartsInSquare[fromLinePart.col - 1, fromLinePart.row];
-            else if (fromLinePart.toDirection == 1) 
+            else if (fromLinePart.toDirection == 1 && fromLinePart.row > 0) 
                 linesPartsInSquare = elevationLinePartsInSquare[fromLinePart.col, fromLinePart.row - 1];
-            else if (fromLinePart.toDirection == 2)                                                          // direction right -> check if done
+            else if (fromLinePart.toDirection == 2 && fromLinePart.col < elevationLinePartsInSquare.GetUpperBound(0))   // direction right -> check if done
                 linesPartsInSquare = elevationLinePartsInSquare[fromLinePart.col + 1, fromLinePart.row];
-            else if (fromLinePart.toDirection == 3)
+            else if (fromLinePart.toDirection == 3 && fromLinePart.row < elevationLinePartsInSquare.GetUpperBound(1))
                 linesPartsInSquare = elevationLinePartsInSquare[fromLinePart.col, fromLinePart.row + 1];         // direction up -> check if done
 
             if (linesPartsInSquare != null)
@@ -1773,6 +1777,7 @@ namespace LaserScanning
                     {
                         elevationCurve.points.Add(linePart.toPoint);
                         elevationLineParts.Remove(fromLinePart);
+                        elevationLineParts.Remove(linePart);
                         
                         testLinePart = linePart;
 
@@ -1929,9 +1934,9 @@ namespace LaserScanning
                 }
             }
 
-            // When no Xmax is below value, index 0 is still returned if the first piece starts at
-            // or before value. The list must not be empty, or this indexing throws.
-            if (high == -1 && m_CopyElevationLinePartList[0].Xmin <= value)
+            // When no Xmax is below value, index 0 is returned, so the caller searches from the
+            // first piece, as in Delaunay's search.
+            if (high == -1)
                 highIndex = 0;
             else
                 highIndex = high;
