@@ -170,8 +170,10 @@ namespace LaserScanning
             try 
             {
                 Stream stream = Assembly.GetExecutingAssembly().GetManifestResourceStream("LaserScanning.OL_LaserLanguage.xml");
-                // If the resource is not found, the stream is null and ReadXml throws. The catch
-                // below then reports the error and leaves the data null.
+                // If the resource is not found, the stream is null and an exception is thrown. The
+                // catch below then reports the error and leaves the data null.
+                if (stream == null)
+                    throw new FileNotFoundException("Embedded resource not found: LaserScanning.OL_LaserLanguage.xml");
                 m_LanguageData.ReadXml(stream);
             }
             catch(Exception ex) 
@@ -249,7 +251,7 @@ namespace LaserScanning
                     {
                         // A missing SourceIndex is reported with a translated message from the
                         // same table, with the key that failed appended to it.
-                        ledValue = GetLedText(Application, "GeneralClient", "LanguageSupportMissingForSource", GeneralClient.UserLanguage);
+                        ledValue = (source == "GeneralClient" && sourceIndex == "LanguageSupportMissingForSource") ? "" : GetLedText(Application, "GeneralClient", "LanguageSupportMissingForSource", GeneralClient.UserLanguage);
                         ledValue = ledValue + sourceIndex;
                         ledValue = ledValue + System.Environment.NewLine + Administrator + " " + Admin_Mail;
                         return ledValue;
