@@ -127,10 +127,10 @@ namespace LaserScanning
         /// <param name="pixelSize">Pixel size</param>
         public void GetMapPixel(ref int xPixel, ref int yPixel, double x, double y, float pixelSize)
         {
-            // The half-pixel offset is subtracted before the division, and the int cast truncates
-            // toward zero. Example: x 1007 with xmin 1000 and size 2 gives (1007-1000-1)/2 = 3.
-            xPixel = (int)(((x - mXmin - pixelSize / 2)) / pixelSize);
-            yPixel = (int)((mYmax - y - pixelSize / 2) / pixelSize);
+            // The offset from the raster edge is divided by the pixel size, and the int cast truncates
+            // toward zero. Example: x 1007 with xmin 1000 and size 2 gives (1007-1000)/2 = 3.5, truncated to 3.
+            xPixel = (int)((x - mXmin) / pixelSize);
+            yPixel = (int)((mYmax - y) / pixelSize);
         }
         /// <summary>
         /// Convert an image pixel/location to world coordinate 
@@ -162,8 +162,8 @@ namespace LaserScanning
             // Uses the same pixel size as the zoom overload of GetWorldCoordinate, so the two stay
             // consistent for a given zoom.
             float pixelSize = 1.0f / zoom;
-            xPixel = (int)(((x - mXmin - pixelSize / 2)) / pixelSize);
-            yPixel = (int)((mYmax - y - pixelSize / 2) / pixelSize);
+            xPixel = (int)((x - mXmin) / pixelSize);
+            yPixel = (int)((mYmax - y) / pixelSize);
         }
         #endregion
     }
