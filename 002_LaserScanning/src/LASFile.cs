@@ -97,7 +97,7 @@ namespace LaserScanning
         {
             ReadLASFileHeader(stream);
             // Only point formats 0 to 3 are recognised. The header's record length is not checked
-            // against the format, so records are read at the format's own size rather than
+            // against the format; any bytes beyond the format's own size are skipped using
             // PointDataRecordLength.
             switch (m_FileHeader.PointDataFormatID)
             {
@@ -141,7 +141,10 @@ namespace LaserScanning
             {
                 try
                 {
+                    long recordStart = stream.Position;
                     LASPointDataRecordFormatTotal rec = ReadLASFileRecord(stream, m_RecordFormat);
+                    if (stream.Position - recordStart < recordLength)
+                        stream.Seek(recordStart + recordLength, SeekOrigin.Begin);
 
                     // Store information in the lasPoints
                     if (m_ReadDirectToLaserData)
@@ -270,7 +273,10 @@ namespace LaserScanning
                     {
                         // The loop has no record count limit. It ends only when a read throws
                         // IOException at the end of the stream, or when a stop is requested.
+                        long recordStart = fs.Position;
                         LASPointDataRecordFormatTotal rec = ReadLASFileRecord(fs, m_RecordFormat);
+                        if (fs.Position - recordStart < recordLength)
+                            fs.Seek(recordStart + recordLength, SeekOrigin.Begin);
                         //You need to calculate which Workingarea it has to be placed in
                         iCol = (rec.X - xMin) / xSize;
                         iRow = (rec.Y - yMin) / ySize;
@@ -667,7 +673,7 @@ namespace LaserScanning
 
                 if (message == "")
                 {
-                    File.Delete(outFile);
+                    File.Delete(inFile);
                 }
                 else
                 {
@@ -765,15 +771,15 @@ namespace LaserScanning
         private void WriteLAS(Stream stream, LASFileHeader m_FileHeader, Collection<LASPointDataRecordFormatTotal> records,
             LASPointDataRecordFormat recordFormat)
         {
-            // An IOException in the header write is swallowed, and record writing is still
-            // attempted. Other exceptions reach the caller's catch, which shows a message box
-            // instead of throwing.
+            // An IOException in the header or record write is passed on. Exceptions reach the
+            // caller's catch, which shows a message box instead of throwing.
             try
             {
                 WriteLASFileHeader(stream);
             }
             catch (System.IO.IOException)
             {
+                throw;
             }
             try
             {
@@ -781,6 +787,7 @@ namespace LaserScanning
             }
             catch (System.IO.IOException)
             {
+                throw;
             }
         }
 
