@@ -310,12 +310,15 @@ public class frmRegistreraCliffSettingsLista : Form
                 List<CliffSettings> settingsList = new List<CliffSettings>();
                 try
                 { // No file exist yet
-                    // If the settings file does not exist yet, the exception is swallowed and the
-                    // imported sets are added to an empty list.
+                    // If the settings file does not exist yet or is empty, the exception is swallowed
+                    // and the imported sets are added to an empty list. Any other error stops the import.
                     settingsList = xmlAccess.GetSettings<List<CliffSettings>>(GeneralClient.XmlFileType.Cliff);
                 }
-                catch 
-                { }
+                catch
+                {
+                    if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Cliff) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Cliff)).Length != 0)
+                        throw;
+                }
                 List<int> ids = settingsList.Select(o => o.Id).ToList();
                 List<string> names = settingsList.Select(o => o.Name).ToList();
                 if (importedList != null)
