@@ -291,12 +291,14 @@ namespace LaserScanning.Maintenance
                     List<ContourSettings> currentSettings = new List<ContourSettings>();
                     try
                     {
-                        // If reading the stored list throws, the import goes on against the empty
-                        // list created above, and the save below writes only the imported sets.
+                        // If reading a stored list throws, the import stops before anything is
+                        // saved, so the stored sets are kept. A missing or empty file gives none.
                         currentSettings = xa.GetSettings<List<ContourSettings>>(GeneralClient.XmlFileType.Contour);
                     }
                     catch
                     {
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Contour) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Contour)).Length != 0)
+                            throw;
                     }
 
                     List<int> currentIds = currentSettings.Select(o => o.Id).ToList();
