@@ -315,14 +315,15 @@ namespace LaserScanning.Maintenance
                     List<IntensityImageSettings> xmlSettings = new List<IntensityImageSettings>();
                     try
                     {
-                        // When the settings file is missing or cannot be read, the empty list
-                        // built above is kept. The import then writes a new file that holds only
-                        // the imported settings.
+                        // When the settings file is missing or empty, the empty list built above is kept.
+                        // The import then writes a new file that holds only the imported settings.
                         xmlSettings = exportAccess.GetSettings<List<IntensityImageSettings>>(GeneralClient.XmlFileType.Image_Intensity);
                     }
                     catch
                     {
                         //if the settings-file is not created and empty then continue and create the file with the imported values
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Image_Intensity) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Image_Intensity)).Length != 0)
+                            throw;
                     }
 
                     // The ids and names are copied into lists, so values given to imported rows
