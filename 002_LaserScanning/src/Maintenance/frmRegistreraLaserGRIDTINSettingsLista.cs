@@ -274,13 +274,17 @@ namespace LaserScanning.Maintenance
                     }
 
                     var exsistingData = new List<LaserGRIDTINSettings>();       //Existing rows
-                    // A failure to read stored settings is ignored, leaving an empty list, so the
-                    // import still goes ahead and the save writes only the imported rows.
+                    // A failure to read stored settings stops the import, so stored settings are
+                    // never overwritten with only the imported rows. A missing or empty file holds none.
                     try
                     {
                         exsistingData = xmlAccess.GetSettings<List<LaserGRIDTINSettings>>(GeneralClient.XmlFileType.GRID_TIN);
                     }
-                    catch { }
+                    catch
+                    {
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.GRID_TIN) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.GRID_TIN)).Length != 0)
+                            throw;
+                    }
 
                     //Get exsisting id and name lists
                     List<int> exsistingIds = exsistingData.Select(o => o.Id).ToList();
@@ -385,7 +389,7 @@ namespace LaserScanning.Maintenance
 
         private void dgw_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex == -1) // Column header
+            if (e.RowIndex == -1 && e.ColumnIndex >= 0) // Column header
             {
                 SetSortGlyphDirection(m_colSortIndex, SortOrder.None);
                 if (e.ColumnIndex == m_colSortIndex) //this column was sorted last time
