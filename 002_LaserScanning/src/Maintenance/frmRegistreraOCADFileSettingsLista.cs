@@ -272,10 +272,14 @@ namespace LaserScanning.Maintenance
 
                     //Read setting from local xml file
                     List<OCADFileSettings> localSettings = new List<OCADFileSettings>();
-                    // If the local file cannot be read, the import goes on with an empty list, and
-                    // saving then writes only the imported items to the local file.
+                    // If the local file cannot be read, the import stops before anything is written
+                    // to the local file. A missing or empty file holds no settings.
                     try { localSettings = xmlAccess.GetSettings<List<OCADFileSettings>>(GeneralClient.XmlFileType.OCADFile); }
-                    catch { }
+                    catch
+                    {
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.OCADFile) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.OCADFile)).Length != 0)
+                            throw;
+                    }
 
                     List<int> idS = localSettings.Select(o => o.Id).ToList();
                     List<string> names = localSettings.Select(o => o.Name).ToList();
@@ -396,7 +400,7 @@ namespace LaserScanning.Maintenance
         {
             // Sorting is done here instead of by the grid because the grid is bound to a plain
             // List, which does not sort by itself. RowIndex is -1 for a header click.
-            if (e.RowIndex == -1) //header row
+            if (e.RowIndex == -1 && e.ColumnIndex >= 0) //header row
             {
                 //Set sort
                 SetSortGlyphDirection(this.m_colSortIndex, SortOrder.None);
