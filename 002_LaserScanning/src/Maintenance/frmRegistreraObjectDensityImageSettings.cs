@@ -381,6 +381,7 @@ namespace LaserScanning.Maintenance
             catch (Exception e)
             {
                 CommonFunctions.ShowMessageBox_Error(e.ToString(), GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
+                throw;
             }
             finally
             {
@@ -480,10 +481,12 @@ namespace LaserScanning.Maintenance
                 if(m_Id == 0)
                 {
                     CommonFunctions.ShowMessageBox_Error("Delete default settings is not allowed");
+                    return;
                 }
                 if (m_Id == -1)
                 {
                     CommonFunctions.ShowMessageBox_Error("Delete new settings is not possible");
+                    return;
                 }
 
                 list = accessor.GetSettings<List<ObjectDensityImageSettings>>(GeneralClient.XmlFileType.Image_ObjectDensity);
@@ -1130,8 +1133,8 @@ namespace LaserScanning.Maintenance
                 SaveForm();
                 m_isChanged = false;
                 btnSave.Enabled = false;
-                // OK closes after SaveForm returns. SaveForm and SaveSettings show their own
-                // errors instead of throwing, so the dialog also closes when saving failed.
+                // OK closes after SaveForm returns. SaveSettings shows its own errors instead of
+                // throwing, so the dialog can still close when writing the file failed.
                 DialogResult = DialogResult.OK;
                 Close();
             }
