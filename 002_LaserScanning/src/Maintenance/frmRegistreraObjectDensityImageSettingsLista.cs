@@ -318,13 +318,14 @@ namespace LaserScanning.Maintenance
                     List<ObjectDensityImageSettings> settings = new List<ObjectDensityImageSettings>();
                     try
                     {
-                         // If the stored settings cannot be read, the import goes on with an empty
-                         // list, so the saved file then holds only the imported settings.
+                         // If the stored settings cannot be read, the import stops and nothing is
+                         // saved. A missing or empty file holds none.
                          settings = stgAccess.GetSettings<List<ObjectDensityImageSettings>>(GeneralClient.XmlFileType.Image_ObjectDensity);
                     }
                     catch
                     {
-
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Image_ObjectDensity) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Image_ObjectDensity)).Length != 0)
+                            throw;
                     }
 
                     List<int> ids = settings.Select(o => o.Id).ToList();
@@ -383,7 +384,7 @@ namespace LaserScanning.Maintenance
         {
             // RowIndex -1 is a click on the column header; clicks on data cells leave the sort as
             // it is.
-            if (e.RowIndex == -1)
+            if (e.RowIndex == -1 && e.ColumnIndex >= 0)
             {
                 // The glyph is cleared on the previous sort column first, because the new column
                 // may be a different one.
