@@ -400,16 +400,16 @@ namespace LaserScanning.Maintenance
 
                     // Ok we imported new saved settings, so save the settings here
                     List<ObjectHeightImageSettings> allSettings = new List<ObjectHeightImageSettings>();
-                    // If the stored settings cannot be read, allSettings stays empty. The import
-                    // then goes on as if nothing were stored, and the save below writes only the
-                    // imported items.
+                    // If the stored settings cannot be read, the error is passed on and nothing
+                    // is saved, so the stored file is left as it is. A missing or empty file holds none.
                     try
                     {
                         allSettings = setting_Xml.GetSettings<List<ObjectHeightImageSettings>>(GeneralClient.XmlFileType.Image_ObjectHeight);
                     }
                     catch
                     {
-
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Image_ObjectHeight) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Image_ObjectHeight)).Length != 0)
+                            throw;
                     }
 
                     // Ids and names are checked against the stored file, not against the grid
@@ -475,7 +475,7 @@ namespace LaserScanning.Maintenance
         private void dgw_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // A header click has RowIndex -1, and only header clicks sort.
-            if(e.RowIndex == -1) // Header
+            if(e.RowIndex == -1 && e.ColumnIndex >= 0) // Header
             {
                 // The glyph is cleared on the old column first, since the header clicked may be a
                 // different one. On the first click m_colSortIndex is still -1 and
