@@ -297,7 +297,10 @@ namespace LaserScanning.Maintenance
                         settingsList = xmlAccess.GetSettings<System.Collections.Generic.List<PointClassImageSettings>>(GeneralClient.XmlFileType.Image_PointClass);
                     }
                     catch
-                    { }
+                    {
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Image_PointClass) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Image_PointClass)).Length != 0)
+                            throw;
+                    }
 
                     System.Collections.Generic.List<int> settingsId = (from o in settingsList select o.Id).ToList();
                     System.Collections.Generic.List<string> settingsName = (from o in settingsList select o.Name).ToList();
