@@ -353,15 +353,16 @@ namespace LaserScanning.Maintenance
                     }
 
                     List<ReliefImageSettings> existingSettingList = new List<ReliefImageSettings>();
-                    // If the stored list cannot be read, the import still goes ahead against an
-                    // empty list. The save below then writes only the imported presets.
+                    // If the stored list cannot be read, the import stops and nothing is saved. A
+                    // missing or empty file holds none.
                     try
                     {
                         existingSettingList = settingXmlAccess.GetSettings<List<ReliefImageSettings>>(GeneralClient.XmlFileType.Image_Relief);
                     }
                     catch
                     {
-                        //no problem
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Image_Relief) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Image_Relief)).Length != 0)
+                            throw;
                     }
 
                     // Ids and names are taken from the stored file, not from the grid, so the ids
@@ -429,7 +430,7 @@ namespace LaserScanning.Maintenance
         private void dgw_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             // Row index -1 is the header row. Clicks on data cells only change the selection.
-            if (e.RowIndex == -1) //Only sort when the column header is clicked
+            if (e.RowIndex == -1 && e.ColumnIndex >= 0) //Only sort when the column header is clicked
             {
                 // The glyph on the old sort column is cleared first, because the new click may
                 // move sorting to a different column.
