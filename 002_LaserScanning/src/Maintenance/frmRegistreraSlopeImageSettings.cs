@@ -251,6 +251,7 @@ namespace LaserScanning.Maintenance
             catch (Exception err)
             {
                 CommonFunctions.ShowMessageBox_Error(err.ToString(), GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
+                throw;
             }
             finally
             {
@@ -347,10 +348,12 @@ namespace LaserScanning.Maintenance
                 if (m_Id == 0) // DEFAULT
                 {
                     CommonFunctions.ShowMessageBox_Error("Delete default settings is not allowed");
+                    return;
                 }
                 if (m_Id == -1) // new
                 {
                     CommonFunctions.ShowMessageBox_Error("Delete new settings is not possible");
+                    return;
                 }
                 List<SlopeImageSettings> sImageSettings = readerXmlAccess.GetSettings<List<SlopeImageSettings>>(GeneralClient.XmlFileType.Image_Slope);
                 SlopeImageSettings setting = sImageSettings.Find(o => o.Id == m_Id);
@@ -623,7 +626,10 @@ namespace LaserScanning.Maintenance
         {
             try
             {
+                int idBefore = m_Id;
                 Delete();
+                if (m_Id == idBefore)
+                    return;
                 DialogResult = DialogResult.OK;
                 Close();
             }
