@@ -344,13 +344,17 @@ namespace LaserScanning.Maintenance
                     }
                     List<SlopeImageSettings> settingsList = new List<SlopeImageSettings>();
 
-                    // If the stored settings cannot be read, the import goes on with an empty
-                    // list. The save below then writes only the imported entries.
+                    // If the stored settings cannot be read, the import stops and nothing is
+                    // saved, so the stored entries are kept. A missing or empty file holds none.
                     try
                     {
                         settingsList = settingsXmlAccess.GetSettings<List<SlopeImageSettings>>(GeneralClient.XmlFileType.Image_Slope);
                     }
-                    catch { }
+                    catch
+                    {
+                        if (GeneralClient.CheckXmlFile(GeneralClient.XmlFileType.Image_Slope) && new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Image_Slope)).Length != 0)
+                            throw;
+                    }
 
                     // These id and name lists grow as entries are added in the loop below. They
                     // must start from the stored list, not from the file.
