@@ -166,13 +166,13 @@ namespace LaserScanning
         /// </summary>
         public void calculateOCADInternalCoord()
         {
-            // Byte 0 of the stored form is ignored. The top byte is sign-extended only when it is
-            // 0xFF, so stored values read back either as -65536 to -1 or as 0 to 0xFEFFFF.
+            // Byte 0 of the stored form is ignored. The top byte is sign-extended when its high
+            // bit is set, so stored values read back as -0x800000 to 0x7FFFFF.
             byte[] tmpxByte = new byte[4];
             tmpxByte[0] = x[1];
             tmpxByte[1] = x[2];
             tmpxByte[2] = x[3];
-            if (tmpxByte[2] == 0xff)
+            if ((tmpxByte[2] & 0x80) != 0)
             {
                 tmpxByte[3] = 0xff;
             }
@@ -184,7 +184,7 @@ namespace LaserScanning
             tmpyByte[0] = y[1];
             tmpyByte[1] = y[2];
             tmpyByte[2] = y[3];
-            if (tmpyByte[2] == 0xff)
+            if ((tmpyByte[2] & 0x80) != 0)
             {
                 tmpyByte[3] = 0xff;
             }
