@@ -707,7 +707,7 @@ namespace LaserScanning
 
         /// <summary>
         /// The index blocks are written first so that the stream ends up positioned at the start of
-        /// the object area. I/O errors in either step are swallowed.
+        /// the object area. I/O errors in either step are passed on to the caller.
         /// </summary>
         public void Write(Stream stream
             , List<OCADObject67> ocadObjectList
@@ -717,18 +717,18 @@ namespace LaserScanning
             {
                 WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
             }
-            catch (IOException) { }
+            catch (IOException) { throw; }
 
             try
             {
                 WriteOCADObject(stream, ocadObjectList);
             }
-            catch (IOException) { }
+            catch (IOException) { throw; }
 
         }
         /// <summary>
         /// Order matters: writing the index leaves the stream where the objects begin. IOExceptions
-        /// are discarded here.
+        /// are passed on to the caller.
         /// </summary>
         public void Write(Stream stream
            , List<OCADObject> ocadObjectList
@@ -738,13 +738,13 @@ namespace LaserScanning
             {
                 WriteOCADObjectIndexBlock(stream, ocadObjectIndexBlockList);
             }
-            catch (IOException) { }
+            catch (IOException) { throw; }
 
             try
             {
                 WriteOCADObject(stream, ocadObjectList);
             }
-            catch (IOException) { }
+            catch (IOException) { throw; }
 
         }
         public void WriteOCADObjectIndexBlock(Stream stream, List<OCADObjectIndexBlock678> ocadObjectIndexBlockList)
@@ -753,22 +753,20 @@ namespace LaserScanning
             {
                 stream.Seek(FileHeader.ObjectIndexBlk, SeekOrigin.Begin);
                 Int32 pr = CommonFunctions.ReadInt32_LE(stream);
-                int pt = 0;
                 // A pointer beyond the original length is treated as not part of the original
                 // chain.
                 while ((pr != 0) && (pr <= m_OrgFileLength))
                 {
-                    pt = pt + 1;
                     // Each version 6–8 index block takes 6148 bytes: a 4-byte next-block pointer
                     // plus 256 entries of 24 bytes (four 4-byte corner values, 4-byte Pos, 2-byte
-                    // Len, 2-byte Sym). This walk assumes the existing blocks lie back to back
-                    // from ObjectIndexBlk. It stops at a zero pointer or at a pointer past the
-                    // original file length.
-                    stream.Seek(FileHeader.ObjectIndexBlk + pt * 6148, SeekOrigin.Begin);  // 6148= 4 bytes next index pointer + 6144 bytes index 
+                    // Len, 2-byte Sym). The walk follows the next-block pointers. It stops at a
+                    // zero pointer or at a pointer past the original file length.
+                    stream.Seek(pr, SeekOrigin.Begin);  // 6148= 4 bytes next index pointer + 6144 bytes index 
                     pr = CommonFunctions.ReadInt32_LE(stream);
                 }
                 // A last pointer within the original file is linked to the new blocks at
                 // OrgFileLength. A pointer past that is reported as a corrupt file.
+                stream.Seek(-4, SeekOrigin.Current);
                 if (pr <= OrgFileLength)
                     CommonFunctions.WriteInt32_LE(stream, (int)OrgFileLength);  // Add next Index block
                 else
@@ -807,20 +805,19 @@ namespace LaserScanning
             {
                 stream.Seek(FileHeader.ObjectIndexBlk, SeekOrigin.Begin);
                 Int32 pr = CommonFunctions.ReadInt32_LE(stream);
-                int pt = 0;
                 while ((pr != 0) && (pr <= m_OrgFileLength))
                 {
-                    pt = pt + 1;
                     // Each version 9/10 index block takes 10244 bytes: a 4-byte pointer plus 256
                     // entries of 40 bytes (16 bytes of corners, Pos, Len and Sym at 4 bytes each,
-                    // four single bytes and four shorts). As in the 6–8 variant, the existing
-                    // chain is assumed to be contiguous from ObjectIndexBlk.
-                    stream.Seek(FileHeader.ObjectIndexBlk + pt * 10244, SeekOrigin.Begin);  // 10244= 4 bytes next index pointer + 10240 bytes index 
+                    // four single bytes and four shorts). As in the 6–8 variant, the walk follows
+                    // the next-block pointers.
+                    stream.Seek(pr, SeekOrigin.Begin);  // 10244= 4 bytes next index pointer + 10240 bytes index 
                     pr = CommonFunctions.ReadInt32_LE(stream);
                 }
                 // The chain is extended to the new blocks at OrgFileLength. Otherwise the file is
                 // reported corrupt, with a message box on the thread and an exception in batch
                 // mode.
+                stream.Seek(-4, SeekOrigin.Current);
                 if (pr <= OrgFileLength)
                     CommonFunctions.WriteInt32_LE(stream, (int)OrgFileLength);  // Add next Index block
                 else
@@ -972,7 +969,7 @@ namespace LaserScanning
             try
             {
                 // The template is copied over any existing file. In thread mode a failed copy is
-                // ignored, and m_FileName keeps its previous value.
+                // reported and the write stops.
                 System.IO.File.Copy(fromName, fileName, true);
                 m_FileName = fileName;
             }
@@ -980,6 +977,9 @@ namespace LaserScanning
             {
                 if (!m_UseThread)
                     throw new frmBatch.ProcessException("Error copy OCAD default file to new name");
+                CommonFunctions.ShowMessageBox_Error("Error copy OCAD default file to new name", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                CommonFunctions.InvokeFinished(m_form, m_form.m_DelegateThreadFinished);
+                return;
             }  // allow overwrite
 
             // Output is fixed at scale 15000, with the origin at the contour's minimum corner.
@@ -1074,8 +1074,8 @@ namespace LaserScanning
                     }
                     else
                     {
-                        firstObjectIndexBlk = FileHeader.ObjectIndexBlk;
-                        currentObjectIndexBlk = FileHeader.ObjectIndexBlk + totalIndexBlocListSize;
+                        firstObjectIndexBlk = (int)OrgFileLength;
+                        currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
                     }
 
                     int nextObjectIndexBlk = currentObjectIndexBlk;
@@ -1155,7 +1155,7 @@ namespace LaserScanning
             try
             {
                 // Overwrites the target with the template. Only batch mode (no thread) turns a
-                // failure into an exception.
+                // failure into an exception; in thread mode it is reported and the write stops.
                 System.IO.File.Copy(fromName, fileName, true);
                 m_FileName = fileName;
             }
@@ -1163,6 +1163,9 @@ namespace LaserScanning
             {
                 if (!m_UseThread)
                     throw new frmBatch.ProcessException("Error copy OCAD default file to new name");
+                CommonFunctions.ShowMessageBox_Error("Error copy OCAD default file to new name", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                CommonFunctions.InvokeFinished(m_form, m_form.m_DelegateThreadFinished);
+                return;
             }  // allow overwrite
 
 
@@ -1251,8 +1254,8 @@ namespace LaserScanning
                 }
                 else
                 {
-                    firstObjectIndexBlk = FileHeader.ObjectIndexBlk;
-                    currentObjectIndexBlk = FileHeader.ObjectIndexBlk + totalIndexBlocListSize;
+                    firstObjectIndexBlk = (int)OrgFileLength;
+                    currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
                 }
 
                 int nextObjectIndexBlk = currentObjectIndexBlk;
@@ -1435,8 +1438,8 @@ namespace LaserScanning
             }
             else
             {
-                firstObjectIndexBlk = FileHeader.ObjectIndexBlk;
-                currentObjectIndexBlk = FileHeader.ObjectIndexBlk + totalIndexBlocListSize;
+                firstObjectIndexBlk = (int)OrgFileLength;
+                currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
             }
 
             int nextObjectIndexBlk = currentObjectIndexBlk;
@@ -1512,8 +1515,8 @@ namespace LaserScanning
             string fromName = GeneralClient.GetOCADDefaultFileNamePath();
             try
             {
-                // The template copy overwrites the target. Errors raise only when not running on
-                // the worker thread.
+                // The template copy overwrites the target. Errors raise when not running on
+                // the worker thread; on the worker thread they are reported and the write stops.
                 System.IO.File.Copy(fromName, fileName, true);
                 m_FileName = fileName;
             }
@@ -1521,6 +1524,9 @@ namespace LaserScanning
             {
                 if (!m_UseThread)
                     throw new frmBatch.ProcessException("Error copy OCAD default file to new name");
+                CommonFunctions.ShowMessageBox_Error("Error copy OCAD default file to new name", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                CommonFunctions.InvokeFinished(m_form, m_form.m_DelegateThreadFinished);
+                return;
             }  // allow overwrite
 
             // Fixed scale 15000, with the origin at the cliff data's minimum X/Y. These are also
@@ -1658,8 +1664,8 @@ namespace LaserScanning
                     }
                     else
                     {
-                        firstObjectIndexBlk = FileHeader.ObjectIndexBlk;
-                        currentObjectIndexBlk = FileHeader.ObjectIndexBlk + totalIndexBlocListSize;
+                        firstObjectIndexBlk = (int)OrgFileLength;
+                        currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
                     }
 
                     int nextObjectIndexBlk = currentObjectIndexBlk;
