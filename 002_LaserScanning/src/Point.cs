@@ -52,13 +52,12 @@ namespace LaserScanning
 		/// <returns>Returns the hash code number</returns>
 		public override int GetHashCode()
 		{
-			// The hash mixes the string forms of X, Y and Z, while equality below compares only X
-			// and Y.
+			// The hash mixes the string forms of X and Y only, matching equality below, which
+			// compares only X and Y.
 			int hashX = this.X.ToString().GetHashCode();
 			int hashY = this.Y.ToString().GetHashCode();
-			int hashZ = this.Z.ToString().GetHashCode();
 
-			return hashX ^ hashY ^ hashZ;
+			return hashX ^ hashY;
               
 		}
 
