@@ -497,6 +497,7 @@ namespace LaserScanning
       }
       catch (IOException)
       {
+        throw;
       }
 
       try
@@ -505,6 +506,7 @@ namespace LaserScanning
       }
       catch (IOException)
       {
+        throw;
       }
     }
 
@@ -619,7 +621,7 @@ namespace LaserScanning
     /// <param name="records"></param>
     public void WriteIndex(string fileName, ShapeFileHeader fileHeader, Collection<ShapeFileRecord> records)
     {
-      var indexFileName = fileName.Replace(".shp", ".shx");
+      var indexFileName = Path.ChangeExtension(fileName, ".shx");
 
       using (var fileStream = new FileStream(indexFileName, FileMode.Create, FileAccess.Write))
       {
@@ -636,6 +638,7 @@ namespace LaserScanning
       }
       catch (IOException)
       {
+        throw;
       }
 
       try
@@ -644,6 +647,7 @@ namespace LaserScanning
       }
       catch (IOException)
       {
+        throw;
       }
     }
 
@@ -742,7 +746,7 @@ namespace LaserScanning
         throw new Exception();
       }
       /** Add table structure*/
-      string mySQL = "Create Table " + mslTable + " ( ";
+      string mySQL = "Create Table [" + mslTable + "] ( ";
       for (int i = 0; i < dsExport.Tables[0].Columns.Count; i++)
       {
         mySQL = mySQL + dsExport.Tables[0].Columns[i].ColumnName.ToString();
@@ -762,7 +766,7 @@ namespace LaserScanning
       // With dBASE 5.0 the Data Source is the directory, and each table is a .dbf file in it.
       // CREATE TABLE with mslTable therefore makes mslTable.dbf beside the .shp.
       string connection = "Provider=Microsoft.Jet.OLEDB.4.0; Data Source=" + mslDirectory + "; Extended Properties=dBASE 5.0";
-      var insertMyQuery = "Insert Into " + mslTable + " Values ( ";
+      var insertMyQuery = "Insert Into [" + mslTable + "] Values ( ";
       string query;
 
       OleDbCommand c = new OleDbCommand();
@@ -1069,7 +1073,7 @@ namespace LaserScanning
         // before m_EventStopped is signalled.
         if (m_EventStop.WaitOne(0, true))
         {
-          m_LaserPoints.Clear();
+          if (m_LaserPoints != null) m_LaserPoints.Clear();
           records.Clear();
           m_EventStopped.Set();
      

@@ -4,8 +4,8 @@
 // the compiling assembly win over System.Data's own System.Data.OleDb types (warning CS0436).
 // It has just the members ShapeFile.cs calls and executes the three statements it sends, on the
 // dBASE files of the folder named by "Data Source":
-//   CREATE TABLE name ( column integer, ..., column double )   makes name.dbf
-//   INSERT INTO name VALUES ( ?, ... ) ;                       appends one record (positional parameters)
+//   CREATE TABLE [name] ( column integer, ..., column double ) makes name.dbf
+//   INSERT INTO [name] VALUES ( ?, ... ) ;                     appends one record (positional parameters)
 //   SELECT * FROM [NAME#DBF] ;                                 fills a DataTable ("~1" short names as Jet)
 // The dBASE reading and writing is done by NetTopologySuite.IO.Esri.Shapefile.
 using System.Collections.Generic;
@@ -73,10 +73,10 @@ namespace System.Data.OleDb
             if (!m_Open)
                 throw new InvalidOperationException("The connection is not open.");
             Match match;
-            if ((match = Regex.Match(sql, @"^\s*create\s+table\s+(\S+)\s*\((.*)\)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).Success)
-                return CreateTable(match.Groups[1].Value, match.Groups[2].Value);
-            if ((match = Regex.Match(sql, @"^\s*insert\s+into\s+(\S+)\s+values\s*\((.*)\)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).Success)
-                return Insert(match.Groups[1].Value, match.Groups[2].Value, parameters);
+            if ((match = Regex.Match(sql, @"^\s*create\s+table\s+(?:\[(?<t>[^\]]+)\]|(?<t>\S+))\s*\((.*)\)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).Success)
+                return CreateTable(match.Groups["t"].Value, match.Groups[1].Value);
+            if ((match = Regex.Match(sql, @"^\s*insert\s+into\s+(?:\[(?<t>[^\]]+)\]|(?<t>\S+))\s+values\s*\((.*)\)\s*;?\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline)).Success)
+                return Insert(match.Groups["t"].Value, match.Groups[1].Value, parameters);
             if ((match = Regex.Match(sql, @"^\s*select\s+\*\s+from\s+\[?([^\]\s;]+)\]?\s*;?\s*$", RegexOptions.IgnoreCase)).Success)
                 return Select(match.Groups[1].Value, dataSet);
             throw new OleDbException("Syntax error in statement: " + sql);
