@@ -129,15 +129,15 @@ namespace LaserScanning
 
         public void WriteTIN(Stream stream, TINFileHeader fileHeader, Collection<TINVertice> vertices, Collection<TINTriangle> triangles)
         {
-            // Each block is written in its own try so an IOException in one block is swallowed and
-            // the next block is still attempted; the caller never learns the file may be
-            // incomplete.
+            // Each block is written in its own try; an IOException in any block is passed on to
+            // the caller and no later block is written.
             try
             {
                 WriteTINFileHeader(stream, fileHeader);
             }
             catch (System.IO.IOException)
             {
+                throw;
             }
 
             try
@@ -146,6 +146,7 @@ namespace LaserScanning
             }
             catch (System.IO.IOException)
             {
+                throw;
             }
 
             try
@@ -154,6 +155,7 @@ namespace LaserScanning
             }
             catch (System.IO.IOException)
             {
+                throw;
             }
         }
 
