@@ -113,6 +113,7 @@ namespace LaserScanning
             // An empty file leaves textPoints empty, and the textPoints[0] checks below then
             // throw.
             ReadInFileToTextPoints(fileName, ref textPoints);
+            if (m_UseThread && m_EventStop.WaitOne(0, true)) return;
 
             CommonFunctions.GetMaxMin(textPoints, ref mXmax, ref mXmin, ref mYmax, ref mYmin);
 
@@ -152,6 +153,7 @@ namespace LaserScanning
                 m_FileLength = new FileInfo(fileName).Length;
                 m_FileInfo = new FileInfo(fileName);
                 ReadInFileToTextPoints(fileName, ref textPoints);
+                if (m_UseThread && m_EventStop.WaitOne(0, true)) return;
             }
 
             CommonFunctions.GetMaxMin(textPoints, ref mXmax, ref mXmin, ref mYmax, ref mYmin);
@@ -255,7 +257,7 @@ namespace LaserScanning
                             // m_EventStopped tells the waiting caller that this read has stopped.
                             if (m_EventStop.WaitOne(0, true))
                             {
-                                m_TextPoints.Clear();
+                                textPoints.Clear();
                                 m_EventStopped.Set();
                                 return;
                             }
