@@ -60,12 +60,14 @@ namespace LaserScanning
                         cmbContourSettings.SelectedValue = oiItem.SettingsId;
 
                         cmbContourFileFormat.SelectedValue = (int)oiItem.Format;
+                        cmbContourOCADFileSetting.SelectedValue = oiItem.OCADFileSettingsId;
                         break;
                     case CommonEnums.ObjectImageTypes.Cliff:
                         ckbCliff.Checked = oiItem.Checked;
                         cmbCliffSettings.SelectedValue = oiItem.SettingsId;
 
                         cmbCliffFileFormat.SelectedValue = (int)oiItem.Format;
+                        cmbCliffOCADFileSetting.SelectedValue = oiItem.OCADFileSettingsId;
                         break;
                     case CommonEnums.ObjectImageTypes.PointClassImage:
                         ckbPointClassImage.Checked = oiItem.Checked;
@@ -355,7 +357,7 @@ namespace LaserScanning
                         // are numbered 1, 2, 3 and 4.
                         counter++;
                         // The time is read for each file. The date part uses the current culture's
-                        // short date format, so its separators depend on system settings.
+                        // short date format, with any slashes replaced by dashes.
                         helpProcessItem.ObjectImageItems[0].Name = GetFileName(prefixRadio, mainRadio, suffixRadio, laserFileName, gridTINName, helpProcessItem.ObjectImageItems[0].Type, helpProcessItem.ObjectImageItems[0].Format, DateTime.Now, counter);
                     }
                     if (helpProcessItem.ObjectImageItems[1].Checked)//cliff
@@ -438,7 +440,7 @@ namespace LaserScanning
             else if (rbPrefix == rbPrefix_ObjectImageType)
                 fileName.Append(type.ToString());
             else if (rbPrefix == rbPrefix_Date)
-                fileName.Append(dateTime.ToShortDateString());
+                fileName.Append(dateTime.ToShortDateString().Replace('/', '-'));
             else if (rbPrefix == rbPrefix_Counter)
                 fileName.Append(count.ToString());
             else if (rbPrefix == rbPrefix_OwnName && txbPrefix_OwnName.Text != "")
@@ -453,7 +455,7 @@ namespace LaserScanning
             else if (rbMain == rbMain_ObjectImageType)
                 fileName.Append(type.ToString());
             else if (rbMain == rbMain_Date)
-                fileName.Append(dateTime.ToShortDateString());
+                fileName.Append(dateTime.ToShortDateString().Replace('/', '-'));
             else if (rbMain == rbMain_Counter)
                 fileName.Append(count.ToString());
             else if (rbMain == rbMain_OwnName && txbMain_OwnName.Text != "")
@@ -468,7 +470,7 @@ namespace LaserScanning
             else if (rbSuffix == rbSuffix_ObjectImageType)
                 fileName.Append(type.ToString());
             else if (rbSuffix == rbSuffix_Date)
-                fileName.Append(dateTime.ToShortDateString());
+                fileName.Append(dateTime.ToShortDateString().Replace('/', '-'));
             else if (rbSuffix == rbSuffix_Counter)
                 fileName.Append(count.ToString());
             else if (rbSuffix == rbSuffix_OwnName && txbSuffix_OwnName.Text != "")

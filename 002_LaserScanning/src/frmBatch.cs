@@ -243,9 +243,10 @@ namespace LaserScanning
         string m_ExampleTextObjectType = "MyImageType";
         /// <summary>
         /// This is evaluated once, when the instance is built, in the current culture's short date
-        /// format. It does not change if the form stays open past midnight.
+        /// format with slashes as dashes, as in the file names. It does not change if the form stays
+        /// open past midnight.
         /// </summary>
-        string m_ExampleTextDate = DateTime.Now.ToShortDateString();
+        string m_ExampleTextDate = DateTime.Now.ToShortDateString().Replace('/', '-');
         string m_ExampleTextCounter = "UniqueNumber";
         private System.ComponentModel.IContainer components = null;
         #endregion
