@@ -81,6 +81,7 @@ namespace LaserScanning
                         bgWorker.ReportProgress(0, new ProcessWorkState() { Message = "\nProcess cancelled!" });
                         bgWorker.ReportProgress(0, new ProcessWorkState() { ReportType = ProcessWorkState.ReportTypEnum.Log, LogEntry = ProcessWorkState.LogEntryEnum.Cancel });
                         e.Cancel = true;
+                        return;
                     }
 
                     // One point set is read per file and shared by every grid and image built from
@@ -244,8 +245,9 @@ namespace LaserScanning
                     }//end for each helpProcess
 
                     // "Ok!" is written only when every checked grid and every checked image
-                    // succeeded. Each failure has already produced its own error log entry.
-                    if (isOk)
+                    // succeeded and the run was not cancelled. Each failure has already produced its
+                    // own error log entry.
+                    if (isOk && !e.Cancel)
                     {
                         bgWorker.ReportProgress(0, new ProcessWorkState() { Message = "Ok!" });
                         bgWorker.ReportProgress(0, new ProcessWorkState() { ReportType = ProcessWorkState.ReportTypEnum.Log, LogEntry = ProcessWorkState.LogEntryEnum.Ok, FileName = fileName });
@@ -287,6 +289,7 @@ namespace LaserScanning
                         objectImage.ProcessStatus = ProcessStatus.Finish_Error;
                         bgWorker.ReportProgress(0, new ProcessWorkState() { ReportType = ProcessWorkState.ReportTypEnum.AllProgressInfo, AllProgressInfo = m_lblAllProgressInfo_Ledtext3 });
                         bgWorker.ReportProgress(0, new ProcessWorkState() { ReportType = ProcessWorkState.ReportTypEnum.Output, Message = "Laserdata equidistance missmatch" });
+                        throw new ProcessException("Laserdata equidistance missmatch");
                     }
                     SaveOCADContour(objectImage, contour, ocadFileSettings);
                 }
