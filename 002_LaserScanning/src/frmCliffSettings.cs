@@ -56,10 +56,16 @@ namespace LaserScanning
         {
             m_MinCliffAngle = (int)numMinAngle.Value;
             // A comma typed as decimal separator is turned into a point so "1,5" parses as 1.5.
-            // Text that still does not parse throws here, before the dialog closes with OK.
-            m_MinCliffHeight = float.Parse(cmbMinHeight.Text.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
-            m_MinCliffLength = int.Parse(cmbMinLength.Text.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+            // Text that still does not parse keeps the dialog open instead of closing with OK.
+            float minHeight;
+            int minLength;
+            if (!float.TryParse(cmbMinHeight.Text.Replace(",", "."), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out minHeight)
+                || !int.TryParse(cmbMinLength.Text.Replace(",", "."), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out minLength))
+                return;
+            m_MinCliffHeight = minHeight;
+            m_MinCliffLength = minLength;
             m_MaxGRIDCellDistanceToBindTogether = (int)numMinGRID.Value;
+            this.DialogResult = DialogResult.OK;
         }
     }
 }
