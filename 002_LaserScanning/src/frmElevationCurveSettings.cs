@@ -123,18 +123,27 @@ namespace LaserScanning
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Comma is swapped for a dot so "2,5" and "2.5" both parse under the invariant
-            // culture. Empty or non-numeric text throws FormatException here, before the later
-            // fields are assigned, and btnOK's DialogResult is OK.
-            this.m_LaserDataEqudistance = float.Parse(this.cmbEquidistance.Text.Replace(",", "."), CultureInfo.InvariantCulture);
-            this.m_IsClean = this.ckbClean.Checked;
-            this.m_IsGeneralize = this.ckbGeneralize.Checked;
+            // culture. If any text is empty or non-numeric, no field is assigned and the dialog
+            // stays open.
             // The ordinata is read even when generalizing is off and its combo is disabled, so its
             // text must still be numeric.
-            this.m_Ordinata = float.Parse(this.cmbOrdinata.Text.Replace(",", "."), CultureInfo.InvariantCulture);
-            this.m_IsCorrectCurves = this.ckbCorrectCurves.Checked;
             // Like the ordinata, both correction values are parsed whatever the checkbox state.
-            this.m_minCurveLength = double.Parse(this.cmbMinCurveLength.Text.Replace(",", "."), CultureInfo.InvariantCulture);
-            this.m_minGlappDist = double.Parse(this.cmbMinGlapp.Text.Replace(",", "."), CultureInfo.InvariantCulture);
+            NumberStyles styles = NumberStyles.Float | NumberStyles.AllowThousands;
+            float equidistance, ordinata;
+            double minCurveLength, minGlappDist;
+            if (!float.TryParse(this.cmbEquidistance.Text.Replace(",", "."), styles, CultureInfo.InvariantCulture, out equidistance)
+                || !float.TryParse(this.cmbOrdinata.Text.Replace(",", "."), styles, CultureInfo.InvariantCulture, out ordinata)
+                || !double.TryParse(this.cmbMinCurveLength.Text.Replace(",", "."), styles, CultureInfo.InvariantCulture, out minCurveLength)
+                || !double.TryParse(this.cmbMinGlapp.Text.Replace(",", "."), styles, CultureInfo.InvariantCulture, out minGlappDist))
+                return;
+            this.m_LaserDataEqudistance = equidistance;
+            this.m_IsClean = this.ckbClean.Checked;
+            this.m_IsGeneralize = this.ckbGeneralize.Checked;
+            this.m_Ordinata = ordinata;
+            this.m_IsCorrectCurves = this.ckbCorrectCurves.Checked;
+            this.m_minCurveLength = minCurveLength;
+            this.m_minGlappDist = minGlappDist;
+            this.DialogResult = DialogResult.OK;
         }
     }
 }
