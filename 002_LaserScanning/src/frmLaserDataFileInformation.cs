@@ -159,9 +159,9 @@ namespace LaserScanning
             //
             //Get FileInfo 
             FileInfo fileInfo = new FileInfo(fileNamePath);
-            // Extensions are matched exactly and case-sensitively. ".LAS" or ".oappgrid" fall
+            // Extensions are matched without regard to case. Unknown extensions fall
             // through to the invalid-extension message, and the labels stay blank.
-            switch (fileNameExtension)
+            switch (fileNameExtension.ToLowerInvariant())
             {
                 case ".las":
 
@@ -228,8 +228,8 @@ namespace LaserScanning
                     this.LoadFormData(fileInfo, esriFileHeader);                        
                     break;
 
-                // Must match the extension exactly, including its mixed case.
-                case ".jalmevioGRID":
+                // Matched in lower case, like the other extensions.
+                case ".jalmeviogrid":
 
                     // 
                     // Get Header
