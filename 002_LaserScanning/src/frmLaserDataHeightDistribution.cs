@@ -105,10 +105,10 @@ namespace LaserScanning
 
             // Pixels per point, so the largest count fills the panel height. Example: height 240
             // and 480 points give 0.5.
-            m_panelYScale = pnlHeightDistribution.Height / (double)(m_maxNumberOfHeights);
+            m_panelYScale = pnlHeightDistribution.Height / (double)(Math.Max(1, m_maxNumberOfHeights));
             // Divides by the last index, not the counter count, so bar i sits at i * scale.
             // Example: 316 pixels over index 34 is about 9.29.
-            m_panelXScale = pnlHeightDistribution.Width / (double)(m_HeightDistributionInterval.GetUpperBound(0));
+            m_panelXScale = pnlHeightDistribution.Width / (double)(Math.Max(1, m_HeightDistributionInterval.GetUpperBound(0)));
 
             lblNumberMax.Text = m_maxNumberOfHeights.ToString();
 

@@ -97,10 +97,10 @@ namespace LaserScanning
 
             // Pixels per point. Example: with panel height 240 and a peak of 60 points, each point
             // is 4 pixels.
-            m_panelYScale = pnlIntensityDistribution.Height / (double)(m_maxNumberOfIntensityValues);
+            m_panelYScale = pnlIntensityDistribution.Height / (double)(Math.Max(1, m_maxNumberOfIntensityValues));
             // Dividing by the last index puts bar 0 at the left and spreads the rest over the
             // width. Example: 316 pixels over index 255 give about 1.24.
-            m_panelXScale = pnlIntensityDistribution.Width / (double)(m_IntensityDistributionInterval.GetUpperBound(0));
+            m_panelXScale = pnlIntensityDistribution.Width / (double)(Math.Max(1, m_IntensityDistributionInterval.GetUpperBound(0)));
 
             lblNumberOfValues.Text = m_maxNumberOfIntensityValues.ToString();
 
