@@ -475,8 +475,8 @@ namespace LaserScanning
             //Check entries
             StringBuilder sbInvalidValues = new StringBuilder();
             // Cell size and intensity are parsed as integers with no comma replacement. Text such
-            // as "2.5" or "2,5" is only caught if isNumeric rejects it; otherwise Convert throws.
-            if (CommonFunctions.isNumeric(cmbGRIDSize.Text)) m_GRID_size = Convert.ToInt32(cmbGRIDSize.Text, CultureInfo.InvariantCulture);
+            // as "2.5" or "2,5" is reported as invalid.
+            if (CommonFunctions.isInteger(cmbGRIDSize.Text)) m_GRID_size = Convert.ToInt32(cmbGRIDSize.Text, CultureInfo.InvariantCulture);
             else sbInvalidValues.AppendLine("GRID_storlek");
 
             // A comma is turned into a point before parsing with the invariant culture, so "12,5"
@@ -496,9 +496,9 @@ namespace LaserScanning
             if (CommonFunctions.isNumeric(txbHeightMin.Text)) m_ZMin = Convert.ToDouble(txbHeightMin.Text.Replace(",", "."), CultureInfo.InvariantCulture);
             else sbInvalidValues.AppendLine("Höjd_min");
 
-            if (CommonFunctions.isNumeric(txbIntensityMax.Text)) m_IntensityMax = Convert.ToInt32(txbIntensityMax.Text, CultureInfo.InvariantCulture);
+            if (CommonFunctions.isInteger(txbIntensityMax.Text)) m_IntensityMax = Convert.ToInt32(txbIntensityMax.Text, CultureInfo.InvariantCulture);
             else sbInvalidValues.AppendLine("Intensitet_max");
-            if (CommonFunctions.isNumeric(txbIntensityMin.Text)) m_IntensityMin = Convert.ToInt32(txbIntensityMin.Text, CultureInfo.InvariantCulture);
+            if (CommonFunctions.isInteger(txbIntensityMin.Text)) m_IntensityMin = Convert.ToInt32(txbIntensityMin.Text, CultureInfo.InvariantCulture);
             else sbInvalidValues.AppendLine("Intensitet_min");
 
             //Check for invalid values
