@@ -198,10 +198,16 @@ namespace LaserScanning
         private void btnOK_Click(object sender, EventArgs e)
         {
             // The text is parsed with the invariant culture, so the dot in "0.5" reads as a
-            // decimal point in every locale. The designer gives this button DialogResult.OK, so
-            // the form closes with OK after this handler runs. The caller reads m_PixelSize at
-            // that point.
-            m_PixelSize = System.Convert.ToSingle(this.cmbPixelSize.Text, CultureInfo.InvariantCulture);
+            // decimal point in every locale. The form closes with OK at the end of this handler;
+            // text that does not parse keeps it open. The caller reads m_PixelSize after that.
+            float pixelSize;
+            if (!float.TryParse(this.cmbPixelSize.Text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out pixelSize))
+            {
+                this.cmbPixelSize.Focus();
+                return;
+            }
+            m_PixelSize = pixelSize;
+            this.DialogResult = DialogResult.OK;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -425,7 +431,6 @@ namespace LaserScanning
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(152, 298);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(62, 20);
