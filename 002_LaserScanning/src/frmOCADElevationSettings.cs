@@ -111,11 +111,11 @@ namespace LaserScanning
                 { "100.0" , 100f }
             };
             // Ett nyckel/värde-par används i denna ComboBox!
-            cmbLaserDataEquid.DataSource = new BindingSource( dis1, null );
             // The combo box shows the dictionary key string and returns the float value through
             // SelectedValue, which the SelectedIndexChanged handlers cast straight to float.
             cmbLaserDataEquid.DisplayMember = "Key";
             cmbLaserDataEquid.ValueMember = "Value";
+            cmbLaserDataEquid.DataSource = new BindingSource( dis1, null );
 
             // Distance to used on main curves.
             Dictionary<string, float> dis2 = new Dictionary<string, float>
@@ -156,9 +156,9 @@ namespace LaserScanning
             comboBoxes.Add( cmbHelpCurve8 );
             comboBoxes.Add( cmbHelpCurve9 );
 
-            // The symbol list is filled only for versions 6 to 8, so these strings use the
-            // one-decimal format that convertOCADSymbolNumber678 expects.
-            if ( m_OCADfile.FileHeader.Version == 6 || m_OCADfile.FileHeader.Version == 7 || m_OCADfile.FileHeader.Version == 8 )
+            // The symbol list is filled for versions 6 to 10; these strings use the one-decimal
+            // format that both convertOCADSymbolNumber678 and convertOCADSymbolNumber910 accept.
+            if ( m_OCADfile.FileHeader.Version == 6 || m_OCADfile.FileHeader.Version == 7 || m_OCADfile.FileHeader.Version == 8 || m_OCADfile.FileHeader.Version == 9 || m_OCADfile.FileHeader.Version == 10 )
             {
                 m_OCADSymbolNumbers = new string[5];
                 m_OCADSymbolNumbers[0] = "101.0";
