@@ -294,9 +294,10 @@ namespace LaserScanning
         private void btnOK_Click(object sender, EventArgs e)
         {
             // These fields are parsed with the invariant culture, so the pixel size needs '.' as
-            // its decimal mark. Text that does not parse throws from this handler.
-            m_PixelSize = Convert.ToSingle(cmbPixelSize.Text, System.Globalization.CultureInfo.InvariantCulture);
-            m_FilterArea = Convert.ToInt32(cmbFilterArea.Text, System.Globalization.CultureInfo.InvariantCulture);
+            // its decimal mark. Text that does not parse keeps the previous value.
+            float pixelSize;
+            if (float.TryParse(cmbPixelSize.Text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out pixelSize)) m_PixelSize = pixelSize;
+            if (CommonFunctions.isInteger(cmbFilterArea.Text)) m_FilterArea = Convert.ToInt32(cmbFilterArea.Text, System.Globalization.CultureInfo.InvariantCulture);
             m_HeightFilterFrom = Convert.ToInt32(nudHeightFilterFrom.Text, System.Globalization.CultureInfo.InvariantCulture);
             m_HeightFilterTo = Convert.ToInt32(nudHeightFilterTo.Text, System.Globalization.CultureInfo.InvariantCulture);
             // Stored as the preset index so SetFormValues can restore the same combo selection.
@@ -441,7 +442,7 @@ namespace LaserScanning
                 // From jumps to To so the next interval starts where this one ended.
                 for (int i = ((int)nudIntervalFrom.Value); i < ((int)nudIntervalTo.Value); i++)
                 {
-                    m_ColorInterval[i] = colorDialog1.Color;
+                    m_ColorInterval[i - (int)nudIntervalFrom.Minimum] = colorDialog1.Color;
                 }
                 pnlColorInterval.Refresh();
                 nudIntervalFrom.Value = nudIntervalTo.Value;
@@ -454,7 +455,7 @@ namespace LaserScanning
             // the default array starts with.
             for (int i = ((int)nudIntervalFrom.Value); i < ((int)nudIntervalTo.Value); i++)
             {
-                m_ColorInterval[i] =Color.White;
+                m_ColorInterval[i - (int)nudIntervalFrom.Minimum] =Color.White;
             }
             pnlColorInterval.Refresh();
         }
