@@ -815,7 +815,7 @@ namespace LaserScanning
 
 
             // Both spin boxes share whole-metre bounds, the floored minimum and maximum height.
-            // Their values are used directly as indices into m_ColorInterval.
+            // Their values minus the floored minimum are used as indices into m_ColorInterval.
             this.nudIntervalFrom.Minimum = this.nudIntervalTo.Minimum = (decimal)(int)Math.Floor(this.m_minObjectHeightValue);
             this.nudIntervalFrom.Maximum = this.nudIntervalTo.Maximum = (decimal)(int)Math.Floor(this.m_maxObjectHeightValue);
             this.btnNoDataColor.BackColor = this.m_NoDataColor;
@@ -1000,7 +1000,8 @@ namespace LaserScanning
         private void btnOK_Click(object sender, EventArgs e)
         {
             //Image size
-            this.m_PixelSize = Convert.ToSingle(cmbPixelSize.Text, System.Globalization.CultureInfo.InvariantCulture);
+            float pixelSize;
+            if (float.TryParse(cmbPixelSize.Text.Replace(",", "."), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out pixelSize)) this.m_PixelSize = pixelSize;
 
             //Image type
             m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)cmbDefaultGraphs.SelectedIndex;
@@ -1028,7 +1029,8 @@ namespace LaserScanning
                 if (m_NoDataValue > 255 || m_NoDataValue < 0) m_NoDataValue = 255;//max value is 255
             }
             //Ground tolerance
-            m_GroundTolerance = double.Parse(cmbGroundTolerance.Text.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+            double groundTolerance;
+            if (double.TryParse(cmbGroundTolerance.Text.Replace(",", "."), System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out groundTolerance)) m_GroundTolerance = groundTolerance;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -1157,7 +1159,7 @@ namespace LaserScanning
                 //set choosen colors to the colorintervall matrix with the start selected index to stop index to the selected colour
                 for(int i=(int)nudIntervalFrom.Value;i<(int)nudIntervalTo.Value;i++)
                 {
-                    this.m_ColorInterval[i] = this.colorDialog1.Color;
+                    this.m_ColorInterval[i - (int)nudIntervalFrom.Minimum] = this.colorDialog1.Color;
                 }
                
                 this.pnlColorInterval.Refresh();
@@ -1176,7 +1178,7 @@ namespace LaserScanning
             //The selected colour interval is set back to white colour.
             for (int i = (int)nudIntervalFrom.Value; i < (int)nudIntervalTo.Value; i++)
             {
-                this.m_ColorInterval[i] = System.Drawing.Color.White;
+                this.m_ColorInterval[i - (int)nudIntervalFrom.Minimum] = System.Drawing.Color.White;
             }
             
             this.pnlColorInterval.Refresh();
