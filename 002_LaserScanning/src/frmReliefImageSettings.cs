@@ -170,16 +170,20 @@ namespace LaserScanning
 		}
 
 		/// <summary>
-		/// The button's DialogResult is OK, so the dialog closes after this runs. The public fields
-		/// change only on this path.
+		/// The dialog closes with OK at the end of this handler, unless the pixel size text is not
+		/// a number. The public fields change only on this path.
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			// Commas are swapped for dots so that "0,5" typed into the editable combo parses with
-			// the invariant culture. Text that is not a number throws here.
-			this.m_PixelSize							= Convert.ToSingle(this.cmbPixelSize.Text.Replace(",", "."), CultureInfo.InvariantCulture);
+			// the invariant culture. Text that is not a number keeps the dialog open.
+			float pixelSize;
+			if (!float.TryParse(this.cmbPixelSize.Text.Replace(",", "."), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out pixelSize))
+				return;
+			this.m_PixelSize							= pixelSize;
 			this.m_ReliefLightAngle						= Convert.ToInt32(this.numLightAngle.Value, CultureInfo.InvariantCulture);
 			this.m_ReliefLightDirection					= Convert.ToInt32(this.numLightDirection.Value, CultureInfo.InvariantCulture);
+			this.DialogResult							= DialogResult.OK;
 		}
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
@@ -329,7 +333,6 @@ namespace LaserScanning
             // 
             // btnOK
             // 
-            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(144, 192);
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(59, 21);
