@@ -184,6 +184,10 @@ namespace LaserScanning
         /// </summary>
         public void SetFormValues()
         {
+            // All returns is the default before the stored values are copied into the controls;
+            // it stays selected only when m_ReturnNumbers holds no true entry.
+            rbtAllReturns.Checked = true;
+
             ckbBuilding.Checked = m_PointClasses[6];
             ckbGround.Checked = m_PointClasses[2];
             ckbHighVeg.Checked = m_PointClasses[5];
@@ -220,20 +224,6 @@ namespace LaserScanning
             txbHeightMin.Text = m_ZMin.ToString("0.00");
             txbIntensityMax.Text = m_IntensityMax.ToString();
             txbIntensityMin.Text = m_IntensityMin.ToString();
-
-            // Everything from here on runs after the stored values are copied into the controls,
-            // so every class box and the all-returns button end up ticked whatever m_PointClasses
-            // and m_ReturnNumbers held. Moving these lines above the copy would change what the
-            // dialog opens with.
-            ckbBuilding.Checked = true;
-            ckbGround.Checked = true;
-            ckbHighVeg.Checked = true;
-            ckbLowVeg.Checked = true;
-            ckbMediumVeg.Checked = true;
-            ckbRest.Checked = true;
-            ckbUnclassified.Checked = true;
-            ckbWater.Checked = true;
-            rbtAllReturns.Checked = true;
         }
 
         /// <summary>
@@ -303,15 +293,17 @@ namespace LaserScanning
                 sb.AppendLine("Höjd_min");
 
             // Unlike the coordinate fields, the intensity text is not given the comma-to-point
-            // swap. Convert.ToUInt16 accepts only whole numbers from 0 to 65535; text outside that
-            // range, or with a fraction, throws even when isNumeric has let it through.
-            if (CommonFunctions.isNumeric(txbIntensityMax.Text))
-                m_IntensityMax = Convert.ToUInt16(txbIntensityMax.Text, CultureInfo.InvariantCulture);
+            // swap. Only whole numbers from 0 to 65535 are accepted; text outside that range, or
+            // with a fraction, is reported as invalid even when isNumeric has let it through.
+            UInt16 intensityMax;
+            UInt16 intensityMin;
+            if (CommonFunctions.isNumeric(txbIntensityMax.Text) && UInt16.TryParse(txbIntensityMax.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out intensityMax))
+                m_IntensityMax = intensityMax;
             else
                 sb.AppendLine("Intensitet_max");
 
-            if (CommonFunctions.isNumeric(txbIntensityMin.Text))
-                m_IntensityMin = Convert.ToUInt16(txbIntensityMin.Text, CultureInfo.InvariantCulture);
+            if (CommonFunctions.isNumeric(txbIntensityMin.Text) && UInt16.TryParse(txbIntensityMin.Text, NumberStyles.Integer, CultureInfo.InvariantCulture, out intensityMin))
+                m_IntensityMin = intensityMin;
             else
                 sb.AppendLine("Intensitet_min");
 
