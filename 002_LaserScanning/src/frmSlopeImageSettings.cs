@@ -373,9 +373,9 @@ namespace LaserScanning
             // coefficient boxes first.
             cmbDefaultGraphs.SelectedIndex = (int)m_ImageSettingsType;
 
-            // For a preset, the stored coefficients then overwrite the preset text. For own
-            // settings, the boxes stay as the change handler left them.
-            if (m_ImageSettingsType != ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
+            // For own settings, the stored coefficients then fill the boxes that the change
+            // handler cleared. For a preset, the boxes keep the preset text.
+            if (m_ImageSettingsType == ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
             {
                 txbA.Text = m_QuadricCofficient.ToString();
                 txbB.Text = m_LinearCofficient.ToString();
@@ -564,7 +564,9 @@ namespace LaserScanning
         {
             // The button's DialogResult is OK, so the form closes after this handler and the
             // caller reads these fields.
-            m_PixelSize = Convert.ToSingle(this.cmbPixelSize.Text, CultureInfo.InvariantCulture);
+            float pixelSize;
+            if (float.TryParse(this.cmbPixelSize.Text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out pixelSize))
+                m_PixelSize = pixelSize;
             m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)this.cmbDefaultGraphs.SelectedIndex;
 
             // Ta ut innehållet i textrutorna med ekvationens koofecienter
