@@ -253,10 +253,13 @@ namespace LaserScanning
                             if (m_EventStop.WaitOne(0, true))
                             {
                                 m_PointDataRecords.Clear();
+                                laserGRIDPoints = new LaserPoint[0, 0];
                                 m_EventStopped.Set();
+                                return;
                             }
                         }
                     }
+                    return;
                 }
                 catch (IOException)
                 {
@@ -603,6 +606,7 @@ namespace LaserScanning
             }
             catch (IOException)
             {
+                throw;
             }
 
             // Padding between header and data; with the constants 115 - 114 gives one zero byte.
@@ -615,6 +619,7 @@ namespace LaserScanning
             }
             catch (IOException)
             {
+                throw;
             }
         }
         
