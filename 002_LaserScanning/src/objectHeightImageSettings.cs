@@ -302,7 +302,7 @@ namespace LaserScanning
                 // Example with min 0, max 20 and height 5: 100 * 5 / 20 = 25, which falls in the
                 // default 20–100 interval. If max equals min the divisor is zero; the result is
                 // then infinite or NaN and matches no interval.
-                double relativeHeight = (100.0 * objectHeight) / (objectHeightMax - objectHeightMin);
+                double relativeHeight = (100.0 * (objectHeight - objectHeightMin)) / (objectHeightMax - objectHeightMin);
                 index = m_ColorIntervalList.ColorIntervals.FindIndex(o => o.Bottom < relativeHeight && o.Top > relativeHeight);
 
                 return FindColor(index);
@@ -350,6 +350,7 @@ namespace LaserScanning
                 if (o.Id == 0)
                 {
                     o.Id = CommonFunctions.GetMaxId(currentIds) + 1;
+                    currentIds.Add(o.Id);
                 }
             }
             // The default is appended after sorting, so it always sits at the end whatever its
