@@ -68,12 +68,12 @@ namespace LaserScanning
         public void SetFormValues()
         {
             // Selecting an index below raises SelectedIndexChanged, which fills A, B and C with
-            // the preset text. The stored coefficients are then written over that text, so these
-            // two steps must stay in this order.
+            // the preset text, or clears them for OWN_SETTINGS. The stored coefficients are then
+            // written into the cleared boxes, so these two steps must stay in this order.
             cmbPixelSize.Text = this.m_PixelSize.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
             cmbDefaultGraphs.SelectedIndex = (int)this.m_ImageSettingsType;
             // For OWN_SETTINGS the handler has already cleared the three boxes and enabled them.
-            if (m_ImageSettingsType != ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
+            if (m_ImageSettingsType == ImageSettings.Image_Setting_Default_Type.OWN_SETTINGS)
             {
                 txbA.Text = this.m_QuadricCofficient.ToString();
                 txbB.Text = this.m_LinearCofficient.ToString();
@@ -260,7 +260,10 @@ namespace LaserScanning
         {          
             // Pixel size is parsed with the invariant culture to match the "0.5"…"5.0" items and
             // the "0.0" format written by SetFormValues.
-            m_PixelSize = Convert.ToSingle(this.cmbPixelSize.Text, System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
+            // Text that does not parse keeps the previous pixel size.
+            float pixelSize;
+            if (float.TryParse(this.cmbPixelSize.Text.Replace(",", "."), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out pixelSize))
+                m_PixelSize = pixelSize;
             // The combo index is cast straight to the enum, so the order of the four items added
             // in InitializeLanguage must match the order of Image_Setting_Default_Type.
             m_ImageSettingsType = (ImageSettings.Image_Setting_Default_Type)this.cmbDefaultGraphs.SelectedIndex;
