@@ -130,7 +130,6 @@ namespace LaserScanning
       // 
       // btnOK
       // 
-      this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
       this.btnOK.Location = new System.Drawing.Point(159, 153);
       this.btnOK.Name = "btnOK";
       this.btnOK.Size = new System.Drawing.Size(75, 23);

@@ -123,18 +123,24 @@ namespace LaserScanning
       txbOCADCodeSlopeLines.Text = this.convertOCADSymbolNumber678(m_OCADCodeSlopeLines);
     }
     /// <summary>
-    /// The button's DialogResult is OK, so the form closes once this handler returns.
+    /// The form closes with OK at the end of this handler; text that does not parse keeps it open.
     /// </summary>
     private void btnOK_Click(object sender, EventArgs e)
     {
       // The height is read the same way as the codes, with a comma accepted in place of a point.
-      // Text that does not parse throws here, before any later member is updated.
-      m_HeightLimitBetweenBigSmalCliff = Single.Parse(cmbOCADHeightLimitBigSmalCliff.Text.Replace(",", "."), CultureInfo.InvariantCulture);
-      m_OCADCodeBigCliff = convertOCADSymbolNumber678(cmbOCADCodeBigCliff.Text);
-      m_OCADCodeSmalCliff = convertOCADSymbolNumber678(cmbOCADCodeSmalCliff.Text);
-      m_SaveSlopeLines = ckbSaveSlopeLines.Checked;
-      m_OCADCodeSlopeLines = convertOCADSymbolNumber678(txbOCADCodeSlopeLines.Text);
-
+      try
+      {
+        m_HeightLimitBetweenBigSmalCliff = Single.Parse(cmbOCADHeightLimitBigSmalCliff.Text.Replace(",", "."), CultureInfo.InvariantCulture);
+        m_OCADCodeBigCliff = convertOCADSymbolNumber678(cmbOCADCodeBigCliff.Text);
+        m_OCADCodeSmalCliff = convertOCADSymbolNumber678(cmbOCADCodeSmalCliff.Text);
+        m_SaveSlopeLines = ckbSaveSlopeLines.Checked;
+        m_OCADCodeSlopeLines = convertOCADSymbolNumber678(txbOCADCodeSlopeLines.Text);
+      }
+      catch (FormatException)
+      {
+        return;
+      }
+      this.DialogResult = DialogResult.OK;
     }
     #endregion
 
