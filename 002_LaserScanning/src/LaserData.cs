@@ -435,8 +435,8 @@ namespace LaserScanning
             //Get and set the file information
             m_FileInfo = new FileInfo(fileNamePath);
 
-            // The match on Extension is case-sensitive, so ".LAS" falls to the default branch.
-            switch (m_FileInfo.Extension)
+            // Extensions are matched without regard to case, so ".LAS" is read as ".las".
+            switch (m_FileInfo.Extension.ToLowerInvariant())
             {
                 case ".shp":
                     ReadIn_ShapeFile(fileNamePath);
@@ -475,7 +475,7 @@ namespace LaserScanning
                 case ".itf":
                     ReadIn_ITF_File(fileNamePath);
                     break;
-                case ".jalmevioGRID":
+                case ".jalmeviogrid":
                     ReadIn_jalmevio_GRID_File(fileNamePath, true);
                     break;
                 case ".rar":
@@ -498,7 +498,7 @@ namespace LaserScanning
             //Get and set the file information
             m_FileInfo = new FileInfo(fileNamePath);
 
-            switch (m_FileInfo.Extension)
+            switch (m_FileInfo.Extension.ToLowerInvariant())
             {
                 case ".shp":
                     //Read into laserData
@@ -526,7 +526,7 @@ namespace LaserScanning
                 case ".itf":
                     ReadIn_ITF_File(fileNamePath);
                     break;
-                case ".jalmevioGRID":
+                case ".jalmeviogrid":
                     ReadIn_jalmevio_GRID_File(fileNamePath, true);
                     break;
                 case ".rar":
@@ -554,7 +554,7 @@ namespace LaserScanning
             m_FileInfo = new FileInfo(fileNamePaths[0]);
 
            
-            switch (m_FileInfo.Extension)
+            switch (m_FileInfo.Extension.ToLowerInvariant())
             {
                 case ".czechxyz":
                     ReadIn_TextFiles(fileNamePaths);

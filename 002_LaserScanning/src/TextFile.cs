@@ -224,9 +224,9 @@ namespace LaserScanning
                     {
 
                         // The layout is chosen from m_FileInfo's extension, so m_FileInfo must be
-                        // set before this call. The comparison is case-sensitive: ".CZECHXYZ"
-                        // falls through to the generic parser.
-                        if (m_FileInfo.Extension == ".czechxyz")
+                        // set before this call. The comparison ignores case, as the file's reader
+                        // was chosen the same way.
+                        if (m_FileInfo.Extension.ToLowerInvariant() == ".czechxyz")
                         {
                             // The Czech parser takes its class from the file name, so the stream
                             // must be a FileStream opened from a path. Any other stream type fails
@@ -234,7 +234,7 @@ namespace LaserScanning
                             FileStream fs = (FileStream)stream.BaseStream;
                             textPoints.Add(this.parseCzechTextPoint(line, fs.Name));
                         }
-                        else if (m_FileInfo.Extension == ".esttxt") textPoints.Add(this.parseEstoniaTextPoint(line));
+                        else if (m_FileInfo.Extension.ToLowerInvariant() == ".esttxt") textPoints.Add(this.parseEstoniaTextPoint(line));
                         else textPoints.Add(this.parseTextPoint(line));
 
                         if (m_UseThread)

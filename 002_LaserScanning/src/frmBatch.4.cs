@@ -93,10 +93,10 @@ namespace LaserScanning
 
                         bgWorker.ReportProgress(0, new ProcessWorkState() { ReportType = ProcessWorkState.ReportTypEnum.AllProgressInfo, AllProgressInfo = m_lblAllProgressInfo_Ledtext1 });
                         extension = Path.GetExtension(LaserdataFileItem.FullPath);
-                        // The comparison is case-sensitive, so ".LAS" or ".Txt" fall through to
-                        // the default branch. The ProcessException thrown there is caught just
-                        // below and marks the file as Finish_Error.
-                        switch (extension)
+                        // The comparison ignores case, so ".LAS" is read as ".las". For an unknown
+                        // extension the ProcessException thrown in the default branch is caught
+                        // just below and marks the file as Finish_Error.
+                        switch (extension.ToLowerInvariant())
                         {
                             case ".las":
                                 laserData.ReadIn_LasFile(LaserdataFileItem.FullPath);
@@ -113,7 +113,7 @@ namespace LaserScanning
                             case ".grd":
                                 laserData.ReadIn_ESRI_AscII_GRID_File(LaserdataFileItem.FullPath);
                                 break;
-                            case ".jalmevioGRID":
+                            case ".jalmeviogrid":
                                 laserData.ReadIn_jalmevio_GRID_File(LaserdataFileItem.FullPath, true);
                                 break;
                             case ".rar":
