@@ -287,6 +287,7 @@ namespace LaserScanning.Maintenance
             catch (Exception ex)
             {
                 CommonFunctions.ShowMessageBox_Error(ex.ToString(), GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
+                throw;
             }
             finally
             {

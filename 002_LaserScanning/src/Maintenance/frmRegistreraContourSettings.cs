@@ -329,6 +329,7 @@ namespace LaserScanning.Maintenance
             catch (Exception ex)
             {
                 CommonFunctions.ShowMessageBox_Error(ex.ToString(), GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
+                throw;
             }
             finally
             {

@@ -363,6 +363,7 @@ namespace LaserScanning.Maintenance
             {
                 // Show Information Message 
                 CommonFunctions.ShowMessageBox_Error(ex.ToString(), GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
+                throw;
             }
             finally
             {
@@ -984,7 +985,7 @@ namespace LaserScanning.Maintenance
                 m_isChanged = false;
                 btnSave.Enabled = false;
                 // OK closes only if validation passed; a failure inside SaveForm is reported there
-                // and the form still closes.
+                // and passed on, so the form stays open.
                 DialogResult = System.Windows.Forms.DialogResult.OK;
                 Close();
             }

@@ -511,6 +511,7 @@ namespace LaserScanning.Maintenance
             catch (Exception ex)
             {
                 CommonFunctions.ShowMessageBox_Error(ex.ToString(), GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
+                throw;
             }
           
             finally

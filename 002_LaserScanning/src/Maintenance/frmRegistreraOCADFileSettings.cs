@@ -489,6 +489,7 @@ namespace LaserScanning.Maintenance
             catch (Exception ex)
             {
                 CommonFunctions.ShowMessageBox_Error(ex.ToString(), GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
+                throw;
             }
             finally
             {
@@ -1344,8 +1345,8 @@ namespace LaserScanning.Maintenance
         }
 
         /// <summary>
-        /// Validates before saving; the dialog closes with OK after SaveForm even if saving
-        /// reported an error, because SaveForm shows its own errors instead of throwing.
+        /// Validates before saving; the dialog closes with OK after SaveForm, and stays open when
+        /// saving reported an error, because SaveForm shows it and passes it on.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
