@@ -180,14 +180,15 @@ namespace LaserScanning
             catch (XmlException) { CommonFunctions.ShowMessageBox_Error("Error in Xml syntax.", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name); }
             catch (Exception) { CommonFunctions.ShowMessageBox_Error("Error reading settings.", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name); }
 
-            // The id list is taken once, before the loop, so every profile stored with id 0 gets
-            // the same new id (max + 1). For example, ids {0, 3, 0} become {4, 3, 4}.
+            // Each profile stored with id 0 gets a new id, and the new id joins the list, so ids
+            // {0, 3, 0} become {4, 3, 5}.
             List<int> ids = cliffSettings.Select(o => o.Id).ToList();
             foreach (CliffSettings s in cliffSettings)
             {
                 if (s.Id == 0)
                 {
                     s.Id = CommonFunctions.GetMaxId(ids) + 1;
+                    ids.Add(s.Id);
                 }
             }
 

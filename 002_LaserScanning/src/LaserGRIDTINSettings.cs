@@ -444,14 +444,15 @@ namespace LaserScanning
                 CommonFunctions.ShowMessageBox_Error("Error reading settings.", GeneralClient.Application + "-" + System.Reflection.MethodInfo.GetCurrentMethod().Name);                
             }
 
-                // Ids are collected once before the loop, so every entry with Id 0 gets the same
-                // new Id, the old maximum plus one.
+                // Ids are collected before the loop, and each new Id joins them, so every entry
+                // with Id 0 gets its own new Id.
                 List<int> listWithAllIdInUse = _LaserGRIDTINSettings.Select(o => o.Id).ToList<int>();
                 foreach (LaserGRIDTINSettings laserSetting in _LaserGRIDTINSettings)
                 {
                     if (laserSetting.Id == 0)
                     {
                         laserSetting.Id = CommonFunctions.GetMaxId(listWithAllIdInUse) + 1;
+                        listWithAllIdInUse.Add(laserSetting.Id);
                     }
                 }
 

@@ -69,7 +69,7 @@ namespace LaserScanning
 
                 double relativeHeight = 0;
                 if (m_LaserGRID.ObjectHeightMax > m_LaserGRID.ObjectHeightMin)
-                    relativeHeight = (100.0 * objectHeight) / (m_LaserGRID.ObjectHeightMax - m_LaserGRID.ObjectHeightMin);
+                    relativeHeight = (100.0 * (objectHeight - m_LaserGRID.ObjectHeightMin)) / (m_LaserGRID.ObjectHeightMax - m_LaserGRID.ObjectHeightMin);
 
                 return ImageFunctions.GetGreyARGB(ImageFunctions.GetGreyValue(settings.QuadricCofficient,
                     settings.LinearCofficient, settings.ConstantTerm, relativeHeight));
