@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -94,6 +95,21 @@ namespace LaserScanning.Tests
             Choose("rbSaveToLaserfileFolder");
             Next();
             Assert.Equal(Path.Combine(m_Dir, "sub", "4_DEFAULT_.ocd"), Cell(1, 3));
+
+            // A short date with slashes (the invariant culture's) makes no folders.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                Previous();
+                Choose("rbPrefix_Date");
+                Next();
+                Assert.Equal(Path.Combine(m_Dir, "sub"), Path.GetDirectoryName(Cell(1, 3)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         /// <summary>

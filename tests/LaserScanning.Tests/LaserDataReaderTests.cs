@@ -49,10 +49,10 @@ namespace LaserScanning.Tests
             new LasTestPoint(1004.00, 2020.00, 99.00, 10, 1, 1, 2),
         };
 
-        private string WriteLasFile(string name, byte pointFormat, LasTestPoint[] points, string signature = "LASF")
+        private string WriteLasFile(string name, byte pointFormat, LasTestPoint[] points, string signature = "LASF", int extraBytes = 0)
         {
             const double scale = 0.01, xOffset = 1000, yOffset = 2000, zOffset = 0;
-            ushort recordLength = (ushort)(20 + (pointFormat == 1 || pointFormat == 3 ? 8 : 0) + (pointFormat == 2 || pointFormat == 3 ? 6 : 0));
+            ushort recordLength = (ushort)(extraBytes + 20 + (pointFormat == 1 || pointFormat == 3 ? 8 : 0) + (pointFormat == 2 || pointFormat == 3 ? 6 : 0));
             string path = Path.Combine(m_Dir, name);
             using (var w = new BinaryWriter(File.Create(path)))
             {
@@ -98,6 +98,7 @@ namespace LaserScanning.Tests
                     {
                         w.Write((ushort)1); w.Write((ushort)2); w.Write((ushort)3);   // Red, green, blue
                     }
+                    w.Write(new byte[extraBytes]);                                // Extra bytes the record length allows
                 }
             }
             return path;
@@ -113,14 +114,16 @@ namespace LaserScanning.Tests
             return laserData;
         }
 
+        /// <summary>Each record format, and records longer than their format (extra bytes).</summary>
         [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        [InlineData(2)]
-        [InlineData(3)]
-        public void LasFile_GivesPointsBoundsAndClassAndReturnCounts(byte pointFormat)
+        [InlineData(0, 0)]
+        [InlineData(1, 0)]
+        [InlineData(2, 0)]
+        [InlineData(3, 0)]
+        [InlineData(1, 4)]
+        public void LasFile_GivesPointsBoundsAndClassAndReturnCounts(byte pointFormat, int extraBytes)
         {
-            string path = WriteLasFile("points" + pointFormat + ".las", pointFormat, LasPoints);
+            string path = WriteLasFile("points" + pointFormat + ".las", pointFormat, LasPoints, "LASF", extraBytes);
 
             LaserData laserData = ReadInFile(path);
 
@@ -151,10 +154,12 @@ namespace LaserScanning.Tests
             Assert.Equal(new LASFile().ReadLASFileHeader(path).NumberOfPointsByReturn.Take(2), new[] { laserData.GetNumberOfReturns(1), laserData.GetNumberOfReturns(2) });
         }
 
-        [Fact]
-        public void LasFile_ReadIntoWorkingAreas_EachAreaReadsBackItsOwnPoints()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(4)]
+        public void LasFile_ReadIntoWorkingAreas_EachAreaReadsBackItsOwnPoints(int extraBytes)
         {
-            string path = WriteLasFile("area.las", 1, LasPoints);
+            string path = WriteLasFile("area.las", 1, LasPoints, "LASF", extraBytes);
             LaserData header = new LaserData();
             header.ReadInFileHeader(path, "area.las");
             // 2 x 2 areas of 10 m from (1000, 2000): the points fall in (0,0), (1,0) and (0,1).

@@ -78,6 +78,20 @@ namespace LaserScanning.Tests
         }
 
         [Fact]
+        public void OpenLaserFile_UpperCaseExtension_IsReadAsLowerCase()
+        {
+            string upper = Path.Combine(m_Dir, "SURFACE.XYZ");
+            File.Move(OpenSurface(), upper);
+            LaserData loaded = LoadedData();
+
+            Run(m_Form.OpenLaserFiles(new[] { upper }));
+
+            Assert.Empty(m_MessageBoxes.Texts);
+            Assert.NotSame(loaded, LoadedData());
+            Assert.Equal(144, LoadedData().NumberOfLaserPoints);
+        }
+
+        [Fact]
         public void SaveLaserFile_KeepsOnlyTheChosenClassesAndReturns()
         {
             string path = Path.Combine(m_Dir, "classes.xyz");
@@ -166,6 +180,28 @@ namespace LaserScanning.Tests
             Assert.Empty(m_MessageBoxes.Texts);
         }
 
+        /// <summary>The ESRI ASCII grid has decimal points whatever the culture of the worker thread.</summary>
+        [Fact]
+        public void GRID_SavedAsESRIGrid_UnderSwedishCulture_HasDecimalPoints()
+        {
+            CultureInfo culture = CultureInfo.DefaultThreadCurrentCulture;
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("sv-SE");
+            try
+            {
+                OpenSurface();
+                string grid = Path.Combine(m_Dir, "surface.asc");
+
+                Run(m_Form.SaveGRID(grid));
+
+                Assert.Contains("cellsize 1.000", File.ReadAllText(grid));
+                Assert.DoesNotContain(",", File.ReadAllText(grid));
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void TIN_ByTheActiveSetting_IsMadeAndSaved()
         {
@@ -199,15 +235,34 @@ namespace LaserScanning.Tests
             var contour = typeof(frmMain).GetField("m_Contour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
             var cliff = typeof(frmMain).GetField("m_Cliff", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
 
-            foreach (string name in new[] { "contours.ocd", "contours.shp" })
+            foreach (string name in new[] { "contours.ocd", "contours.shp", "my map.shp" })
                 Run(m_Form.SaveObjects(Path.Combine(m_Dir, name), contour));
             foreach (string name in new[] { "cliffs.ocd", "cliffs.shp" })
                 Run(m_Form.SaveObjects(Path.Combine(m_Dir, name), cliff));
 
             Assert.Empty(m_MessageBoxes.Texts);
-            foreach (string name in new[] { "contours.ocd", "contours.shp", "contours.dbf", "cliffs.ocd", "cliffs.shp", "cliffs.dbf" })
+            foreach (string name in new[] { "contours.ocd", "contours.shp", "contours.dbf", "my map.dbf", "cliffs.ocd", "cliffs.shp", "cliffs.dbf" })
                 Assert.True(File.Exists(Path.Combine(m_Dir, name)), name);
             Assert.False(m_Form.SaveObjects(Path.Combine(m_Dir, "contours.txt"), contour));
+            Assert.Single(m_MessageBoxes.Texts);
+        }
+
+        /// <summary>When the template can't be copied to the chosen file, nothing is written into the template.</summary>
+        [Fact]
+        public void ContoursSavedAsOCAD_IntoMissingFolder_LeaveTheTemplateAlone()
+        {
+            OpenSurface();
+            Run(m_Form.CreateContours(new ElevationCurveSettings(m_Form)));
+            var contour = typeof(frmMain).GetField("m_Contour", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(m_Form);
+            string template = Path.Combine(m_Dir, "Etc", "OCAD", GeneralClient.GetOCADDefaultFileName());
+            Directory.CreateDirectory(Path.GetDirectoryName(template));
+            File.Copy(GeneralClient.GetOCADDefaultFileNamePath(), template);
+            GeneralClient.TargetDir = m_Dir;
+            byte[] before = File.ReadAllBytes(template);
+
+            Run(m_Form.SaveObjects(Path.Combine(m_Dir, "missing", "contours.ocd"), contour));
+
+            Assert.Equal(before, File.ReadAllBytes(template));
             Assert.Single(m_MessageBoxes.Texts);
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using csmapcontrol;
 using Xunit;
@@ -70,6 +72,35 @@ namespace LaserScanning.Tests
             }
             finally
             {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>Under a decimal comma culture, with ele and time each left out of one point.</summary>
+        [Fact]
+        public void GpxTrack_DecimalCommaCulture_EleAndTimeOptional()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "MapControlTests_" + Guid.NewGuid().ToString("N") + ".gpx");
+            File.WriteAllText(path,
+                "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n" +
+                "<gpx version=\"1.1\" creator=\"test\" xmlns=\"http://www.topografix.com/GPX/1/1\"><trk><name>Run</name><trkseg>\n" +
+                "<trkpt lat=\"59.30\" lon=\"18.00\"><ele>10.5</ele></trkpt>\n" +
+                "<trkpt lat=\"59.32\" lon=\"18.05\"><time>2020-05-01T10:10:00Z</time></trkpt>\n" +
+                "</trkseg></trk></gpx>");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("sv-SE");
+                Track track = new Track(path);
+
+                Assert.Equal(2, track.Points.Count);
+                Assert.Equal(59.32, track.Points[1].Lat);
+                Assert.Equal(10.5, track.Points[0].Elevation);
+                Assert.Contains("lat=\"59.3\"", track.ToGPX());
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
                 File.Delete(path);
             }
         }

@@ -165,6 +165,22 @@ namespace LaserScanning.Tests
             Assert.Equal(Y0, contour.Ymin, 2);
         }
 
+        /// <summary>Generalizing drops every middle point of a straight isobar, each one tested in turn.</summary>
+        [Fact]
+        public void Contour_Generalized_StraightIsobarsKeepOnlyTheirEnds()
+        {
+            LaserData laserData = ReadLattice("plane", 10, Plane);
+            ContourSettings contourSettings = new ContourSettings();
+            contourSettings.SetDefaultSetting();
+            contourSettings.IsGeneralize = true;
+            contourSettings.Ordinata = 0.1f;
+            Contour contour = new Contour(laserData, CreateGRID(laserData), null, contourSettings);
+            contour.CreateContoures();
+
+            Assert.Equal(6, contour.Isobars.Count);
+            Assert.All(contour.Isobars, i => Assert.Equal(2, i.Points.Count));
+        }
+
         [Fact]
         public void Contour_FromGivenTriangles_UsesTheirVerticesInMetres()
         {
@@ -216,6 +232,40 @@ namespace LaserScanning.Tests
             Assert.Equal(0, objects.Min(o => o.Poly[0].xc));
         }
 
+        /// <summary>
+        /// A template that already holds objects, first in one index block and then in two apart:
+        /// each write keeps them and links its own block after the last one.
+        /// </summary>
+        [Fact]
+        public void OCAD_ContoursWrittenOnTemplateHoldingObjects_AreAddedToThem()
+        {
+            LaserData laserData = ReadLattice("plane", 10, Plane);
+            ContourSettings contourSettings = new ContourSettings();
+            contourSettings.SetDefaultSetting();
+            Contour contour = new Contour(laserData, CreateGRID(laserData), null, contourSettings);
+            contour.CreateContoures();
+            OCADFileSettings ocadSettings = new OCADFileSettings();
+            ocadSettings.SetDefaultSetting();
+            string template = Path.Combine(m_Dir, "Etc", "OCAD", "Eng_OL_Laser_OCAD_Default_ver6.ocd");
+            Directory.CreateDirectory(Path.GetDirectoryName(template));
+            File.Copy(Path.Combine(RepoDir(), "002_LaserScanning", "Etc", "OCAD", "Eng_OL_Laser_OCAD_Default_ver6.ocd"), template);
+            GeneralClient.InitOCADDefaultFileName("ENG");
+            string path = Path.Combine(m_Dir, "contour.ocd");
+
+            for (int written = 1; written <= 3; written++)
+            {
+                OCADfile writer = new OCADfile();
+                writer.Read(template);
+                writer.WriteCurves678(path, contour, ocadSettings);
+                OCADfile reader = new OCADfile();
+                reader.Read(path);
+                List<OCADObject67> objects = Objects67(reader);
+                Assert.Equal(6 * written, objects.Count);
+                Assert.All(objects, o => Assert.Equal(new[] { 0, 67 }, new[] { o.Poly.Min(c => c.yc), o.Poly.Max(c => c.yc) }));
+                File.Copy(path, template, true);
+            }
+        }
+
         private static List<OCADObject67> Objects67(OCADfile file)
         {
             return ((IEnumerable<OCADObject67>)typeof(OCADfile).GetField("m_Objects67", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(file)).ToList();
@@ -244,6 +294,24 @@ namespace LaserScanning.Tests
             Cliff gentle = new Cliff(CreateGRID(ReadLattice("plane", 10, Plane), true, gridSize), cliffSettings);
             gentle.CreateCliffs();
             Assert.Empty(gentle.CliffSlopeArrowPartList);
+        }
+
+        /// <summary>121 slope lines along a long step, split into cells to be joined: each one lies in one cell only.</summary>
+        [Fact]
+        public void Cliff_LongStepSplitIntoCells_EachSlopeLineOnce()
+        {
+            CliffSettings cliffSettings = new CliffSettings();
+            cliffSettings.SetDefaultSetting();
+            var sb = new StringBuilder();
+            for (int i = 0; i <= 10; i++)
+                for (int j = 0; j <= 120; j++)
+                    sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0:0.00} {1:0.00} {2:0.00}", X0 + i, Y0 + j, i <= 4 ? 100.0 : 97.0));
+
+            Cliff cliff = new Cliff(CreateGRID(ReadText("longstep", sb.ToString())), cliffSettings);
+            cliff.CreateCliffs();
+
+            Assert.Equal(121, cliff.SlopeArrowPartList.Count);
+            Assert.Equal(121, cliff.SlopeArrowPartList.Distinct().Count());
         }
     }
 }

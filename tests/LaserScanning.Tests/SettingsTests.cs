@@ -251,5 +251,58 @@ namespace LaserScanning.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Import in a list form: into the empty settings file of a first start the set is added;
+        /// over a stored file that can't be read, nothing is written.
+        /// </summary>
+        [Fact]
+        public void CliffList_Import_AddsToEmptyFile_AndLeavesAnUnreadableOneAlone()
+        {
+            string stored = GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Cliff);
+            string exported = Path.Combine(Path.GetTempPath(), "SettingsTests_" + Guid.NewGuid().ToString("N") + ".xml");
+            CliffSettings imported = (CliffSettings)NewSetting(typeof(CliffSettings), 3, "Imported", false);
+            using (StreamWriter w = new StreamWriter(exported))
+                new System.Xml.Serialization.XmlSerializer(typeof(List<CliffSettings>)).Serialize(w, new List<CliffSettings> { imported });
+
+            GeneralClient.CreateXmlFile(GeneralClient.XmlFileType.Cliff, true);
+            ImportInCliffList(exported);
+            Assert.Contains("Imported", CliffSettings.GetCliffSettings().Select(s => s.Name));
+
+            File.WriteAllText(stored, "<ArrayOfCliffSettings><broken");
+            ImportInCliffList(exported);
+            Assert.Equal("<ArrayOfCliffSettings><broken", File.ReadAllText(stored));
+            GeneralClient.CreateXmlFile(GeneralClient.XmlFileType.Cliff, true);
+            File.Delete(exported);
+        }
+
+        /// <summary>Runs Import, answering Mono's file dialog with the path and closing each other box.</summary>
+        private static void ImportInCliffList(string path)
+        {
+            Func<Control, IEnumerable<Control>> descendants = null;
+            descendants = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(descendants(x)));
+            int tries = 0;
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        ComboBox name = descendants(f).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().LastOrDefault();
+                        Button open = descendants(f).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Open");
+                        if (name != null && open != null && tries++ < 3)
+                        {
+                            name.Text = path;
+                            open.PerformClick();
+                        }
+                        else
+                            f.Close();
+                    }
+                };
+                timer.Start();
+                using (Form list = new Maintenance.frmRegistreraCliffSettingsLista(800, 600))
+                    typeof(Maintenance.frmRegistreraCliffSettingsLista).GetMethod("btnImport_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { null, EventArgs.Empty });
+            }
+        }
     }
 }
