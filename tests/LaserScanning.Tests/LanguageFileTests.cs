@@ -25,7 +25,7 @@ namespace LaserScanning.Tests
         private static readonly Regex CheckLoaded = new Regex(@"\bCheckLoaded\(([^()]*)\)");
 
         /// <summary>
-        /// The source folder 002_LaserScanning/src: found by walking up from the test assembly to the
+        /// The source folder LaserScanning/src: found by walking up from the test assembly to the
         /// folder holding LaserScanning.sln (or from this file, when the build output lies elsewhere).
         /// </summary>
         private static string SourceFolder([CallerFilePath] string thisFile = "")
@@ -33,7 +33,7 @@ namespace LaserScanning.Tests
             foreach (string start in new[] { Path.GetDirectoryName(typeof(LanguageFileTests).Assembly.Location), Path.GetDirectoryName(thisFile) })
                 for (DirectoryInfo dir = new DirectoryInfo(start); dir != null; dir = dir.Parent)
                     if (File.Exists(Path.Combine(dir.FullName, "LaserScanning.sln")))
-                        return Path.Combine(dir.FullName, "002_LaserScanning", "src");
+                        return Path.Combine(dir.FullName, "LaserScanning", "src");
             throw new DirectoryNotFoundException("LaserScanning.sln not found above the test assembly");
         }
 

@@ -212,7 +212,7 @@ namespace LaserScanning.Tests
             contour.CreateContoures();
             OCADFileSettings ocadSettings = new OCADFileSettings();
             ocadSettings.SetDefaultSetting();
-            GeneralClient.TargetDir = Path.Combine(RepoDir(), "002_LaserScanning");
+            GeneralClient.TargetDir = Path.Combine(RepoDir(), "LaserScanning");
             GeneralClient.InitOCADDefaultFileName("ENG");
             string path = Path.Combine(m_Dir, "contour.ocd");
 
@@ -248,7 +248,7 @@ namespace LaserScanning.Tests
             ocadSettings.SetDefaultSetting();
             string template = Path.Combine(m_Dir, "Etc", "OCAD", "Eng_OL_Laser_OCAD_Default_ver6.ocd");
             Directory.CreateDirectory(Path.GetDirectoryName(template));
-            File.Copy(Path.Combine(RepoDir(), "002_LaserScanning", "Etc", "OCAD", "Eng_OL_Laser_OCAD_Default_ver6.ocd"), template);
+            File.Copy(Path.Combine(RepoDir(), "LaserScanning", "Etc", "OCAD", "Eng_OL_Laser_OCAD_Default_ver6.ocd"), template);
             GeneralClient.InitOCADDefaultFileName("ENG");
             string path = Path.Combine(m_Dir, "contour.ocd");
 
