@@ -363,10 +363,10 @@ namespace LaserScanning
                 // expected size when this is called.
                 fileHeader.FileSignature = CommonFunctions.ReadSBytes(fsHeader, m_FileHeader.FileSignature.Length);
                 string fileSignature = CommonFunctions.SByte2String(fileHeader.FileSignature);
-                if (fileSignature != "LASF")
+                if (fileSignature != LASFileHeader.EXPECTED_FILE_SIGNATUR)
                 {
                     string message = string.Format(CultureInfo.InvariantCulture,
-                        "Invalid FileCode encountered. Expecting {0}.", "LASF");
+                        "Invalid FileCode encountered. Expecting {0}.", LASFileHeader.EXPECTED_FILE_SIGNATUR);
                     throw new FileLoadException(message);
                 }
                 // Fields that are not kept are still read, so the stream advances by their exact
@@ -435,10 +435,10 @@ namespace LaserScanning
             {
                 m_FileHeader.FileSignature = CommonFunctions.ReadSBytes(fsHeader, m_FileHeader.FileSignature.Length);
                 string fileSignature = CommonFunctions.SByte2String(m_FileHeader.FileSignature);
-                if (fileSignature != "LASF")
+                if (fileSignature != LASFileHeader.EXPECTED_FILE_SIGNATUR)
                 {
                     string message = string.Format(CultureInfo.InvariantCulture,
-                        "Invalid FileCode encountered. Expecting {0}.", "LASF");
+                        "Invalid FileCode encountered. Expecting {0}.", LASFileHeader.EXPECTED_FILE_SIGNATUR);
                     throw new FileLoadException(message);
                 }
                 // The order here must match the file layout byte for byte, because each read moves
@@ -499,10 +499,10 @@ namespace LaserScanning
         {
             m_FileHeader.FileSignature = CommonFunctions.ReadSBytes(stream, m_FileHeader.FileSignature.Length);
             string fileSignature = CommonFunctions.SByte2String(m_FileHeader.FileSignature);
-            if (fileSignature != "LASF")
+            if (fileSignature != LASFileHeader.EXPECTED_FILE_SIGNATUR)
             {
                 string message = string.Format(CultureInfo.InvariantCulture,
-                    "Invalid FileCode encountered. Expecting {0}.", "LASF");
+                    "Invalid FileCode encountered. Expecting {0}.", LASFileHeader.EXPECTED_FILE_SIGNATUR);
                 throw new FileLoadException(message);
             }
             // The order here must match the file layout byte for byte. Discarded fields are still

@@ -544,7 +544,7 @@ namespace LaserScanning
                     nextObjectIndexBlock = ocadObjectIndexBlock.NextObjectIndexBlock;
                     // Every index block has exactly 256 entries, read in full even when they are
                     // empty.
-                    for (int index = 0; index < 256; index++)
+                    for (int index = 0; index < OCADObjectIndexBlock.MAXIMUM_NUMBER_INDEX; index++)
                     {
                         OCADObjectIndex ocadObjectIndex = new OCADObjectIndex();
 
@@ -849,7 +849,7 @@ namespace LaserScanning
         {
             // The field order and sizes must give exactly 4 + 256×24 bytes, matching the 6148
             // stride.
-            CommonFunctions.WriteInt32_LE(stream, (int)ocadObjectIndexBlock.NextObjectIndexBlock);
+            CommonFunctions.WriteInt32_LE(stream, ocadObjectIndexBlock.NextObjectIndexBlock);
             foreach (OCADObjectIndex678 oi in ocadObjectIndexBlock.ObjectIndexList)
             {
                 CommonFunctions.WriteBytes(stream, oi.LowerLeft.x);
@@ -864,7 +864,7 @@ namespace LaserScanning
         public void WriteOCADObjectIndex(Stream stream, OCADObjectIndexBlock ocadObjectIndexBlock)
         {
             // The field order must produce 4 + 256×40 bytes per block to match the 10244 stride.
-            CommonFunctions.WriteInt32_LE(stream, (int)ocadObjectIndexBlock.NextObjectIndexBlock);
+            CommonFunctions.WriteInt32_LE(stream, ocadObjectIndexBlock.NextObjectIndexBlock);
             foreach (OCADObjectIndex oi in ocadObjectIndexBlock.ObjectIndexList)
             {
                 CommonFunctions.WriteBytes(stream, oi.LowerLeft.x);

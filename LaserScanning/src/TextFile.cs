@@ -594,7 +594,7 @@ namespace LaserScanning
             TextPoint TextPoint = new TextPoint();
 
             int commaCounter = 0;
-            char separator = (char)' ';
+            char separator = ' ';
             // Fields are split only on spaces, so tab-separated lines are read as a single field.
             List<string> laserValues = new List<string>(line.Split(separator));
             laserValues.RemoveAll(mx);
@@ -649,7 +649,7 @@ namespace LaserScanning
 
             try
             {
-                char separator = (char)' ';
+                char separator = ' ';
                 string[] split = line.Split(separator);
 
                 TextPoint.PointClass = Int32.Parse(split[0]);
@@ -722,7 +722,7 @@ namespace LaserScanning
             try
             {
                 int commaCounter = 0;
-                char separator = (char)' ';
+                char separator = ' ';
                 List<string> laserValues = new List<string>(line.Split(separator));
                 laserValues.RemoveAll(mx);
 
@@ -765,7 +765,7 @@ namespace LaserScanning
             // Writes the 7-field layout that parseTextPoint accepts, with NO_VALUE for each
             // missing extra value. Coordinates are rounded to 2 decimals.
             System.Text.StringBuilder line = new System.Text.StringBuilder(1000);
-            char separator = (char)' ';
+            char separator = ' ';
 
 
             line.Append(CommonFunctions.GetUnscaleDouble(laserPoint.X, LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_X_OFFSET).ToString("0.00") + separator);

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using System.ComponentModel;
 /// <summary>
 /// Class to process: read in, contour, cliff, save etc a number of files.
 /// </summary>

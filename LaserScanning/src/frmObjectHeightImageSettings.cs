@@ -859,9 +859,9 @@ namespace LaserScanning
             int maxIntValue = 0;
             foreach (int k in intArray)
             {
-                if (k > maxIntValue) maxIntValue = (int)k;
+                if (k > maxIntValue) maxIntValue = k;
             }
-            return (int)maxIntValue;
+            return maxIntValue;
         }
 
 
@@ -871,11 +871,11 @@ namespace LaserScanning
         private int GetTheMinNumberInArray(int[] intArray)
         {
             // Reading the first element throws on an empty array.
-            int minNumber = (int)intArray[0];
+            int minNumber = intArray[0];
 
             foreach (int i in intArray)
             {
-                if (i < minNumber) minNumber = (int)i;
+                if (i < minNumber) minNumber = i;
             }
 
             return minNumber;
@@ -1218,9 +1218,9 @@ namespace LaserScanning
                         // 256×256, that bound equals the height.
                         if (GetArrayIndexInPanel(i, ref colorArraIndex)) p1.Color = m_ColorInterval[colorArraIndex];
                         p2.X = 0;
-                        p2.Y = (int)pnlColorInterval.Height - i;
+                        p2.Y = pnlColorInterval.Height - i;
                         if (GetArrayIndexInPanel(i, ref colorArraIndex)) if (GetPanelValueFromNormalFordelningIndex(colorArraIndex, ref colorPanelIndex)) p3.X = colorPanelIndex;
-                        p3.Y = (int)pnlColorInterval.Height - i;
+                        p3.Y = pnlColorInterval.Height - i;
                         g.DrawLine(p1, p2, p3);
                     }
 
@@ -1360,7 +1360,7 @@ namespace LaserScanning
         {
 
             //Går igenom hur manga laserponter  
-            int intPoints = (int)this.m_ObjectHeightNormalFordelning[normalFordelningIndex];
+            int intPoints = this.m_ObjectHeightNormalFordelning[normalFordelningIndex];
             // A count is mapped linearly so that the smallest count lands at x = 0 and the largest
             // at the full width. Example: min 0, max 512 and width 256 map a count of 100 to x =
             // 50.

@@ -114,7 +114,7 @@ namespace LaserScanning
 
 			System.Drawing.Point topPoint;
 
-			if((decimal)this.numLightAngle.Value <= (decimal)45)
+			if(this.numLightAngle.Value <= 45)
 			{
 				// At or below 45 degrees the line ends on the right edge, with its height set by
 				// tan(angle) times the width. With a 35x35 panel and 30 degrees, y = (int)(34 -

@@ -1431,7 +1431,7 @@ namespace LaserScanning.Maintenance
             if (m_NumberOfHelpCurves == 0)
             {
                 g1.DrawString(cmbMainCode.Text, f10, myBrush1, StringPosX, StringPosY);
-                g1.DrawString(cmbMainCode.Text, f10, myBrush1, 5, StringPosY + 10);
+                g1.DrawString(cmbMainCode.Text, f10, myBrush1, StringPosX, StringPosY + 10);
             }
             else if (m_NumberOfHelpCurves > 0)
             {
