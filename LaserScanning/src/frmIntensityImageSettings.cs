@@ -222,8 +222,7 @@ namespace LaserScanning
             else if(cmbDefaultGraphs.SelectedIndex == 1)
             {//Linjär 1x+0    0  det normala med linjär stretch
                 txbA.Text = "0";
-                string tempA = string.Format("{0:0.#####}", 1);
-                txbB.Text = tempA;
+                txbB.Text = string.Format("{0:0.#####}", 1);
                 txbC.Text = "0";
                 SetTextBoxToEnable(false);
             }
@@ -232,10 +231,8 @@ namespace LaserScanning
                 // At x = 0 the grey value is 0. At x = 255 it is -255 + 510 = 255. The curve rises
                 // steeply at first and flattens out, brightening dark values, with its peak at x =
                 // 255. The "0.#####" format shows A as -0.00392.
-                string tempA = string.Format("{0:0.#####}", (-1 / 255.0));
-                txbA.Text = tempA;
-                string tempB = string.Format("{0:0.#####}", (2 ));
-                txbB.Text = tempB;
+                txbA.Text = string.Format("{0:0.#####}", (-1 / 255.0));
+                txbB.Text = string.Format("{0:0.#####}", (2 ));
                 txbC.Text = "0";
                 SetTextBoxToEnable(false);
             }
@@ -243,10 +240,8 @@ namespace LaserScanning
             {//Kvadraisk (kurva) positiv 1/255·x²
                 // At x = 0 the grey value is 0, at x = 128 it is about 64.25, and at x = 255 it is
                 // 255. Dark values are darkened. A is shown as 0.00392.
-                string tempA = string.Format("{0:0.#####}", (1 / 255.0));
-                txbA.Text = tempA;
-                string tempB = "0";
-                txbB.Text = tempB;
+                txbA.Text = string.Format("{0:0.#####}", (1 / 255.0));
+                txbB.Text = "0";
                 txbC.Text = "0";
                 SetTextBoxToEnable(false);
             }

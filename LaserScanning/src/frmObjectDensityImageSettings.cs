@@ -260,8 +260,7 @@ namespace LaserScanning
                 // "0.#####" rounds to at most five decimals and uses the current culture's decimal
                 // mark. Every parse of these boxes therefore swaps ',' for '.' before reading with
                 // the invariant culture.
-                string slope_string = String.Format("{0:0.#####}", slope);
-                txbB.Text = slope_string;
+                txbB.Text = String.Format("{0:0.#####}", slope);
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -270,10 +269,8 @@ namespace LaserScanning
                 // The negative quadratic preset is y = 255 - 255/w²·x², where w is the range
                 // width. With w = 100, A = -0.0255, so y is 255 at x = 0 and 0 at x = 100,
                 // dropping slowly at first.
-                string slope_string = String.Format("{0:0.#####}", (-(255.0 / Math.Pow((m_maxObjectDensityValue - m_minObjectDensityValue), 2))));
-                txbA.Text = slope_string;
-                string slope_string2 = "0";
-                txbB.Text = slope_string2;
+                txbA.Text = String.Format("{0:0.#####}", (-(255.0 / Math.Pow((m_maxObjectDensityValue - m_minObjectDensityValue), 2))));
+                txbB.Text = "0";
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -282,10 +279,8 @@ namespace LaserScanning
                 // The positive quadratic preset is 255/w²·(x - w)², expanded to A = 255/w², B =
                 // -510/w and C = 255. With w = 100 that gives 0.0255, -5.1 and 255, so y is 255 at
                 // 0 and touches 0 at 100.
-                string slope_string = String.Format("{0:0.#####}", ((255.0 / Math.Pow((m_maxObjectDensityValue - m_minObjectDensityValue), 2))));
-                txbA.Text = slope_string;
-                string slope_string2 = String.Format("{0:0.#####}", (-(2.0 * (255.0 / (m_maxObjectDensityValue - m_minObjectDensityValue)))));
-                txbB.Text = slope_string2;
+                txbA.Text = String.Format("{0:0.#####}", ((255.0 / Math.Pow((m_maxObjectDensityValue - m_minObjectDensityValue), 2))));
+                txbB.Text = String.Format("{0:0.#####}", (-(2.0 * (255.0 / (m_maxObjectDensityValue - m_minObjectDensityValue)))));
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }

@@ -962,8 +962,7 @@ namespace LaserScanning
                 double dTemp = -(255 / (m_maxObjectHeightValue - m_minObjectHeightValue));
                 // The format keeps at most five decimals and uses the current culture's decimal
                 // separator. The parsers replace a comma with a dot before parsing.
-                string sTemp = string.Format("{0:0.#####}", dTemp);
-                txbB.Text = sTemp;
+                txbB.Text = string.Format("{0:0.#####}", dTemp);
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -972,10 +971,8 @@ namespace LaserScanning
             {
                 // Negative quadratic preset: y = 255 − (255 / range²)·x². Example: a range of 10
                 // gives A = −2.55, so y = 255 at 0 and y = 0 at 10.
-                string sTemp = string.Format("{0:0.#####}", (-(255 / Math.Pow((m_maxObjectHeightValue - m_minObjectHeightValue), 2))));
-                txbA.Text = sTemp;
-                sTemp = "0";
-                txbB.Text = sTemp;
+                txbA.Text = string.Format("{0:0.#####}", (-(255 / Math.Pow((m_maxObjectHeightValue - m_minObjectHeightValue), 2))));
+                txbB.Text = "0";
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
 

@@ -523,8 +523,7 @@ namespace LaserScanning
                 // The linear preset goes from 255 at 0° to 0 at 90°, so B = -255/90 ≈ -2.83333 and
                 // C = 255.
                 double B = -255.0 / 90;
-                string BString = string.Format("{0:0.#####}", B);
-                txbB.Text = BString;
+                txbB.Text = string.Format("{0:0.#####}", B);
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -532,10 +531,8 @@ namespace LaserScanning
             {
                 // The negative quadratic preset is y = 255 - (255/8100)·x², with A ≈ -0.03148. It
                 // falls slowly at first and reaches 0 at 90°.
-                string AString = string.Format("{0:0.#####}", -255.0 / Math.Pow(90, 2));
-                txbA.Text = AString;
-                string BString = "0";
-                txbB.Text = BString;
+                txbA.Text = string.Format("{0:0.#####}", -255.0 / Math.Pow(90, 2));
+                txbB.Text = "0";
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -544,12 +541,10 @@ namespace LaserScanning
                 // The positive quadratic preset has A = 255/8100 and B = -510/90, with its vertex
                 // at 90°. At x = 90: 0.03148·8100 - 5.66667·90 + 255 = 0, so it falls fast at
                 // first.
-                string AString = string.Format("{0:0.#####}", 255.0 / Math.Pow(90, 2));
-                txbA.Text = AString;
+                txbA.Text = string.Format("{0:0.#####}", 255.0 / Math.Pow(90, 2));
 
                 double B = -510.0 / 90;
-                string BAString = string.Format("{0:0.#####}", B);
-                txbB.Text = BAString;
+                txbB.Text = string.Format("{0:0.#####}", B);
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }

@@ -58,8 +58,7 @@ namespace LaserScanning
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.DifferentBitNumbers);
             // Bits 0 to 2, so the result lies in 0..7.
-            int Result = CommonFunctions.BitArray2Number(Bits, 0, 2);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 0, 2);
         }
 
         /// <summary>
@@ -70,8 +69,7 @@ namespace LaserScanning
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.DifferentBitNumbers);
             // Bits 3 to 5, so the result lies in 0..7.
-            int Result = CommonFunctions.BitArray2Number(Bits, 3, 5);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 3, 5);
         }
 
         /// <summary>
@@ -81,8 +79,7 @@ namespace LaserScanning
         public int GetScanDirectionFlag()
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.DifferentBitNumbers);
-            int Result = CommonFunctions.BitArray2Number(Bits, 6, 6);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 6, 6);
         }
 
         /// <summary>
@@ -92,8 +89,7 @@ namespace LaserScanning
         public int GetEdgeOfFlightLine()
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.DifferentBitNumbers);
-            int Result = CommonFunctions.BitArray2Number(Bits, 7, 7);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 7, 7);
         }
         /// <summary>
         /// returns the Classification information. 
@@ -103,8 +99,7 @@ namespace LaserScanning
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.ClassificationBitField);
             // Bits 0 to 4, so the result lies in 0..31.
-            int Result = CommonFunctions.BitArray2Number(Bits, 0, 4);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 0, 4);
         }
         /// <summary>
         /// returns the Synthetic flag 
@@ -113,8 +108,7 @@ namespace LaserScanning
         public int GetSynthetic()
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.ClassificationBitField);
-            int Result = CommonFunctions.BitArray2Number(Bits, 5, 5);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 5, 5);
         }
         /// <summary>
         /// returns the KeyPoint flag
@@ -123,8 +117,7 @@ namespace LaserScanning
         public int GetKeyPoint()
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.ClassificationBitField);
-            int Result = CommonFunctions.BitArray2Number(Bits, 6, 6);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 6, 6);
         }
         /// <summary>
         /// retunrs the Witheld flag
@@ -133,8 +126,7 @@ namespace LaserScanning
         public int GetWitheld()
         {
             int[] Bits = CommonFunctions.Byte2BitArray(this.ClassificationBitField);
-            int Result = CommonFunctions.BitArray2Number(Bits, 7, 7);
-            return Result;
+            return CommonFunctions.BitArray2Number(Bits, 7, 7);
         }
         #endregion
     }

@@ -856,12 +856,9 @@ namespace LaserScanning.Maintenance
                     {
                         // The "0.#####" format keeps at most five decimals and drops trailing
                         // zeros, so 0.0255 is shown as 0.0255, not 0.02550.
-                        string txbA_Text = String.Format("{0:0.#####}", settings.QuadricCofficient);
-                        txbA.Text = txbA_Text;
-                        string txbB_Text = String.Format("{0:0.#####}", settings.LinearCofficient);
-                        txbB.Text = txbB_Text;
-                        string txbC_Text = String.Format("{0:0.#####}", settings.ConstantTerm);
-                        txbC.Text = txbC_Text;
+                        txbA.Text = String.Format("{0:0.#####}", settings.QuadricCofficient);
+                        txbB.Text = String.Format("{0:0.#####}", settings.LinearCofficient);
+                        txbC.Text = String.Format("{0:0.#####}", settings.ConstantTerm);
                     }
                 }
                 else
@@ -878,8 +875,7 @@ namespace LaserScanning.Maintenance
                 // % density falls in a straight line to 0 at 100 %.
                 txbA.Text = "0";
                 double N = -255 / (gX1 - gX2);
-                string txbB_Text = String.Format("{0:0.#####}", N);
-                txbB.Text = txbB_Text;
+                txbB.Text = String.Format("{0:0.#####}", N);
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -888,10 +884,8 @@ namespace LaserScanning.Maintenance
                 // Negative quadratic preset: A = -255 / 100² = -0.0255, B = 0, C = 255. This gives
                 // 255 at 0 %, and 255 - 0.0255·10000 = 0 at 100 %, falling faster as density
                 // rises.
-                string ensT = String.Format("{0:0.#####}", -(255 / Math.Pow(gX1 - gX2, 2)));
-                txbA.Text = ensT;
-                string txbB_Text = "0";
-                txbB.Text = txbB_Text;
+                txbA.Text = String.Format("{0:0.#####}", -(255 / Math.Pow(gX1 - gX2, 2)));
+                txbB.Text = "0";
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -900,10 +894,8 @@ namespace LaserScanning.Maintenance
                 // Positive quadratic preset: A = 0.0255, B = -510 / 100 = -5.1, C = 255. This
                 // gives 255 at 0 % and 0.0255·10000 - 510 + 255 = 0 at 100 %. The vertex sits at x
                 // = 100, so the curve falls fast at first and then flattens out.
-                string txbA_Text = String.Format("{0:0.#####}", (255 / Math.Pow(gX1 - gX2, 2)));
-                txbA.Text = txbA_Text;
-                string txbB_Text = String.Format("{0:0.#####}", -(510 / (gX1 - gX2)));
-                txbB.Text = txbB_Text;
+                txbA.Text = String.Format("{0:0.#####}", (255 / Math.Pow(gX1 - gX2, 2)));
+                txbB.Text = String.Format("{0:0.#####}", -(510 / (gX1 - gX2)));
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }

@@ -767,12 +767,9 @@ namespace LaserScanning.Maintenance
                         // "0.#####" keeps up to five decimals, for example -2.83333. The output
                         // uses the current culture's separator, which SaveForm accepts by turning
                         // commas into dots.
-                        string A = string.Format("{0:0.#####}", settings.QuadricCofficient);
-                        txbA.Text = A;
-                        string B = string.Format("{0:0.#####}", settings.LinearCofficient);
-                        txbB.Text = B;
-                        string C = string.Format("{0:0.#####}", settings.ConstantTerm);
-                        txbC.Text = C;
+                        txbA.Text = string.Format("{0:0.#####}", settings.QuadricCofficient);
+                        txbB.Text = string.Format("{0:0.#####}", settings.LinearCofficient);
+                        txbC.Text = string.Format("{0:0.#####}", settings.ConstantTerm);
                     }
                 }
                 else
@@ -788,8 +785,7 @@ namespace LaserScanning.Maintenance
                 txbA.Text = "0";
                 // Linear: B = -255/90 = -2.83333, so y = 255 at x = 0 and 0 at x = 90.
                 double cofficient = -(double)(255 / (pixelSize - pixelOffset));
-                string B = string.Format("{0:0.#####}", cofficient);
-                txbB.Text = B;
+                txbB.Text = string.Format("{0:0.#####}", cofficient);
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -797,10 +793,8 @@ namespace LaserScanning.Maintenance
             {
                 // Quadratic negative: A = -255/8100 = -0.03148. The grey value stays near white
                 // for gentle slopes and drops to 0 at x = 90. At x = 45 it is 191.25.
-                string A = string.Format("{0:0.#####}", (double)(-(255 / Math.Pow(pixelSize - pixelOffset, 2))));
-                txbA.Text = A;
-                string B = "0";
-                txbB.Text = B;
+                txbA.Text = string.Format("{0:0.#####}", (double)(-(255 / Math.Pow(pixelSize - pixelOffset, 2))));
+                txbB.Text = "0";
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -808,10 +802,8 @@ namespace LaserScanning.Maintenance
             {
                 // Quadratic positive: A = 255/8100 = 0.03148 and B = -510/90 = -5.66667, giving y
                 // = 255·(1 - x/90)². At x = 45 this is 63.75, and at x = 90 it is 0.
-                string A = string.Format("{0:0.#####}", (double)(255 / Math.Pow(pixelSize - pixelOffset, 2)));
-                txbA.Text = A;
-                string B = string.Format("{0:0.#####}", (double)(-(510 / (pixelSize - pixelOffset))));
-                txbB.Text = B;
+                txbA.Text = string.Format("{0:0.#####}", (double)(255 / Math.Pow(pixelSize - pixelOffset, 2)));
+                txbB.Text = string.Format("{0:0.#####}", (double)(-(510 / (pixelSize - pixelOffset))));
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
