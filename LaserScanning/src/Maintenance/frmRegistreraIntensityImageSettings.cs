@@ -805,12 +805,9 @@ namespace LaserScanning.Maintenance
                     {
                         if (settings.LinearEquationType == CommonEnums.Linear_Equation_Type.OWN_SETTINGS)
                         {
-                            String quadriCof = String.Format("{0:0.#####}", settings.QuadricCofficient);
-                            txbA.Text = quadriCof;
-                            String LineraCof = String.Format("{0:0.#####}", settings.LinearCofficient);
-                            txbB.Text = LineraCof;
-                            String constTerm = String.Format("{0:0.#####}", settings.ConstantTerm);
-                            txbC.Text = constTerm;
+                            txbA.Text = String.Format("{0:0.#####}", settings.QuadricCofficient);
+                            txbB.Text = String.Format("{0:0.#####}", settings.LinearCofficient);
+                            txbC.Text = String.Format("{0:0.#####}", settings.ConstantTerm);
                         }
                     }
                 }
@@ -834,8 +831,7 @@ namespace LaserScanning.Maintenance
                 // to grey 0.
                 txbA.Text = "0";
                 double doubleVal = -2.55;
-                String dblVal = String.Format("{0:0.#####}", doubleVal);
-                txbB.Text = dblVal;
+                txbB.Text = String.Format("{0:0.#####}", doubleVal);
                 txbC.Text = "255";
                 SetTextBoxToEnable(false);
             }
@@ -844,10 +840,8 @@ namespace LaserScanning.Maintenance
             {
                 // Quadratic neg preset: y = -0.0256x² + 5.12x peaks at x = 100 with y = 256, so
                 // the curve rises from 0 and tops out at full intensity.
-                String dblA = String.Format("{0:0.#####}", -0.0256);
-                txbA.Text = dblA;
-                String dblB = String.Format("{0:0.#####}", 5.12);
-                txbB.Text = dblB;
+                txbA.Text = String.Format("{0:0.#####}", -0.0256);
+                txbB.Text = String.Format("{0:0.#####}", 5.12);
                 txbC.Text = "0";
                 SetTextBoxToEnable(false);
             }
@@ -855,8 +849,7 @@ namespace LaserScanning.Maintenance
             else if (cmbDefaultGraphs.SelectedIndex == 3)
             {
                 // Quadratic pos preset: y = 0.0256x² gives 0 at x = 0 and 256 at x = 100.
-                String dblA = String.Format("{0:0.#####}", 0.0256);
-                txbA.Text = dblA;
+                txbA.Text = String.Format("{0:0.#####}", 0.0256);
                 String dblB = "0";
                 txbB.Text = dblB;
                 txbC.Text = "0";

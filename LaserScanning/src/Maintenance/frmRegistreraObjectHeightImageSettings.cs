@@ -984,12 +984,9 @@ namespace LaserScanning.Maintenance
                     ObjectHeightImageSettings currSetting = settingsList.Find(o => o.Id == m_Id);
                     if (currSetting != null && currSetting.LinearEquationType == CommonEnums.Linear_Equation_Type.OWN_SETTINGS)
                     {
-                        var tempD = string.Format("{0:0.#####}", currSetting.QuadricCofficient);
-                        txbA.Text = tempD;
-                        var tempE = string.Format("{0:0.#####}", currSetting.LinearCofficient);
-                        txbB.Text = tempE;
-                        var tempF = string.Format("{0:0.#####}", currSetting.ConstantTerm);
-                        txbC.Text = tempF;
+                        txbA.Text = string.Format("{0:0.#####}", currSetting.QuadricCofficient);
+                        txbB.Text = string.Format("{0:0.#####}", currSetting.LinearCofficient);
+                        txbC.Text = string.Format("{0:0.#####}", currSetting.ConstantTerm);
                     }
                 }
                 else
@@ -1006,16 +1003,14 @@ namespace LaserScanning.Maintenance
             {
                 txbA.Text = "0";
                 var tempD = -(double)(255 / (distance - roundingDepth));
-                var tempE = string.Format("{0:0.#####}", tempD);
-                txbB.Text = tempE;
+                txbB.Text = string.Format("{0:0.#####}", tempD);
                 txbC.Text = "255";
 
                 this.SetTextBoxToEnable(false);
             }
             else if (cmbDefaultGraphs.SelectedIndex == 2) // Kvadratisk neg
             {
-                var tempD = string.Format("{0:0.#####}", (double)(-(255 / Math.Pow((distance - roundingDepth), 2))));
-                txbA.Text = tempD;
+                txbA.Text = string.Format("{0:0.#####}", (double)(-(255 / Math.Pow((distance - roundingDepth), 2))));
                 var tempE = "0";
                 txbB.Text = tempE;
                 txbC.Text = "255";
@@ -1024,10 +1019,8 @@ namespace LaserScanning.Maintenance
             }
             else if (cmbDefaultGraphs.SelectedIndex == 3) // Kvadratisk pos
             {
-                var tempD = string.Format("{0:0.#####}", (double)(255 / Math.Pow((distance - roundingDepth), 2)));
-                txbA.Text = tempD;
-                var tempE = string.Format("{0:0.#####}", (double)(-(510 / (distance - roundingDepth))));
-                txbB.Text = tempE;
+                txbA.Text = string.Format("{0:0.#####}", (double)(255 / Math.Pow((distance - roundingDepth), 2)));
+                txbB.Text = string.Format("{0:0.#####}", (double)(-(510 / (distance - roundingDepth))));
                 txbC.Text = "255";
 
                 this.SetTextBoxToEnable(false);
