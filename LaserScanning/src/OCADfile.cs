@@ -1062,21 +1062,12 @@ namespace LaserScanning
                     int indexBlocksProp = indexSize / 256 + 1;
                     int totalIndexBlocListSize = indexBlocksProp * 6148;
 
-                    int currentObjectIndexBlk;
-                    int firstObjectIndexBlk;
-                    if (FileHeader.ObjectIndexBlk == 0)
-                    {
-                        firstObjectIndexBlk = (int)OrgFileLength;
-                        // Object data begins right after all the new index blocks. For example,
-                        // with an original length of 50000 and 300 objects (2 blocks = 12296
-                        // bytes), the first object is at 62296.
-                        currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-                    }
-                    else
-                    {
-                        firstObjectIndexBlk = (int)OrgFileLength;
-                        currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-                    }
+                    // New index blocks go at the original file end; an existing index is linked to them.
+                    int firstObjectIndexBlk = (int)OrgFileLength;
+                    // Object data begins right after all the new index blocks. For example,
+                    // with an original length of 50000 and 300 objects (2 blocks = 12296
+                    // bytes), the first object is at 62296.
+                    int currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
 
                     int nextObjectIndexBlk = currentObjectIndexBlk;
 
@@ -1243,20 +1234,11 @@ namespace LaserScanning
                 int indexBlocksProp = indexSize / 256 + 1;
                 int totalIndexBlocListSize = indexBlocksProp * 6148;
 
-                int currentObjectIndexBlk;
-                int firstObjectIndexBlk;
-                if (FileHeader.ObjectIndexBlk == 0)
-                {
-                    firstObjectIndexBlk = (int)OrgFileLength;
-                    // Objects follow all the new index blocks. For example, 1 block at original
-                    // length 40000 puts the first object at 46148.
-                    currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-                }
-                else
-                {
-                    firstObjectIndexBlk = (int)OrgFileLength;
-                    currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-                }
+                // New index blocks go at the original file end; an existing index is linked to them.
+                int firstObjectIndexBlk = (int)OrgFileLength;
+                // Objects follow all the new index blocks. For example, 1 block at original
+                // length 40000 puts the first object at 46148.
+                int currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
 
                 int nextObjectIndexBlk = currentObjectIndexBlk;
 
@@ -1427,20 +1409,11 @@ namespace LaserScanning
             int indexBlocksProp = indexSize / 256 + 1;
             int totalIndexBlocListSize = indexBlocksProp * 10244;
 
-            int currentObjectIndexBlk;
-            int firstObjectIndexBlk;
-            if (FileHeader.ObjectIndexBlk == 0)
-            {
-                firstObjectIndexBlk = (int)OrgFileLength;
-                // Objects follow the index blocks. For example, 2 blocks at original length 80000
-                // put the first object at 100488.
-                currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-            }
-            else
-            {
-                firstObjectIndexBlk = (int)OrgFileLength;
-                currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-            }
+            // New index blocks go at the original file end; an existing index is linked to them.
+            int firstObjectIndexBlk = (int)OrgFileLength;
+            // Objects follow the index blocks. For example, 2 blocks at original length 80000
+            // put the first object at 100488.
+            int currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
 
             int nextObjectIndexBlk = currentObjectIndexBlk;
 
@@ -1654,19 +1627,10 @@ namespace LaserScanning
                     int indexBlocksProp = indexSize / 256 + 1;
                     int totalIndexBlocListSize = indexBlocksProp * 6148;
 
-                    int currentObjectIndexBlk;
-                    int firstObjectIndexBlk;
-                    if (FileHeader.ObjectIndexBlk == 0)
-                    {
-                        firstObjectIndexBlk = (int)OrgFileLength;
-                        // Object data starts after totalIndexBlocListSize bytes of index blocks.
-                        currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-                    }
-                    else
-                    {
-                        firstObjectIndexBlk = (int)OrgFileLength;
-                        currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
-                    }
+                    // New index blocks go at the original file end; an existing index is linked to them.
+                    int firstObjectIndexBlk = (int)OrgFileLength;
+                    // Object data starts after totalIndexBlocListSize bytes of index blocks.
+                    int currentObjectIndexBlk = (int)OrgFileLength + totalIndexBlocListSize;
 
                     int nextObjectIndexBlk = currentObjectIndexBlk;
 
