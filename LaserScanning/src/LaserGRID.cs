@@ -231,13 +231,14 @@ namespace LaserScanning
 
 
         /// <summary>
-        /// Builds a grid over an existing point list without a LaserData object or progress
-        /// reporting; CreateGRID() dereferences m_LaserData, so only CreateGRID(WorkingArea) works
-        /// with this constructor.
+        /// Builds a grid over an existing point list without progress reporting; its LaserData
+        /// holds no points, so only CreateGRID(WorkingArea) works with this constructor.
         /// </summary>
         public LaserGRID(System.Collections.Generic.List<LaserPoint> laserPointList, LaserGRIDTINSettings laserGRIDTINSettings)
         {
             m_UseThread = false;
+            // CreateGRID(WorkingArea) reads only its file type, which is not a grid file type.
+            m_LaserData = new LaserData();
             m_LaserPointList = laserPointList;
             m_LaserGRIDSettings = laserGRIDTINSettings;
         }
@@ -491,6 +492,9 @@ namespace LaserScanning
                 int complementDistance = 11;
                 createBaseGroundGRID(pointsAfterSortOut, complementDistance);
                 pointsAfterSortOut.Clear();
+                // A cancel in the base ground pass leaves no grid to sort out against.
+                if (m_GRID_LaserPoints == null)
+                    return;
 
                 pointsAfterSortOut = sortOutLaserPoints(laserData.LaserPoints.ToList<LaserPoint>(),
                                           laserData.IsIntensityValuePresent, laserData.IsClassificationValuePresent, laserData.IsReturnNumberValuePresent, laserGRIDSettings);
@@ -840,6 +844,9 @@ namespace LaserScanning
             {
                 int cell_x = GetColumnFloor(xValue);
                 int cell_y = GetRowFloor(yValue);
+                // A point on the max edge floors to the last node, so it takes the last cell.
+                if (cell_x == m_GRID_LaserPoints.GetUpperBound(0)) cell_x--;
+                if (cell_y == m_GRID_LaserPoints.GetUpperBound(1)) cell_y--;
                 int height;
                 int count = 0;
 
@@ -1259,7 +1266,7 @@ namespace LaserScanning
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMax = (int)Math.Ceiling((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMaxZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
-                        m_SettingsHeightMax = maxHeight;
+                        m_SettingsHeightMax = laserGRIDSettings.AbsolutMaxZ;
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMin = (int)Math.Floor((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMinZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
@@ -1275,7 +1282,7 @@ namespace LaserScanning
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMax = (int)Math.Ceiling((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMaxZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
-                        m_SettingsHeightMax = maxHeight;
+                        m_SettingsHeightMax = laserGRIDSettings.AbsolutMaxZ;
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMin = (int)Math.Floor((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMinZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
@@ -1311,7 +1318,7 @@ namespace LaserScanning
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMax = (int)Math.Ceiling((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMaxZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
-                        m_SettingsHeightMax = maxHeight;
+                        m_SettingsHeightMax = laserGRIDSettings.AbsolutMaxZ;
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMin = (int)Math.Floor((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMinZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
@@ -1325,7 +1332,7 @@ namespace LaserScanning
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMax = (int)Math.Ceiling((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMaxZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
-                        m_SettingsHeightMax = maxHeight;
+                        m_SettingsHeightMax = laserGRIDSettings.AbsolutMaxZ;
                     if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.RELATIVE)
                         m_SettingsHeightMin = (int)Math.Floor((minHeight + bandHeight * (double)laserGRIDSettings.RelativeMinZ / 100));
                     else if (laserGRIDSettings.Type_DOMAIN == LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT)
@@ -1479,9 +1486,9 @@ namespace LaserScanning
 
             if (squaresInGRID == null)
             {
+                // Null only when the threaded run was cancelled; CreateGRID reports "Canceld".
                 if(m_UseThread)
                 {
-                    CommonFunctions.ShowMessageBox_Error("Could not create SquareGRID", "LaserGRID_createBaseGroundGRID");
                     return;
                 }
                 else
@@ -1646,6 +1653,9 @@ namespace LaserScanning
         private void createMyGRID(Collection<LaserPoint> laserPoints)
         {
             List<LaserPoint>[,] squaresInGRID = CreateSquareGRID(laserPoints, m_NumberOfColumns - 1, m_NumberOfRows - 1);
+            // Null when the run was cancelled while the points were collected.
+            if (squaresInGRID == null)
+                return;
 
             int j = 0;
             int percent = 0;
@@ -1795,10 +1805,9 @@ namespace LaserScanning
         /// </summary>
         private void interpolateBaseGroundGRID(int col, int row, List<LaserPoint>[,] squaresInGRID)
         {
-            // Stores unscaled metre coordinates. interpolateGRID stores the scaled integers in the
-            // same node fields, and the surface pass overwrites these.
-            m_GRID_LaserPoints[col, row].X = m_GRIDXMin + col * m_LaserGRIDSettings.GRID_Size;
-            m_GRID_LaserPoints[col, row].Y = m_GRIDYMin + row * m_LaserGRIDSettings.GRID_Size;
+            // Scaled integers, as the points hold, so the inverse-distance weights are right.
+            m_GRID_LaserPoints[col, row].X = CommonFunctions.GetScaleInt(m_GRIDXMin + col * m_GRIDSize, LaserData.LASERDATA_X_SCALE, LaserData.LASERDATA_X_OFFSET);
+            m_GRID_LaserPoints[col, row].Y = CommonFunctions.GetScaleInt(m_GRIDYMin + row * m_GRIDSize, LaserData.LASERDATA_Y_SCALE, LaserData.LASERDATA_Y_OFFSET);
 
             List<LaserPoint> laserPointList = new List<LaserPoint>();
             int countCellDist = 1;
@@ -1818,8 +1827,8 @@ namespace LaserScanning
 
         private void interpolateWorkingAreasBaseGroundGRID(int col, int row, List<LaserPoint>[,] squaresInGRID)
         {
-            m_GRID_LaserPoints[col, row].X = m_GRIDXMin + col * m_LaserGRIDSettings.GRID_Size;
-            m_GRID_LaserPoints[col, row].Y = m_GRIDYMin + row * m_LaserGRIDSettings.GRID_Size;
+            m_GRID_LaserPoints[col, row].X = CommonFunctions.GetScaleInt(m_GRIDXMin + col * m_GRIDSize, WorkingAreas.WORKING_AREAS_X_SCALE, WorkingAreas.WORKING_AREAS_X_OFFSET);
+            m_GRID_LaserPoints[col, row].Y = CommonFunctions.GetScaleInt(m_GRIDYMin + row * m_GRIDSize, WorkingAreas.WORKING_AREAS_Y_SCALE, WorkingAreas.WORKING_AREAS_Y_OFFSET);
 
             List<LaserPoint> laserPointList = new List<LaserPoint>();
             int countCellDist = 1;

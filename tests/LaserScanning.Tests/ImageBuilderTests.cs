@@ -86,6 +86,13 @@ namespace LaserScanning.Tests
             Assert.Equal(255, Grey(bitmap, 5, 29));   // intensity 100: 0 % of 100-300
             Assert.Equal(0, Grey(bitmap, 15, 29));    // intensity 300: 100 %
             Assert.Equal(77, Grey(bitmap, 36, 9));    // no GRID value
+
+            // 16 m pixels: the centres of the last column lie on the GRID's east edge, x = 40.
+            settings.PixelSize = 16f;
+            image = new IntensityImage(m_LaserGRID, null, settings);
+            image.CreateImage();
+            Assert.Equal(3, image.ImageProperty.Width);
+            Assert.Equal(0, Grey(image.ImageProperty, 2, 2));   // the point (40, 0), intensity 300
         }
 
         [Fact]

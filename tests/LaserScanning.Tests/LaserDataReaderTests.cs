@@ -182,6 +182,16 @@ namespace LaserScanning.Tests
             Assert.Equal(105.50, area.LaserPoints[0].getWorkinAreasZ(), 6);
             Assert.Equal(5, area.LaserPoints[0].getClassification());
 
+            // The area's points gridded over the area: 10 m of 1 m cells.
+            LaserGRIDTINSettings gridSettings = new LaserGRIDTINSettings();
+            gridSettings.SetDefaultSetting();
+            gridSettings.PointClasses[5] = true;
+            gridSettings.ReturnNumbers[2] = true;
+            LaserGRID areaGRID = new LaserGRID(area.LaserPoints.ToList(), gridSettings);
+            areaGRID.CreateGRID(was.WorkingAreaArray[1, 0]);
+            Assert.Equal(11, areaGRID.NumberOfColumns);
+            Assert.Equal(105.50, CommonFunctions.GetUnscaleDouble(areaGRID.GRID_LaserPoints[0, 5].Z, WorkingAreas.WORKING_AREAS_Z_SCALE, WorkingAreas.WORKING_AREAS_Z_OFFSET), 1);
+
             // (1004, 2020) lies on the top edge and goes to the last row.
             area = new LaserData();
             area.ReadIn_jalmevio_LaserdataFile(was.WorkingAreaArray[0, 1].LaserdataTempFilePath);

@@ -58,11 +58,12 @@ namespace LaserScanning.Tests
             return settings;
         }
 
-        private static LaserGRID CreateGRID(LaserData laserData, bool deleteHeightOutliers = true, int gridSize = 1)
+        private static LaserGRID CreateGRID(LaserData laserData, bool deleteHeightOutliers = true, int gridSize = 1, bool createBaseGround = false)
         {
             LaserGRIDTINSettings settings = DefaultGRIDSettings();
             settings.DeleteHeightOutliers = deleteHeightOutliers;
             settings.GRID_Size = gridSize;
+            settings.CreateBaseGroundGRID = createBaseGround;
             LaserGRID laserGRID = new LaserGRID(laserData, settings);
             laserGRID.CreateGRID();
             return laserGRID;
@@ -70,13 +71,17 @@ namespace LaserScanning.Tests
 
         private static double Plane(int i, int j) { return 100.2 + 0.3 * i; }
 
-        /// <summary>With or without removing height outliers, the relative height domain keeps every point.</summary>
+        /// <summary>
+        /// With or without removing height outliers, the relative height domain keeps every point;
+        /// the base ground pass weights its points by their distance to the node too.
+        /// </summary>
         [Theory]
-        [InlineData(true)]
-        [InlineData(false)]
-        public void GRID_FromLatticePoints_EveryNodeGetsTheHeightOfItsPoint(bool deleteHeightOutliers)
+        [InlineData(true, false)]
+        [InlineData(false, false)]
+        [InlineData(true, true)]
+        public void GRID_FromLatticePoints_EveryNodeGetsTheHeightOfItsPoint(bool deleteHeightOutliers, bool createBaseGround)
         {
-            LaserGRID laserGRID = CreateGRID(ReadLattice("plane", 10, Plane), deleteHeightOutliers);
+            LaserGRID laserGRID = CreateGRID(ReadLattice("plane", 10, Plane), deleteHeightOutliers, 1, createBaseGround);
 
             Assert.Equal(11, laserGRID.NumberOfColumns);
             Assert.Equal(11, laserGRID.NumberOfRows);
@@ -87,7 +92,51 @@ namespace LaserScanning.Tests
                     Assert.Equal(X0 + c, p.getX(), 6);
                     Assert.Equal(Y0 + r, p.getY(), 6);
                     Assert.Equal(Plane(c, r), p.getZ(), 6);
+                    if (createBaseGround)
+                        Assert.Equal(Plane(c, r), CommonFunctions.GetUnscaleDouble(p.BaseGroundZ, LaserData.LASERDATA_Z_SCALE, LaserData.LASERDATA_Z_OFFSET), 6);
                 }
+        }
+
+        /// <summary>An absolute height domain leaves out the points above its maximum height.</summary>
+        [Fact]
+        public void GRID_AbsoluteDomain_LeavesOutPointsAboveItsMaxHeight()
+        {
+            LaserGRIDTINSettings settings = DefaultGRIDSettings();
+            settings.Type_DOMAIN = LaserGRIDTINSettings.DOMAIN_Type.ABSOLUT;
+            settings.AbsolutMinX = (int)X0;
+            settings.AbsolutMaxX = (int)X0 + 10;
+            settings.AbsolutMinY = (int)Y0;
+            settings.AbsolutMaxY = (int)Y0 + 10;
+            settings.AbsolutMinZ = 0;
+            settings.AbsolutMaxZ = 102;
+            LaserGRID laserGRID = new LaserGRID(ReadLattice("plane", 10, Plane), settings);
+            laserGRID.CreateGRID();
+
+            Assert.Equal(Plane(0, 0), laserGRID.GRID_LaserPoints[0, 0].getZ(), 6);
+            Assert.All(laserGRID.GRID_LaserPoints.Cast<LaserPoint>(), p => Assert.True(p.getZ() <= 102, p.getZ().ToString()));
+        }
+
+        /// <summary>Stop while the points are collected, in the surface or the base ground pass, ends the job without an error box.</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void GRID_Stopped_EndsWithoutErrorBox(bool createBaseGround)
+        {
+            LaserData laserData = ReadLattice("plane", 10, Plane);
+            LaserGRIDTINSettings settings = DefaultGRIDSettings();
+            settings.CreateBaseGroundGRID = createBaseGround;
+            ManualResetEvent stopped = new ManualResetEvent(false);
+            using (frmMain form = new frmMain())
+            using (MessageBoxCloser closer = new MessageBoxCloser())
+            {
+                IntPtr handle = form.Handle;
+                LaserGRID laserGRID = new LaserGRID(new ManualResetEvent(true), stopped, form, laserData, settings);
+                laserGRID.CreateGRID();
+
+                Assert.Empty(closer.Texts);
+                Assert.Null(laserGRID.GRID_LaserPoints);
+                Assert.True(stopped.WaitOne(0));
+            }
         }
 
         [Fact]
