@@ -294,9 +294,11 @@ namespace Projection
 			to3=(224*Math.Pow(e2,3)+889*Math.Pow(e2,4))/120;
 			to4=-(4279*Math.Pow(e2,4))/1260;
 
-			// return coordinates relative to false origin
+			// return coordinates relative to false origin; the northing counts from the latitude
+			// of origin, whose meridian arc (rectifying radius times rectifying latitude) is added
 			x = planeCoord.X  - falseEast;
-			y = planeCoord.Y - falseNorth;
+			y = planeCoord.Y - falseNorth + scaleFactor * rectifyingRadius * (latitudeOfOrigin - (3 * n / 2 - 9 * n3 / 16) * Math.Sin(2 * latitudeOfOrigin)
+				+ (15 * n2 / 16 - 15 * n4 / 32) * Math.Sin(4 * latitudeOfOrigin) - 35 * n3 / 48 * Math.Sin(6 * latitudeOfOrigin) + 315 * n4 / 512 * Math.Sin(8 * latitudeOfOrigin));
 
 			// compute (E,N) from (x,y) and central scale factor
 			N=y/(scaleFactor*rectifyingRadius);
@@ -397,6 +399,10 @@ namespace Projection
 
 			E = X+Alfa1*Math.Cos(2*Y)*Math.Sinh(2*X)+Alfa2*Math.Cos(4*Y)*Math.Sinh(4*X)+
 				Alfa3*Math.Cos(6*Y)*Math.Sinh(6*X)+Alfa4*Math.Cos(8*Y)*Math.Sinh(8*X);
+
+			// The northing counts from the latitude of origin: its rectifying latitude is taken off N.
+			N = N - (latitudeOfOrigin - (3 * n / 2 - 9 * n3 / 16) * Math.Sin(2 * latitudeOfOrigin) + (15 * n2 / 16 - 15 * n4 / 32) * Math.Sin(4 * latitudeOfOrigin)
+				- 35 * n3 / 48 * Math.Sin(6 * latitudeOfOrigin) + 315 * n4 / 512 * Math.Sin(8 * latitudeOfOrigin));
 
 			// compute plane coordinates, including scale factors and false origin P.L.Lee (5-22)
 			planeCoord.Y =falseNorth + scaleFactor*rectifyingRadius*N;
@@ -662,16 +668,17 @@ namespace Projection
 			n = Math.Sin(pseudoStandardParallel);
 			// psc is the cone radius at the pseudo standard parallel, scaled by k0.
 			psc = scaleFactor * R / Math.Tan(pseudoStandardParallel);
-			U = (planeCoord.X * Math.Cos(xYPlaneRotation) - planeCoord.X * Math.Sin(xYPlaneRotation)) * xScale;
-			V = (planeCoord.Y * Math.Sin(xYPlaneRotation) + planeCoord.Y * Math.Cos(xYPlaneRotation)) * yScale;
+			// This undoes the forward rotation: U is the easting and V the northing before it.
+			U = planeCoord.X * xScale * Math.Cos(xYPlaneRotation) + planeCoord.Y * yScale * Math.Sin(xYPlaneRotation);
+			V = planeCoord.Y * yScale * Math.Cos(xYPlaneRotation) - planeCoord.X * xScale * Math.Sin(xYPlaneRotation);
 			// T is the distance of the point from the cone apex after the false origin is removed.
 			T=Math.Sqrt(Math.Pow(U - falseEast, 2) + Math.Pow(V - falseNorth, 2));
 			detV = (U - falseEast) / (V - falseNorth);
 
 			double temp = 0.0;
 			if (detV > Math.PI / 2)
-				temp =  Math.PI / 2 - Math.Atan((planeCoord.X - falseEast) / (planeCoord.Y - falseNorth));
-			else temp = Math.Atan((planeCoord.X - falseEast) / (planeCoord.Y - falseNorth));
+				temp =  Math.PI / 2 - Math.Atan((U - falseEast) / (V - falseNorth));
+			else temp = Math.Atan((U - falseEast) / (V - falseNorth));
 
 			V = temp / Math.Sin(pseudoStandardParallel);
 
@@ -708,7 +715,7 @@ namespace Projection
 		public void ProjGeodeticToPlane_KrovakObliqueConformalConic(GEODETIC_COORD geodCoord, ProjectedCoordinateSystem projCS, ref PLANE_COORD planeCoord)
 		{ 
 			try {
-			double falseNorth, falseEast, pseudoStandardParallel, scaleFactor, azimuth, xYPlaneRotation;
+			double falseNorth, falseEast, pseudoStandardParallel, scaleFactor, azimuth, xYPlaneRotation, primeMeridianCentralMeridian;
 			double longitudeOfCenter, latitudeOfCenter;
 			double xScale,yScale;
 			double inverseFlattening, semiMajorAxis;
@@ -729,6 +736,8 @@ namespace Projection
 			yScale = projCS.Parameters.Find(delegate(Parameter c){return c.ParameterType == ProjectionParameter.Y_SCALE;}).ParameterValue;
 			xYPlaneRotation = projCS.Parameters.Find(delegate(Parameter c){return c.ParameterType == ProjectionParameter.XY_PLANE_ROTATION;}).ParameterValue * projCS.GeoCS._Unit.UnitValue;
 
+			primeMeridianCentralMeridian = projCS.GeoCS._Primem.CentralMeridian * projCS.GeoCS._Unit.UnitValue;
+
 			inverseFlattening = projCS.GeoCS._Datum._Spheroid.InverseFlattening;
 			semiMajorAxis = projCS.GeoCS._Datum._Spheroid.SemiMajorAxis / projCS._Unit.UnitValue;
 
@@ -737,6 +746,8 @@ namespace Projection
 			eccentricitySquared = n * (2 - n);
 			eccentricity = Math.Sqrt(n * (2 - n));
 			n = n / (2 - n);
+			// The same prime meridian offset as in the inverse.
+			longitudeOfCenter = longitudeOfCenter + primeMeridianCentralMeridian;
 
 			R=semiMajorAxis*Math.Sqrt(1-eccentricitySquared)/(1-eccentricitySquared*Math.Pow(Math.Sin(latitudeOfCenter),2));
 			R1=Math.Sqrt(1+(eccentricitySquared*Math.Pow(Math.Cos(latitudeOfCenter),4)/(1-eccentricitySquared)));
@@ -850,7 +861,7 @@ namespace Projection
 			lat = Math.PI / 2 - 2 * Math.Atan(theta);
 			// This is a series from conformal to geodetic latitude in even powers of the
 			// eccentricity up to e⁸. It is stored in cosgamma and returned as the latitude.
-			cosgamma = lat + Math.Sin(2 * lat) * (Math.Pow(eccentricity, 2) / 2 + 5 * Math.Pow(eccentricity, 4) / 24 + Math.Pow(eccentricity, 6) / 12 + 13 * Math.Pow(eccentricity, 8)/360) + Math.Sin(4 * lat) * (7 * Math.Pow(eccentricity, 4) / 120 + 29 * Math.Pow(eccentricity, 6) / 240 + 811*Math.Pow(eccentricity, 8) / 11520) + Math.Sin(6 * lat) * (7 * Math.Pow(eccentricity, 6) / 120 + 81 * Math.Pow(eccentricity, 8) / 1120) + Math.Sin(8 * lat) * (4279 * Math.Pow(eccentricity, 8) / 161280);
+			cosgamma = lat + Math.Sin(2 * lat) * (Math.Pow(eccentricity, 2) / 2 + 5 * Math.Pow(eccentricity, 4) / 24 + Math.Pow(eccentricity, 6) / 12 + 13 * Math.Pow(eccentricity, 8)/360) + Math.Sin(4 * lat) * (7 * Math.Pow(eccentricity, 4) / 48 + 29 * Math.Pow(eccentricity, 6) / 240 + 811*Math.Pow(eccentricity, 8) / 11520) + Math.Sin(6 * lat) * (7 * Math.Pow(eccentricity, 6) / 120 + 81 * Math.Pow(eccentricity, 8) / 1120) + Math.Sin(8 * lat) * (4279 * Math.Pow(eccentricity, 8) / 161280);
 
 			// Dividing the atan by B turns the sphere longitude back into a longitude offset from
 			// temp.
@@ -873,7 +884,7 @@ namespace Projection
 		{ 
 			try
 			{
-			double falseNorth, falseEast, scaleFactor, azimuth, rectifiedGridAngle;
+			double falseNorth, falseEast, scaleFactor, azimuth, rectifiedGridAngle, primeMeridianCentralMeridian;
 			double longitudeOfCenter, latitudeOfCenter;
 			double inverseFlattening, semiMajorAxis;
 			double eccentricity, eccentricitySquared;
@@ -891,6 +902,8 @@ namespace Projection
 			latitudeOfCenter = projCS.Parameters.Find(delegate(Parameter c){return c.ParameterType == ProjectionParameter.LATITUDE_OF_CENTER;}).ParameterValue * projCS.GeoCS._Unit.UnitValue;
 			rectifiedGridAngle = projCS.Parameters.Find(delegate(Parameter c){return c.ParameterType == ProjectionParameter.RECTIFIED_GRID_ANGLE;}).ParameterValue * projCS.GeoCS._Unit.UnitValue;
 
+			primeMeridianCentralMeridian = projCS.GeoCS._Primem.CentralMeridian * projCS.GeoCS._Unit.UnitValue;
+
 			inverseFlattening = projCS.GeoCS._Datum._Spheroid.InverseFlattening;
 			semiMajorAxis = projCS.GeoCS._Datum._Spheroid.SemiMajorAxis / projCS._Unit.UnitValue;
 
@@ -899,6 +912,7 @@ namespace Projection
 			eccentricitySquared = n * (2 - n);
 			eccentricity = Math.Sqrt(n * (2 - n));
 			n = n / (2 - n);
+			longitudeOfCenter = longitudeOfCenter + primeMeridianCentralMeridian;
 			B = Math.Sqrt(1 + eccentricitySquared * Math.Pow(Math.Cos(latitudeOfCenter),4) / (1 - eccentricitySquared));
 			E = semiMajorAxis * B *  scaleFactor * Math.Sqrt(1 - eccentricitySquared) / (1 - eccentricitySquared * Math.Pow(Math.Sin(latitudeOfCenter),2));
 			t0 = Math.Tan(Math.PI / 4 - latitudeOfCenter / 2) / Math.Pow((1 - eccentricity * Math.Sin(latitudeOfCenter)) / (1 + eccentricity * Math.Sin(latitudeOfCenter)),(eccentricity / 2));
@@ -1021,7 +1035,8 @@ namespace Projection
 			lon = (Lambda - lambda0) / Bs + lambda0;
 
 			// iterate the geodetic latitude from the isometric latitude
-			psi = Math.Log(Math.Tan(chi / 2 + Math.PI / 4) * Math.Pow((1 - eccentricity * Math.Sin(chi)) / (1 + eccentricity * Math.Sin(chi)), eccentricity / 2));
+			// The forward step w = cc·(isometric function)^Bs, undone for the point's chi.
+			psi = 0.5 * Math.Log((1 + Math.Sin(chi)) / (cc * (1 - Math.Sin(chi)))) / Bs;
 			psiI = 0.0;
 			latPrev = 0.0;
 			lat = 0.0;
