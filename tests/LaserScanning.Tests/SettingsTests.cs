@@ -252,6 +252,42 @@ namespace LaserScanning.Tests
             }
         }
 
+        /// <summary>Each list form shows its whole grid above its bottom row of buttons.</summary>
+        [Fact]
+        public void ListForms_GridLiesAboveTheButtons()
+        {
+            foreach (Type type in typeof(Maintenance.frmRegistreraCliffSettingsLista).Assembly.GetTypes().Where(t => t.Name.EndsWith("SettingsLista")))
+                using (Form list = (Form)Activator.CreateInstance(type, 800, 600))
+                {
+                    list.PerformLayout();
+                    Assert.True(list.Controls["dgw"].Bottom <= list.Controls["pnlButtons"].Top, type.Name);
+                }
+        }
+
+        /// <summary>
+        /// A new setting saved over a settings file that can't be read: the edit form passes the
+        /// failure on, so Save and OK keep it open, and the file is left alone.
+        /// </summary>
+        [Theory]
+        [InlineData(typeof(Maintenance.frmRegistreraIntensityImageSettings), GeneralClient.XmlFileType.Image_Intensity)]
+        [InlineData(typeof(Maintenance.frmRegistreraCliffSettings), GeneralClient.XmlFileType.Cliff)]
+        public void EditForm_SaveOverUnreadableFile_FailureIsPassedOn(Type formType, GeneralClient.XmlFileType fileType)
+        {
+            string stored = GeneralClient.GetXmlFileNamePath(fileType);
+            File.WriteAllText(stored, "<broken");
+            using (MessageBoxCloser closer = new MessageBoxCloser())
+            using (Form form = (Form)Activator.CreateInstance(formType, -1))
+            {
+                form.Controls.Find("txbName", true)[0].Text = "New";
+                foreach (string name in new[] { "cmbPixelSize", "cmbMinHeight" })
+                    foreach (ComboBox box in form.Controls.Find(name, true))
+                        box.SelectedIndex = 0;
+                Assert.Throws<TargetInvocationException>(() => formType.GetMethod("SaveForm", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, null));
+            }
+            Assert.Equal("<broken", File.ReadAllText(stored));
+            GeneralClient.CreateXmlFile(fileType, true);
+        }
+
         /// <summary>
         /// Import in a list form: into the empty settings file of a first start the set is added;
         /// over a stored file that can't be read, nothing is written.

@@ -310,13 +310,13 @@ namespace LaserScanning.Maintenance
             catch
             {
                 // A read failure on an empty file is treated as "no sets yet". For any other
-                // failure nothing is written, and the input is returned with its Id unchanged.
+                // failure nothing is written, and the error is passed on.
                 if (new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Cliff)).Length == 0)
                     allSettings = new List<CliffSettings>();
                 else
                 {                
                     CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
-                    return settings;
+                    throw;
                 }
             }
 
@@ -373,7 +373,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
 

@@ -339,9 +339,7 @@ namespace LaserScanning.Maintenance
 
         /// <summary>
         /// Reads the whole list, applies the name, active and Id rules, and writes the whole list
-        /// back. Errors are reported here and not thrown. The input is returned unchanged on
-        /// failure, so the caller cannot tell a failed save from a successful one by the return
-        /// value alone.
+        /// back. Errors are reported here and passed on to the caller.
         /// </summary>
         private ContourSettings SaveSettings(ContourSettings settings)
         {
@@ -365,8 +363,7 @@ namespace LaserScanning.Maintenance
                     }
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -418,7 +415,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
 

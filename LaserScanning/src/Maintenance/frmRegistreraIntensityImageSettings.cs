@@ -386,13 +386,12 @@ namespace LaserScanning.Maintenance
                 catch
                 {
                     // A read failure on an empty settings file is treated as no settings yet; any
-                    // other read failure aborts the save and returns the unsaved object.
+                    // other read failure aborts the save and is passed on.
                     if (new System.IO.FileInfo(GeneralClient.GetXmlFileNamePath(GeneralClient.XmlFileType.Image_Intensity)).Length == 0)
                         allsettings = new List<IntensityImageSettings>();
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -448,7 +447,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
         #endregion Save

@@ -138,8 +138,8 @@ namespace LaserScanning.Maintenance
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(863, 362);
-            this.Controls.Add(this.pnlButtons);
             this.Controls.Add(this.dgw);
+            this.Controls.Add(this.pnlButtons);
             this.Name = "frmRegistreraIntensityImageSettingsLista";
             this.Text = "Registrera intensitet";
             ((System.ComponentModel.ISupportInitialize)(this.dgw)).EndInit();

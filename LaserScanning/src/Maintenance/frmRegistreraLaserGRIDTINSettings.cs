@@ -532,7 +532,7 @@ namespace LaserScanning.Maintenance
         {
             // Loads all settings, makes the name unique, keeps at most one active setting, assigns
             // an Id to new entries, and writes the whole list back. On any error it shows a
-            // message and returns the setting unsaved.
+            // message and passes the error on.
             Settings_XmlAccess xmlAccess = new Settings_XmlAccess();
             try
             {
@@ -550,8 +550,7 @@ namespace LaserScanning.Maintenance
                         allSettings = new List<LaserGRIDTINSettings>();
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -596,7 +595,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
 

@@ -499,8 +499,7 @@ namespace LaserScanning.Maintenance
 
         /// <summary>
         /// Reads the whole settings file, merges this setting into it and writes the whole list
-        /// back. Errors are shown as a message and the unchanged setting is returned, so callers
-        /// cannot tell success from failure by the return value.
+        /// back. Errors are shown as a message and passed on to the caller.
         /// </summary>
         private OCADFileSettings SaveSettings(OCADFileSettings settings)
         {
@@ -524,8 +523,7 @@ namespace LaserScanning.Maintenance
                     }
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -577,7 +575,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + System.Reflection.MethodBase.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
 

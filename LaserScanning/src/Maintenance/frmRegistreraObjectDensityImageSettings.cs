@@ -407,8 +407,7 @@ namespace LaserScanning.Maintenance
                         settingsList = new List<ObjectDensityImageSettings>();
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -462,6 +461,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
+                throw;
             }
 
             return settings;
@@ -1125,8 +1125,8 @@ namespace LaserScanning.Maintenance
                 SaveForm();
                 m_isChanged = false;
                 btnSave.Enabled = false;
-                // OK closes after SaveForm returns. SaveSettings shows its own errors instead of
-                // throwing, so the dialog can still close when writing the file failed.
+                // OK closes after SaveForm returns; a failed save is passed on, so the dialog stays
+                // open.
                 DialogResult = DialogResult.OK;
                 Close();
             }

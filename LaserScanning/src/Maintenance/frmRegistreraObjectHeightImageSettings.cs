@@ -520,8 +520,7 @@ namespace LaserScanning.Maintenance
                         settingsList = new List<ObjectHeightImageSettings>();
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -572,6 +571,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodInfo.GetCurrentMethod().Name);
+                throw;
             }
 
             //return settings

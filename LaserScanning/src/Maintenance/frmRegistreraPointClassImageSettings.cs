@@ -217,7 +217,7 @@ namespace LaserScanning.Maintenance
 
         /// <summary>
         /// This copies the form into a setting object, writes it through SaveSettings, and reloads
-        /// the form from the result. Errors are shown, not thrown.
+        /// the form from the result. Errors are shown and passed on.
         /// </summary>
         private void SaveForm()
         {
@@ -301,7 +301,7 @@ namespace LaserScanning.Maintenance
 
         /// <summary>
         /// This merges the setting into the stored list and writes the whole list back. On failure
-        /// the message is shown and the setting is returned unsaved.
+        /// the message is shown and the error is passed on.
         /// </summary>
         private PointClassImageSettings SaveSettings(PointClassImageSettings settings)
         {
@@ -322,8 +322,7 @@ namespace LaserScanning.Maintenance
                     {
                         // Any other read failure stops here without writing, so the file is not
                         // overwritten.
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
                 List<int> collId_ = settings_Coll.Select(o => o.Id).ToList();
@@ -373,7 +372,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
 

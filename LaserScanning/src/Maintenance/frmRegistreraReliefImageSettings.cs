@@ -301,7 +301,7 @@ namespace LaserScanning.Maintenance
         /// <summary>
         /// Reads the whole list, applies the name, active-flag and Id rules, writes the whole list
         /// back, and returns the setting with its final name and Id. On any failure it shows an
-        /// error and returns the input unchanged.
+        /// error and passes it on.
         /// </summary>
         private ReliefImageSettings SaveSettings(ReliefImageSettings settings)
         {
@@ -323,8 +323,7 @@ namespace LaserScanning.Maintenance
                         allSettings = new List<ReliefImageSettings>();
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -375,7 +374,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
         /// <summary>

@@ -261,8 +261,8 @@ namespace LaserScanning.Maintenance
 
         /// <summary>
         /// This merges one setting into the file's list and writes the whole list back. It returns
-        /// the setting, with its new id on insert. On any error it shows a message and returns the
-        /// setting unchanged, with nothing written.
+        /// the setting, with its new id on insert. On any error it shows a message and passes the
+        /// error on.
         /// </summary>
         private SlopeImageSettings SaveSettings(SlopeImageSettings settings)
         {
@@ -284,8 +284,7 @@ namespace LaserScanning.Maintenance
                         sImageSettings = new List<SlopeImageSettings>(); //Empty file, create a new list
                     else
                     {
-                        CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                        return settings;
+                        throw;
                     }
                 }
 
@@ -335,7 +334,7 @@ namespace LaserScanning.Maintenance
             catch
             {
                 CommonFunctions.ShowMessageBox_Error("Error when saving settings", GeneralClient.Application + "-" + MethodBase.GetCurrentMethod().Name);
-                return settings;
+                throw;
             }
         }
 
